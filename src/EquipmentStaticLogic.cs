@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds no members or state.
+/// </summary>
+public class EquipmentStaticLogic
+{
+    
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Holds no members or state.
+/// </summary>
+public class FullServiceChargeData {
+   
+}

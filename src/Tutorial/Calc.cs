@@ -1,0 +1,14 @@
+using UnityEngine;
+using XLua;
+
+namespace Tutorial
+{
+    /// <summary>
+    /// GenFlag.No asks for normal generation, without the GC optimisation.
+    /// </summary>
+    [LuaCallCSharp(GenFlag.No)]
+    public interface Calc
+    {
+        int add(int a, int b);
+    }
+}
