@@ -1,6 +1,4 @@
 using UnityEngine;
-using Games.LogicObj;
-using Games.GlobeDefine;
 using System.Collections.Generic;
 
 /// <summary>

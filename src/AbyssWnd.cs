@@ -1,6 +1,4 @@
 using UnityEngine;
-using Games.LogicObj;
-using Games.GlobeDefine;
 using System.Collections.Generic;
 using System.Text;
 
@@ -228,7 +226,7 @@ public class AbyssWnd : GUIBase
         }
         for (int i = 0; i < equipmentList.Count; i++)
         {
-            EquipmentInfo _equip = new EquipmentInfo(equipmentList[i], Games.GlobeDefine.EquipmentBelongTo.PREVIEW);
+            EquipmentInfo _equip = new EquipmentInfo(equipmentList[i], EquipmentBelongTo.PREVIEW);
             // Item slots are keyed by index and reused; extra slots from a longer earlier list
             // stay hidden.
             if (!bossDropItems.ContainsKey(i))

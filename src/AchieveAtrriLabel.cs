@@ -1,7 +1,4 @@
 using UnityEngine;
-using Games.LogicObj;
-using Games.GlobeDefine;
-using XUtliPoolLib;
 
 
 /// <summary>

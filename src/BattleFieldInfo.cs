@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System.Collections.Generic;
-using LuaInterface;
-using cmd;
-using proto;
 using st.net;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GCGame;
-using GCGame.Table;
 
 /// <summary>
 /// Settlement window shown after a battlefield match. It picks the win, fail or end banner from the

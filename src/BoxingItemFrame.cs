@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using st.net.NetPacket;
 
 /// <summary>
 /// Raw climb-tower state as sent by the server.

@@ -1,7 +1,4 @@
 using UnityEngine;
-using LuaInterface;
-using proto;
-using cmd;
 
 /// <summary>
 /// Read-only view of one server line. The getters read serverData directly, so it must not be null.

@@ -1,5 +1,3 @@
-using GF.EnumType;
-using GF.Table;
 using System.Collections.Generic;
 using UnityEngine;
 

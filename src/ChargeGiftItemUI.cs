@@ -2,7 +2,6 @@ using UnityEngine;
 using st.net.NetBase;
 using System;
 using System.Collections.Generic;
-using Module.Log;
 
 public class ChargeGiftItemUI : MonoBehaviour 
 {

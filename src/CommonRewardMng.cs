@@ -1,4 +1,3 @@
-using Def;
 using st.net;
 using System;
 using System.Collections.Generic;

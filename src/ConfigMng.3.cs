@@ -1,20 +1,5 @@
 using UnityEngine;
-using FNLCommon;
 using System.Collections.Generic;
-using io.kaleidoscope.live.item;
-using io.kaleidoscope.live.draw;
-using io.kaleidoscope.live.dartActivity;
-using io.kaleidoscope.live.entourage;
-using io.kaleidoscope.live.task;
-using io.kaleidoscope.live.equipImp;
-using io.kaleidoscope.live.debris;
-using io.kaleidoscope.live.guildDonation;
-using io.kaleidoscope.live.dungeon;
-using io.kaleidoscope.live.combat;
-using io.kaleidoscope.live.itemDrop;
-using io.kaleidoscope.live.shopMall;
-using io.kaleidoscope.live.expandTask;
-using io.kaleidoscope.live.fashion;
 
 public partial class ConfigMng
 {

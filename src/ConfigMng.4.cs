@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UAGE.IO;
-using Zip;
 using LitJson;
 using Object = UnityEngine.Object;
 

@@ -9,433 +9,383 @@ public partial class ConfigMng {
   /// </summary>
   protected static ConfigMng instance;
   /// <summary>
-  /// None of these fields has an initializer. Each table is null until loading assigns it, so
-  /// reading one earlier throws a null reference.
+  /// Every table is created empty here, so the Init methods can Clear it before loading and
+  /// lookups made before a load simply find nothing.
   /// </summary>
-  protected FDictionary arrowRefTable;
+  protected FDictionary arrowRefTable = new FDictionary();
 
-  protected FDictionary abyssConfigRefTable;
+  protected FDictionary abyssConfigRefTable = new FDictionary();
 
-  protected FDictionary SFBConfigRefTable;
+  protected FDictionary SFBConfigRefTable = new FDictionary();
 
-  protected FDictionary PETTHINGS;
+  protected FDictionary PETTHINGS = new FDictionary();
 
-  protected FDictionary PETMETIRIS;
+  protected FDictionary PETMETIRIS = new FDictionary();
 
-  protected FDictionary attributeTypeRefTable;
+  protected FDictionary attributeTypeRefTable = new FDictionary();
 
-  protected FDictionary activitiesRefTable;
+  protected FDictionary activitiesRefTable = new FDictionary();
 
-  protected FDictionary activeStageRewardRefTable;
+  protected FDictionary activeStageRewardRefTable = new FDictionary();
 
-  protected FDictionary guildPowerRefTable;
+  protected FDictionary guildPowerRefTable = new FDictionary();
 
-  protected FDictionary archeologyPointRefTable;
+  protected FDictionary archeologyPointRefTable = new FDictionary();
 
-  protected FDictionary archeologyEnemyRefTable;
+  protected FDictionary archeologyEnemyRefTable = new FDictionary();
 
-  protected FDictionary achievementRefTable;
+  protected FDictionary achievementRefTable = new FDictionary();
 
-  protected FDictionary achieveLevelRefTable;
+  protected FDictionary achieveLevelRefTable = new FDictionary();
 
-  protected FDictionary achieveTypeRefTable;
+  protected FDictionary achieveTypeRefTable = new FDictionary();
 
-  protected FDictionary adventureRefTable;
+  protected FDictionary adventureRefTable = new FDictionary();
 
-  protected FDictionary arenaRewardRefTable;
+  protected FDictionary arenaRewardRefTable = new FDictionary();
 
-  protected FDictionary activereMinderRefTable;
+  protected FDictionary activereMinderRefTable = new FDictionary();
 
-  protected FDictionary adventureStoreRefTable;
+  protected FDictionary adventureStoreRefTable = new FDictionary();
 
-  protected FDictionary battleFieldRefTable;
+  protected FDictionary battleFieldRefTable = new FDictionary();
 
-  protected FDictionary buyGoldRefTable;
+  protected FDictionary buyGoldRefTable = new FDictionary();
 
-  protected FDictionary privateBossRefTable;
+  protected FDictionary privateBossRefTable = new FDictionary();
 
-  protected FDictionary bigLuckWheelRefTable;
+  protected FDictionary bigLuckWheelRefTable = new FDictionary();
 
-  protected FDictionary campRefTable;
+  protected FDictionary campRefTable = new FDictionary();
 
-  protected FDictionary createSettingRefTable;
+  protected FDictionary createSettingRefTable = new FDictionary();
 
-  protected FDictionary cosmeticRefTable;
+  protected FDictionary cosmeticRefTable = new FDictionary();
 
-  protected FDictionary campActRefTable;
+  protected FDictionary campActRefTable = new FDictionary();
 
-  protected FDictionary carnivalLevelRefTable;
+  protected FDictionary carnivalLevelRefTable = new FDictionary();
 
-  protected FDictionary carnivalWarfareRefTable;
+  protected FDictionary carnivalWarfareRefTable = new FDictionary();
 
-  protected FDictionary carnivalHeroRefTable;
+  protected FDictionary carnivalHeroRefTable = new FDictionary();
 
-  protected FDictionary carnivalGsRefTable;
+  protected FDictionary carnivalGsRefTable = new FDictionary();
 
-  protected FDictionary dressSuitTable;
+  protected FDictionary dressSuitTable = new FDictionary();
 
-  protected FDictionary dailyRewardRefTable;
+  protected FDictionary dailyRewardRefTable = new FDictionary();
 
-  protected FDictionary diamondRefTable;
+  protected FDictionary flyPointRefTable = new FDictionary();
 
-  protected FDictionary diamondLevRefTable;
+  protected FDictionary sceneFlyPointRefTable = new FDictionary();
 
-  protected FDictionary diamondExpRefTable;
+  protected FDictionary fettersRefTable = new FDictionary();
 
-  protected FDictionary dungenChapterRefTable;
+  protected FDictionary fettersLvRefTable = new FDictionary();
 
-  protected FDictionary dungenRewardRefTable;
+  protected FDictionary fortressRefTable = new FDictionary();
 
-  protected FDictionary dungeonGroupRefTable;
+  protected FDictionary guildDungeonTeamRefTable = new FDictionary();
 
-  protected FDictionary dungeonGroupTable;
+  protected FDictionary guildFunctionRefTable = new FDictionary();
 
-  protected FDictionary storyDungeonRefTable;
+  protected FDictionary guildRankRefTable = new FDictionary();
 
-  protected FDictionary dungeonRefTable;
+  protected FDictionary guildRedBoxRefTable = new FDictionary();
 
-  protected FDictionary dungeonSceneTypeTable;
+  protected FDictionary guildRedBoxDiamondRefTable = new FDictionary();
 
-  protected FDictionary debrisRefTable;
+  protected FDictionary guildLevRefTable = new FDictionary();
 
-  protected FDictionary guildDonateRefTable;
+  protected FDictionary gsRewardRefTable = new FDictionary();
 
-  protected FDictionary dropContentRefTable;
+  protected FDictionary growthConfigRefTable = new FDictionary();
 
-  protected FDictionary drawRefTable;
+  protected FDictionary growthTypeRefTable = new FDictionary();
 
-  protected FDictionary dartRefTable;
+  protected FDictionary herosChallengeRefTable = new FDictionary();
 
-  protected FDictionary entourageRefTable;
+  protected FDictionary heroDekaronRefTable = new FDictionary();
 
-  protected FDictionary entourageExpRefTable;
+  protected FDictionary heroStarRewardRefTable = new FDictionary();
 
-  protected FDictionary entourageTalkRefTable;
+  protected FDictionary heroExpeditionRefTable = new FDictionary();
 
-  protected FDictionary equipmentRefTable;
+  protected FDictionary heroMasteryRefTable = new FDictionary();
 
-  protected FDictionary resIDRefTable;
+  protected FDictionary heroMasteryGrowRefTable = new FDictionary();
 
-  protected FDictionary equipImpRewardRefTable;
+  protected FDictionary heroMasteryLevelRefTable = new FDictionary();
 
-  protected FDictionary countryEnRefTable;
+  protected FDictionary improveRefTable = new FDictionary();
 
-  protected FDictionary flyPointRefTable;
+  protected FDictionary inscriptionConfigRefTable = new FDictionary();
 
-  protected FDictionary sceneFlyPointRefTable;
-
-  protected FDictionary fettersRefTable;
-
-  protected FDictionary fettersLvRefTable;
-
-  protected FDictionary fortressRefTable;
-
-  protected FDictionary guildDungeonTeamRefTable;
-
-  protected FDictionary guildFunctionRefTable;
-
-  protected FDictionary guildRankRefTable;
-
-  protected FDictionary guildRedBoxRefTable;
-
-  protected FDictionary guildRedBoxDiamondRefTable;
-
-  protected FDictionary guildLevRefTable;
-
-  protected FDictionary gsRewardRefTable;
-
-  protected FDictionary growthConfigRefTable;
-
-  /// <summary>
-  /// A typed dictionary kept beside growthConfigRefTable. It is null until assigned, so nothing
-  /// should index it before it is filled.
-  /// </summary>
-  protected Dictionary<int, GrowthConfigRef> growConfigDic;
-
-  protected FDictionary growthTypeRefTable;
-
-  protected FDictionary herosChallengeRefTable;
-
-  protected FDictionary heroDekaronRefTable;
-
-  protected FDictionary heroStarRewardRefTable;
-
-  protected FDictionary heroExpeditionRefTable;
-
-  protected FDictionary heroMasteryRefTable;
-
-  protected FDictionary heroMasteryGrowRefTable;
-
-  protected FDictionary heroMasteryLevelRefTable;
-
-  protected FDictionary improveRefTable;
-
-  protected FDictionary inscriptionConfigRefTable;
-
-  protected FDictionary inscriptionGrowRefTable;
+  protected FDictionary inscriptionGrowRefTable = new FDictionary();
 
   /// <summary>
   /// This is public, so code outside ConfigMng can read and replace it directly. Each int key maps
   /// to a list, so one key can hold several grow steps.
   /// </summary>
-  public Dictionary<int, List<InscriptionGrowStepRef>> inscriptionGrowRefDic;
+  public Dictionary<int, List<InscriptionGrowStepRef>> inscriptionGrowRefDic = new Dictionary<int, List<InscriptionGrowStepRef>>();
 
-  protected FDictionary inscriptionClassRefTable;
+  protected FDictionary inscriptionClassRefTable = new FDictionary();
 
   /// <summary>
   /// Same shape as inscriptionGrowRefDic: one key maps to many class entries, and outside code can
   /// write to it.
   /// </summary>
-  public Dictionary<int, List<InscriptionClassRef>> inscriptionClassRefDic;
+  public Dictionary<int, List<InscriptionClassRef>> inscriptionClassRefDic = new Dictionary<int, List<InscriptionClassRef>>();
 
-  protected FDictionary kingSquareRefTable;
+  protected FDictionary kingSquareRefTable = new FDictionary();
 
-  protected FDictionary levelRewardTable;
+  protected FDictionary levelRewardTable = new FDictionary();
 
-  protected FDictionary largeMapRefTable;
+  protected FDictionary largeMapRefTable = new FDictionary();
 
-  protected FDictionary monsterTable;
+  protected FDictionary monsterTable = new FDictionary();
 
-  protected FDictionary monsterDistributionTable;
+  protected FDictionary monsterDistributionTable = new FDictionary();
 
-  protected FDictionary sceneMonsterDistributionRefTable;
+  protected FDictionary sceneMonsterDistributionRefTable = new FDictionary();
 
-  protected FDictionary mailTable;
+  protected FDictionary mailTable = new FDictionary();
 
-  protected FDictionary mountRefTable;
+  protected FDictionary mountRefTable = new FDictionary();
 
-  protected FDictionary mountEqRefTable;
+  protected FDictionary mountEqRefTable = new FDictionary();
 
-  protected FDictionary mountIllusionRefTable;
+  protected FDictionary mountIllusionRefTable = new FDictionary();
 
-  protected FDictionary militarySkillRefTable;
+  protected FDictionary militarySkillRefTable = new FDictionary();
 
-  protected FDictionary militaryRefTable;
+  protected FDictionary militaryRefTable = new FDictionary();
 
-  protected FDictionary moveSandRefTable;
+  protected FDictionary moveSandRefTable = new FDictionary();
 
-  protected FDictionary sourceRefTable;
+  protected FDictionary sourceRefTable = new FDictionary();
 
-  protected FDictionary mainCityHangUpRefTable;
+  protected FDictionary mainCityHangUpRefTable = new FDictionary();
 
-  protected FDictionary npcRefTable;
+  protected FDictionary npcRefTable = new FDictionary();
 
-  protected FDictionary npcTypeRefTable;
+  protected FDictionary npcTypeRefTable = new FDictionary();
 
-  protected FDictionary npcActionRefTable;
+  protected FDictionary npcActionRefTable = new FDictionary();
 
-  protected FDictionary npcAIRefTable;
+  protected FDictionary npcAIRefTable = new FDictionary();
 
-  protected FDictionary newguideRefTable;
+  protected FDictionary newguideRefTable = new FDictionary();
 
-  protected FDictionary nameRefTable;
+  protected FDictionary nameRefTable = new FDictionary();
 
-  protected FDictionary onlineRefTable;
+  protected FDictionary onlineRefTable = new FDictionary();
 
-  protected FDictionary playerConfigRefTable;
+  protected FDictionary playerConfigRefTable = new FDictionary();
 
-  protected FDictionary playerExpRefTable;
+  protected FDictionary playerExpRefTable = new FDictionary();
 
-  protected FDictionary bubbleRefTable;
+  protected FDictionary bubbleRefTable = new FDictionary();
 
-  protected FDictionary petRefTable;
+  protected FDictionary petRefTable = new FDictionary();
 
-  protected FDictionary petSkill;
+  protected FDictionary petSkill = new FDictionary();
 
-  protected FDictionary petCollect;
+  protected FDictionary petCollect = new FDictionary();
 
-  protected FDictionary paraRefTable;
+  protected FDictionary paraRefTable = new FDictionary();
 
-  protected FDictionary paraDesRefTable;
+  protected FDictionary paraDesRefTable = new FDictionary();
 
-  protected FDictionary passiveSkillRefTable;
+  protected FDictionary passiveSkillRefTable = new FDictionary();
 
-  protected FDictionary peakLvRefTable;
+  protected FDictionary peakLvRefTable = new FDictionary();
 
-  protected FDictionary postWeekRewardRefTable;
+  protected FDictionary postWeekRewardRefTable = new FDictionary();
 
-  protected FDictionary powerFurnRefTable;
+  protected FDictionary powerFurnRefTable = new FDictionary();
 
-  protected FDictionary powerFurnLevelRefTable;
+  protected FDictionary powerFurnLevelRefTable = new FDictionary();
 
   /// <summary>
   /// Also public and list-valued. A missing key and a key with an empty list are different states,
   /// and readers have to handle both.
   /// </summary>
-  public Dictionary<int, List<PowerFurnLevelStepRef>> powerFurnLevelRefDic;
+  public Dictionary<int, List<PowerFurnLevelStepRef>> powerFurnLevelRefDic = new Dictionary<int, List<PowerFurnLevelStepRef>>();
 
-  protected FDictionary relationRefTable;
+  protected FDictionary relationRefTable = new FDictionary();
 
-  protected FDictionary rankElementRefTable;
+  protected FDictionary rankElementRefTable = new FDictionary();
 
-  protected FDictionary relicRefTable;
+  protected FDictionary relicRefTable = new FDictionary();
 
   /// <summary>
   /// This field, the two below it and tipsRefTable have no access modifier. They are private to
   /// ConfigMng, so subclasses cannot reach them as they can the protected tables.
   /// </summary>
-  FDictionary relicRecoveredRefTable;
+  FDictionary relicRecoveredRefTable = new FDictionary();
 
-  FDictionary rubbishSwrodRefTable;
+  FDictionary rubbishSwrodRefTable = new FDictionary();
 
-  FDictionary relicRecoverLvRefTable;
+  FDictionary relicRecoverLvRefTable = new FDictionary();
 
-  protected FDictionary relicItemNumRefTable;
+  protected FDictionary relicItemNumRefTable = new FDictionary();
 
-  protected FDictionary relicLevelSkillRefTable;
+  protected FDictionary relicLevelSkillRefTable = new FDictionary();
 
-  protected FDictionary rechargeRefTable;
+  protected FDictionary rechargeRefTable = new FDictionary();
 
-  protected FDictionary vipRefTable;
+  protected FDictionary vipRefTable = new FDictionary();
 
-  protected FDictionary rechargeLoginRefTable;
+  protected FDictionary rechargeLoginRefTable = new FDictionary();
 
-  protected FDictionary rechargeGrowRefTable;
+  protected FDictionary rechargeGrowRefTable = new FDictionary();
 
-  protected FDictionary rechargeFirstRefTable;
+  protected FDictionary rechargeFirstRefTable = new FDictionary();
 
-  protected FDictionary rechargeDaysRewardRefTable;
+  protected FDictionary rechargeDaysRewardRefTable = new FDictionary();
 
-  protected FDictionary randPropRefTable;
+  protected FDictionary randPropRefTable = new FDictionary();
 
-  protected FDictionary guildDungeonRefTable;
+  protected FDictionary guildDungeonRefTable = new FDictionary();
 
-  protected FDictionary royalBoxRefTable;
+  protected FDictionary royalBoxRefTable = new FDictionary();
 
-  protected FDictionary artifactRefTable;
+  protected FDictionary artifactRefTable = new FDictionary();
 
-  protected FDictionary sceneRefTable;
+  protected FDictionary sceneRefTable = new FDictionary();
 
-  protected FDictionary sceneNPCRefTable;
+  protected FDictionary sceneNPCRefTable = new FDictionary();
 
-  protected FDictionary sceneItemRefTable;
+  protected FDictionary sceneItemRefTable = new FDictionary();
 
-  protected FDictionary sceneItemDisRefTable;
+  protected FDictionary sceneItemDisRefTable = new FDictionary();
 
-  protected FDictionary skillMainRefTable;
+  protected FDictionary skillMainRefTable = new FDictionary();
 
-  protected FDictionary skillProfRefTable;
+  protected FDictionary skillProfRefTable = new FDictionary();
 
-  protected FDictionary skillPerformanceRefTable;
+  protected FDictionary skillPerformanceRefTable = new FDictionary();
 
-  protected FDictionary skillRuneRefTable;
+  protected FDictionary skillRuneRefTable = new FDictionary();
 
   /// <summary>
-  /// A typed dictionary beside skillRuneRefTable. Like the other fields here, it is null until
-  /// assigned.
+  /// A typed dictionary beside skillRuneRefTable, created empty like the tables.
   /// </summary>
-  protected Dictionary<int, SkillRuneRef> skillRuneRefDic;
+  protected Dictionary<int, SkillRuneRef> skillRuneRefDic = new Dictionary<int, SkillRuneRef>();
 
-  protected FDictionary skillMainLvRefTable;
+  protected FDictionary skillMainLvRefTable = new FDictionary();
 
-  protected FDictionary starLevelRefTable;
+  protected FDictionary starLevelRefTable = new FDictionary();
 
-  protected FDictionary skillBuffRefTable;
+  protected FDictionary skillBuffRefTable = new FDictionary();
 
-  protected FDictionary skillLvDataRefTable;
+  protected FDictionary skillLvDataRefTable = new FDictionary();
 
-  protected FDictionary storeCellRefTable;
+  protected FDictionary storeCellRefTable = new FDictionary();
 
-  protected FDictionary mallRefTable;
+  protected FDictionary mallRefTable = new FDictionary();
 
-  protected FDictionary serverMSGRefTable;
+  protected FDictionary serverMSGRefTable = new FDictionary();
 
-  protected FDictionary signsRefTable;
+  protected FDictionary signsRefTable = new FDictionary();
 
-  protected FDictionary dailyCheckStageRefTable;
+  protected FDictionary dailyCheckStageRefTable = new FDictionary();
 
-  protected FDictionary storyRewardRefTable;
+  protected FDictionary storyRewardRefTable = new FDictionary();
 
-  protected FDictionary sysOpenRefTable;
+  protected FDictionary sysOpenRefTable = new FDictionary();
 
-  protected FDictionary suitRefTable;
-  protected FDictionary soulLinkRefTable;
+  protected FDictionary suitRefTable = new FDictionary();
+  protected FDictionary soulLinkRefTable = new FDictionary();
 
-  protected FDictionary starPropertyRefTable;
+  protected FDictionary starPropertyRefTable = new FDictionary();
 
   /// <summary>
   /// A list, so entries keep insertion order and may repeat. Finding one means searching the list
   /// rather than looking up a key.
   /// </summary>
-  protected List<StarPropertyRef> starPropertyRefList;
+  protected List<StarPropertyRef> starPropertyRefList = new List<StarPropertyRef>();
 
-  protected FDictionary taskConfigTable;
+  protected FDictionary taskConfigTable = new FDictionary();
 
-  protected FDictionary startTaskDic;
+  protected FDictionary startTaskDic = new FDictionary();
 
-  protected FDictionary dailyTaskRefList;
+  protected FDictionary dailyTaskRefList = new FDictionary();
 
-  protected FDictionary startTaskDicByType;
+  protected FDictionary startTaskDicByType = new FDictionary();
 
-  protected FDictionary trapRefTable;
+  protected FDictionary trapRefTable = new FDictionary();
 
-  protected FDictionary titleRefTable;
+  protected FDictionary titleRefTable = new FDictionary();
 
-  protected FDictionary guildTecExpRefTable;
+  protected FDictionary guildTecExpRefTable = new FDictionary();
 
-  protected FDictionary guildTecRefTable;
+  protected FDictionary guildTecRefTable = new FDictionary();
 
   /// <summary>
   /// This is a List, not a keyed table, whatever its name says. Entries are reached by position or
   /// by searching.
   /// </summary>
-  List<TipsRef> tipsRefTable;
+  List<TipsRef> tipsRefTable = new List<TipsRef>();
 
-  protected FDictionary trialsGroupRefTable;
+  protected FDictionary trialsGroupRefTable = new FDictionary();
 
-  protected FDictionary trialsDiffRefTable;
+  protected FDictionary trialsDiffRefTable = new FDictionary();
 
-  protected FDictionary targetMainRefTable;
+  protected FDictionary targetMainRefTable = new FDictionary();
 
-  protected FDictionary targetConfigRefTable;
+  protected FDictionary targetConfigRefTable = new FDictionary();
 
-  protected FDictionary timeLimitSwitchRefTable;
+  protected FDictionary timeLimitSwitchRefTable = new FDictionary();
 
-  protected FDictionary textReplaceConfigRefTable;
+  protected FDictionary textReplaceConfigRefTable = new FDictionary();
 
-  protected FDictionary treasuresActiveRefTable;
+  protected FDictionary treasuresActiveRefTable = new FDictionary();
 
-  protected FDictionary toppkRefTable;
+  protected FDictionary toppkRefTable = new FDictionary();
 
-  protected FDictionary toppkRankRewardRefTable;
+  protected FDictionary toppkRankRewardRefTable = new FDictionary();
 
-  protected FDictionary toppkScoreRewardRefTable;
+  protected FDictionary toppkScoreRewardRefTable = new FDictionary();
 
-  protected FDictionary truckRefTable;
+  protected FDictionary truckRefTable = new FDictionary();
 
-  protected FDictionary uiLevelConfigRefTable;
+  protected FDictionary uiLevelConfigRefTable = new FDictionary();
 
-  protected FDictionary subTypeBelongTable;
+  protected FDictionary subTypeBelongTable = new FDictionary();
 
-  protected FDictionary uiLabelTranslationRefTable;
+  protected FDictionary uiLabelTranslationRefTable = new FDictionary();
 
-  protected FDictionary useLimitRefTable;
+  protected FDictionary useLimitRefTable = new FDictionary();
 
-  protected FDictionary wildBossRefTable;
+  protected FDictionary wildBossRefTable = new FDictionary();
 
-  protected FDictionary wildBossIDTable;
+  protected FDictionary wildBossIDTable = new FDictionary();
 
-  protected FDictionary warFightGuideRefTable;
+  protected FDictionary warFightGuideRefTable = new FDictionary();
 
-  protected FDictionary masteryRefTable;
+  protected FDictionary masteryRefTable = new FDictionary();
 
-  protected FDictionary masteryExpRefTable;
+  protected FDictionary masteryExpRefTable = new FDictionary();
 
   /// <summary>
   /// Null until assigned, since it has no initializer.
   /// </summary>
   protected string fontArray;
 
-  protected FDictionary boxingClubRefTable;
+  protected FDictionary boxingClubRefTable = new FDictionary();
 
-  protected FDictionary boxingClubRefSceneTable;
+  protected FDictionary boxingClubRefSceneTable = new FDictionary();
 
-  protected FDictionary abyssBoxRefTable;
-  protected FDictionary abyssBoxRefSceneTable;
+  protected FDictionary abyssBoxRefTable = new FDictionary();
+  protected FDictionary abyssBoxRefSceneTable = new FDictionary();
   /// <summary>
-  /// Null until assigned, since it has no initializer.
+  /// Set by the constructor. Static, so that extension, ConfigMng.extension, GameConst.extension
+  /// and AssetMng.extension all name this one value.
   /// </summary>
-  protected string extension;
+  public static string extension;
   /// <summary>
   /// Starts at zero, since no initializer is given.
   /// </summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using xc.protocol;
-using xc.ui;
 
 public partial class ConfigMng
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 
-using SimpleJson;
 
 using st;
 using st.net.NetBase;

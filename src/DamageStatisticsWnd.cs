@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using st.net.NetPacket;
 using st.net.NetBase;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Cfg_Data;
 
 /// <summary>
 /// This window shows the end-of-stage results. It picks one of four reward blocks by dungeon type,

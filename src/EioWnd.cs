@@ -1,5 +1,4 @@
 using UnityEngine;
-using game.main;
 
 /// <summary>
 /// Window for claiming experience built up while away; a reward is claimed free, for coins or for

@@ -1,5 +1,4 @@
 using System;
-using HotelHero;
 using UnityEngine;
 
 public class EntourageTalkCheck

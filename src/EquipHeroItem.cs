@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Phantom;
-using C2S_LimitHeroEquip;
 
 /// <summary>
 /// 佣兵到达 星级  装备提升   战力冲刺 item类

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Phantom;
-using C2S_LimitHeroEquip;
 
 /// <summary>
 /// 装备提升界面

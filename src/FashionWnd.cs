@@ -1,5 +1,4 @@
 using UnityEngine;
-using StGame;
 using System.Collections.Generic;
 using System.Text;
 

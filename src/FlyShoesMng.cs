@@ -1,4 +1,3 @@
-using PigeonCoopToolkit.Effects.Trails;
 using st.net.NetBase;
 using System;
 using UnityEngine;

@@ -1,6 +1,4 @@
-using Logic.Core;
 using st.net.NetBase;
-using ST.Utility;
 using System;
 using System.Collections.Generic;
 

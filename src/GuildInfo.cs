@@ -27,6 +27,8 @@ public class GuildInfo : ActorInfo
 	/// Every collection starts empty, so getters return empty collections instead of null before
 	/// the first update. myPosition is MEMBER until a roster or position update.
 	/// </summary>
+	public GuildInfo() : this(new GuildData()) { }
+
 	public GuildInfo(GuildData _data)
     {
         notice = string.Empty;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Games.GlobeDefine;
-using Games;
 
 /// <summary>
 /// Prompt shown after dying in a guild dungeon: revive in place or leave the dungeon. The main

@@ -1,5 +1,3 @@
-using Games;
-using Games.GlobeDefine;
 using UnityEngine;
 
 /// <summary>

@@ -1,9 +1,7 @@
 using UnityEngine;
 using st.net.NetBase;
 using System.Collections.Generic;
-using com.game.module;
 using System;
-using com.game.Public.Message;
 
 public class HeroKillerMng
 {
@@ -294,7 +292,7 @@ public class HeroKillerMng
 		if (_info.monsterState == HeroKillerInfo.MonsterState.Dead) {
 			return;
 		}
-		if (_info.monsterState == HeroKillerInfo.MonsterState.Disable) {
+		if (_info.monsterState == HeroKillerInfo.MonsterState.NoOneKillMe) {
 			return;
 		}
 		if (null != GoToKillMonsterEvent) {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using st.net.NetBase;
-using GCGame.Table;
 using System.Text;
 
 public class JacketPotMallWnd : GUIBase {

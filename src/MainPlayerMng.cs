@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using st.net.NetBase;
 using System.Text;
-using GCGame;
 using XLua;
 
 public class MainPlayerMng {

@@ -1,9 +1,7 @@
-using AppHelper;
 using System;
 using System.IO;
 using System.Text;
 using UnityEngine;
-using Utility;
 using XLua;
 
 public class MapConfig

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Cfg;
 
 /// <summary>
 /// 专精界面单项技能

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Cfg;
 
 public class MasteryWnd : SubWnd
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Games.GlobeDefine;
-using Games.LogicObj;
 
 /// <summary>
 /// Target panel for the main player's current target. Shows a player, monster or NPC and closes

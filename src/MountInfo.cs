@@ -6,7 +6,7 @@ using XLua;
 /// 坐骑数据类
 /// </summary>
 [Hotfix]
-public class MountInfo : ActorInfo
+public partial class MountInfo : ActorInfo
 {
     protected bool hasInited;
     /// <summary>

@@ -1,7 +1,3 @@
-using FYD;
-using ng;
-using ProtobufMsg;
-using FNetWork;
 using System;
 using System.Collections;
 using System.Collections.Generic;

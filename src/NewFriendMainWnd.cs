@@ -65,7 +65,7 @@ public class NewFriendMainWnd : GUIBase
 	{
 		base.layer = GUIZLayer.TOPWINDOW;
 		this.mutualExclusion = true;
-		this.InitSubGUIType = GUIBase.SubGUIType.FRIENDS;
+		this.InitSubGUIType = SubGUIType.FRIENDS;
 		if (this.closeBtn != null)
 		{
 			UIEventListener.Get(this.closeBtn.gameObject).onClick = new UIEventListener.VoidDelegate(this.CloseWnd);
@@ -154,7 +154,7 @@ public class NewFriendMainWnd : GUIBase
 		base.InitSubWndState();
 		switch (this.curSubGUIType)
 		{
-		case GUIBase.SubGUIType.FRIENDS:
+		case SubGUIType.FRIENDS:
 			// Toggle order is fixed: 0 friends, 1 enemies, 2 block list, and SetCheckChange reads
 			// them in the same order.
 			if (this.toggles[0].gameObject != null)
@@ -162,13 +162,13 @@ public class NewFriendMainWnd : GUIBase
 				this.toggles[0].value = true;
 			}
 			break;
-		case GUIBase.SubGUIType.ENEMY:
+		case SubGUIType.ENEMY:
 			if (this.toggles[1].gameObject != null)
 			{
 				this.toggles[1].value = true;
 			}
 			break;
-		case GUIBase.SubGUIType.BLACKLIST:
+		case SubGUIType.BLACKLIST:
 			if (this.toggles[2].gameObject != null)
 			{
 				this.toggles[2].value = true;
@@ -208,7 +208,7 @@ public class NewFriendMainWnd : GUIBase
 			{
 				this.chatCannot.gameObject.SetActive(false);
 			}
-			base.SwitchToSubWnd(GUIBase.SubGUIType.FRIENDS);
+			base.SwitchToSubWnd(SubGUIType.FRIENDS);
 		}
 		else if (this.toggles[1].value)
 		{
@@ -222,7 +222,7 @@ public class NewFriendMainWnd : GUIBase
 			{
 				this.chatBtn.gameObject.SetActive(false);
 			}
-			base.SwitchToSubWnd(GUIBase.SubGUIType.ENEMY);
+			base.SwitchToSubWnd(SubGUIType.ENEMY);
 		}
 		else if (this.toggles[2].value)
 		{
@@ -236,7 +236,7 @@ public class NewFriendMainWnd : GUIBase
 			{
 				this.chatBtn.gameObject.SetActive(false);
 			}
-			base.SwitchToSubWnd(GUIBase.SubGUIType.BLACKLIST);
+			base.SwitchToSubWnd(SubGUIType.BLACKLIST);
 		}
 	}
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using NetBase = st.net.NetBase;
 
 public class NomalMallWnd : SubWnd
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;
-using GameData;
 using System;
 using System.Linq;
 /// <summary>

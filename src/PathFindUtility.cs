@@ -888,4 +888,5 @@ public enum ActionTypeAfterReach
 {
     None,
     ShowNpcSelectWnd,
+    WildeTreature,
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using fsm;
-using GameData;
 using UnityEngine;
 using Event = fsm.Event;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using PCustomDataType;
-using Protocol;
 
 /// <summary>
 /// Top-level window switching between the recycle and synthesis tabs; it excludes other windows of

@@ -1,6 +1,3 @@
-using Logic.Core;
-using st.net.NetPacket;
-using ST.Utility;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using st.net.NetBase;
 using UnityEngine;
-using FantasyArchive;
 using XLua;
 
 [Hotfix]

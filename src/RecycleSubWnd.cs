@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// Sub-window that lists equipment queued for recycling in a fixed set of eight slots and previews

@@ -1,5 +1,3 @@
-using Logic.Core;
-using ST.Utility;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

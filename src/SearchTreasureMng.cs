@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using st.net.NetBase;
-using pbstream;
-using DataConfig;
 using System;
-using GF.ActionExpression;
 using XLua;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DataConfig;
 using st.net.NetBase;
 using XLua;
 

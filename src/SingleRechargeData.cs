@@ -1,4 +1,3 @@
-using st.net.NetPacket;
 using System.Collections.Generic;
 using UnityEngine;
 using st.net.NetBase;

@@ -1,8 +1,5 @@
-using Cfg.Skill;
-using Cfg.skillClient;
 using UnityEngine;
 using System.Collections.Generic;
-using Cfg;
 
 
 public class SkillInscription : MonoBehaviour {

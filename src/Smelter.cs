@@ -1,6 +1,4 @@
 using UnityEngine;
-using PCustomDataType;
-using Protocol;
 
 /// <summary>
 /// Hosts the power pot for the equipment selected in the inventory.

@@ -1,4 +1,3 @@
-using lua2cs;
 using System;
 using st.net.NetBase;
 

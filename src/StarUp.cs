@@ -1,6 +1,4 @@
 using UnityEngine;
-using Protocol ;
-using PCustomDataType;
 using System.Text;
 using System.Collections.Generic;
 

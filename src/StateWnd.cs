@@ -1,7 +1,4 @@
 using UnityEngine;
-using PCustomDataType;
-using Coolape;
-using Protocol;
 
 /// <summary>
 /// Player status window with information, title and peak-level tabs.

@@ -1,4 +1,3 @@
-using lua2cs;
 using UnityEngine;
 using System.Collections.Generic;
 using st.net.NetBase;

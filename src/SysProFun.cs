@@ -73,6 +73,8 @@ public class SysProFun : MonoBehaviour
 		}
 	}
 
+    public void SetFunName(string _name) { if (funName != null) funName.text = _name; }
+
     /// <summary>
     /// 弹出Tip；
     /// </summary>

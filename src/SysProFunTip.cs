@@ -1,5 +1,4 @@
 using UnityEngine;
-using MobaProtocol.Data;
 using XLua;
 
 /// <summary>

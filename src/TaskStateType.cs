@@ -5,5 +5,6 @@ public enum TaskStateType
     /// </summary>
     UnTake = 0,
     Process = 1,
-    Finished = 2
+    Finished = 2,
+    None = UnTake, Waiting = UnTake
 }

@@ -65,5 +65,6 @@ public enum TaskType
     /// <summary>
     /// 周常任务
     /// </summary>
-    PostWeekTask = 9999 
+    PostWeekTask = 9999,
+    CountryAttack = CountryDailyProtect, CountryProtect = CountryDaily
 }

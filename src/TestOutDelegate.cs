@@ -1,6 +1,5 @@
 using UnityEngine;
 using XLua;
-using ProtoBuf;
 
 /// <summary>
 /// The attribute marks this signature to be wired to a Lua function; the out and ref parameters

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using st.net.NetBase;
 using System;
-using Match;
 
 /// <summary>
 /// Holds the displayable titles by ID and the equipped one; the handlers registered in Init keep

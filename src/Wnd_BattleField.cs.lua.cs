@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Stable.Utility;
 using System.Collections.Generic;
 using XLua;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using XLua;
-using ProtoBuf;
 
 namespace Tutorial
 {

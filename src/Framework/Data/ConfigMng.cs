@@ -1,16 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Beyond.AssetManagement;
-using Lorbevel;
-using Lorbevel.UI;
-using Beyond.ConfigTable;
-using Foundation;
 using UnityEngine;
 using Random = UnityEngine.Random;
-using LitJsonPB;
 
-namespace Framework.Data
-{
     public partial class ConfigMng
     {
         /// <summary>
@@ -84,7 +76,7 @@ namespace Framework.Data
         {
             pendings++;
 
-            equipmentRefTable.Clear();
+            arrowRefTable.Clear();
 
             AssetMng.instance.LoadAsset<ArrowRefTable>(AssetMng.GetPathWithoutExtension("Config/", AssetPathType.PersistentDataPath) + "ArrowConfig" + extension,
                 (ArrowRefTable x, EResult y) =>
@@ -609,4 +601,3 @@ namespace Framework.Data
             return achieveLevelRefTable.Count;
         }
     }
-}

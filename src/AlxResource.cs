@@ -1,0 +1,7 @@
+public enum AlxResource
+{
+	None,
+	One,
+	Three,
+	Two,
+}

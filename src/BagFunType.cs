@@ -1,0 +1,7 @@
+public enum BagFunType
+{
+	Normal,
+	BAG_PACK,
+	Recycle,
+	Synthesis,
+}

@@ -1,0 +1,7 @@
+public enum BattleFieldType
+{
+	NORMAL,
+	Brawling,
+	Camp,
+	Cooperation,
+}

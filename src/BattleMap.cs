@@ -1,0 +1,9 @@
+public enum BattleMap
+{
+	MapFive,
+	MapFour,
+	MapOne,
+	MapThree,
+	MapTwo,
+	BATTLE_MAP_END,
+}

@@ -1,0 +1,11 @@
+public enum BattleOpenDays
+{
+	Everyday,
+	Friday,
+	Monday,
+	Saturday,
+	Sunday,
+	Thursday,
+	Tuesday,
+	Wednesday,
+}

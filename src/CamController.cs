@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CamController : MonoBehaviour
+{
+	public enum FollowMode
+	{
+	}
+}

@@ -1,0 +1,5 @@
+public enum ChapterAction
+{
+	DETAILS,
+	REWARDS,
+}

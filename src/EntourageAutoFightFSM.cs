@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class EntourageAutoFightFSM : MonoBehaviour
+{
+	public enum EventType
+	{
+	}
+}

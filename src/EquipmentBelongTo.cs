@@ -1,0 +1,5 @@
+public enum EquipmentBelongTo
+{
+	EQUIP,
+	PREVIEW,
+}

@@ -1,0 +1,16 @@
+public enum EquipmentFamily
+{
+	NONE,
+	NORMAL,
+	_DEF_,
+	ARMOR,
+	CAMPCALLED,
+	CONSUMABLES,
+	ENTOURAGE,
+	GUILDCALLED,
+	JEWELRY,
+	MOUNT,
+	NAMECARD,
+	PET,
+	WEAPON,
+}

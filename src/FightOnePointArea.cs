@@ -1,0 +1,6 @@
+public enum FightOnePointArea
+{
+	Blue,
+	Green,
+	Red,
+}

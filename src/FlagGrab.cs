@@ -1,0 +1,5 @@
+public enum FlagGrab
+{
+	Got,
+	Lost,
+}

@@ -1,0 +1,11 @@
+public enum FlyType
+{
+	None,
+	AbyssBox,
+	Adventure,
+	Archaeology,
+	NPC,
+	Scene,
+	Task,
+	WildBoss,
+}

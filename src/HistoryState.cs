@@ -1,0 +1,6 @@
+public enum HistoryState
+{
+	AddFriends,
+	Enemy,
+	Praise,
+}

@@ -1,0 +1,5 @@
+public enum JacketPotType
+{
+	RANDCHEST,
+	SYSTEMFINDBACK,
+}

@@ -1,0 +1,9 @@
+public class MeshHelper
+{
+	public class MeshInfo
+	{
+	}
+	public class SkinnedMeshInfo
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public enum NGUI3DType
+{
+	Entourage,
+}

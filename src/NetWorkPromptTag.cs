@@ -1,0 +1,8 @@
+/// <summary>
+/// 商城刷新请求的来源：打开界面时自动刷新，或玩家花钻石刷新
+/// </summary>
+public enum NetWorkPromptTag
+{
+	_C2SAskRefresh = 0,		//打开界面
+	__C2SAskRefresh = 1,	//花费钻石刷新
+}

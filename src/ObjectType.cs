@@ -1,0 +1,9 @@
+public enum ObjectType
+{
+	FlyPoint,
+	MOB,
+	NPC,
+	Pet,
+	Player,
+	DropItem,
+}

@@ -1,0 +1,7 @@
+public enum OpenServiceReward
+{
+	Cannot,
+	HasNotReceive,
+	HasReceive,
+	NoReceive,
+}

@@ -1,0 +1,7 @@
+public enum OpenServiceType
+{
+	Gs,
+	Hero,
+	Level,
+	Warfare,
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlayerInputListener : MonoBehaviour
+{
+	public enum LockType
+	{
+	}
+}

@@ -1,0 +1,7 @@
+public class PopoutGifts
+{
+	public enum PoPoutGiftsMode
+	{
+		GATHERNOPLAY,
+	}
+}

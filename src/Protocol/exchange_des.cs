@@ -1,0 +1,6 @@
+namespace st.net.NetBase
+{
+	public class exchange_des
+	{
+	}
+}

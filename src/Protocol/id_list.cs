@@ -1,0 +1,7 @@
+namespace st.net.NetBase
+{
+	public class id_list
+	{
+		public uint id;
+	}
+}

@@ -1,0 +1,9 @@
+namespace st.net.NetBase
+{
+	public class point3
+	{
+		public float x;
+		public float y;
+		public float z;
+	}
+}

@@ -1,0 +1,6 @@
+namespace st.net.NetBase
+{
+	public class pt_artifact_forging_d417 : Pt
+	{
+	}
+}

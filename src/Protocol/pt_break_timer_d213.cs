@@ -1,0 +1,6 @@
+namespace st.net.NetBase
+{
+	public class pt_break_timer_d213 : Pt
+	{
+	}
+}

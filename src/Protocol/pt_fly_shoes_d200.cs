@@ -1,0 +1,6 @@
+namespace st.net.NetBase
+{
+	public class pt_fly_shoes_d200 : Pt
+	{
+	}
+}

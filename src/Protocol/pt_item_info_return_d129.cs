@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace st.net.NetBase
+{
+	public class pt_item_info_return_d129 : Pt
+	{
+		public List<item_des> item_list = new List<item_des>();
+	}
+}

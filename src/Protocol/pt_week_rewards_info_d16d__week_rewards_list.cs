@@ -1,0 +1,7 @@
+namespace st.net.NetBase
+{
+	public class pt_week_rewards_info_d16d__week_rewards_list
+	{
+		public uint week_rewards_id;
+	}
+}

@@ -1,0 +1,7 @@
+namespace st.net.NetBase
+{
+	public class r_skin
+	{
+		public uint type;
+	}
+}

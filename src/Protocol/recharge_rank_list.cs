@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace st.net.NetBase
+{
+	public class recharge_rank_list
+	{
+		public uint end_rank;
+		public string rank_name = string.Empty;
+		public uint rank_recharge;
+		public uint start_rank;
+		public List<treasure_rewards_info> treasure_rewards_info = new List<treasure_rewards_info>();
+	}
+}

@@ -1,0 +1,6 @@
+namespace st.net.NetBase
+{
+	public class rent_entourage_list
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace st.net.NetBase
+{
+	public class stat_item_list
+	{
+	}
+}

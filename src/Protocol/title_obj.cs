@@ -1,0 +1,7 @@
+namespace st.net.NetBase
+{
+	public class title_obj
+	{
+		public int title;
+	}
+}

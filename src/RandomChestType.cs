@@ -1,0 +1,6 @@
+public enum RandomChestType
+{
+	DiamomdOneSelect,
+	DiamondTenSelect,
+	Rune,
+}

@@ -1,0 +1,6 @@
+public enum RelationType
+{
+	NOAUTOMATEDATTACKS,
+	NO_ATTAK,
+	FRIENDLY,
+}

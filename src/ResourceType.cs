@@ -1,0 +1,6 @@
+public enum ResourceType
+{
+	FONT,
+	GUI,
+	TEXTURE,
+}

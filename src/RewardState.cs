@@ -1,0 +1,8 @@
+public enum RewardState
+{
+	CanGet,
+	CanGetAdvanceReward,
+	CannotGet,
+	CannotGetAdvanceReward,
+	IsGoted,
+}

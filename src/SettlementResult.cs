@@ -1,0 +1,5 @@
+public enum SettlementResult
+{
+	Fail,
+	Win,
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 升星结果界面：新的星级与各属性升星前后的数值
+/// </summary>
+public class StarUpUI : GUIBase
+{
+	public UILabel starLab;
+	public UILabel propLab;
+	public GameObject closeBtn;
+
+	void Awake()
+	{
+		mutualExclusion = true;
+		layer = GUIZLayer.TOPWINDOW;
+		UIEventListener.Get(closeBtn).onClick = x => GameCenter.uIMng.ReleaseGUI(GUIType.STARUP);
+	}
+
+	/// <summary>
+	/// _curStar 为当前星级，_maxStar 为最高星级，_isUp 为真时表示这次升了星
+	/// </summary>
+	public void ShowStarUpWnd(List<ProperSinger> _props, int _curStar, int _maxStar, bool _isUp)
+	{
+		starLab.text = _curStar + "/" + _maxStar + (_isUp ? " ↑" : string.Empty);
+		List<string> lines = new List<string>();
+		foreach (ProperSinger prop in _props)
+		{
+			lines.Add(ConfigMng.Instance.GetAttributeTypeName(prop.tag) + " " + prop.before + " → " + prop.after);
+		}
+		propLab.text = string.Join("\n", lines.ToArray());
+	}
+}

@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 界面管理：按 GUIType 生成、切换、释放界面。互斥界面同时只开一个，释放时回到打开它时指定的返回界面
+/// </summary>
+public class UIMng
+{
+	/// <summary>
+	/// 背包打开时进入回收模式的一次性请求
+	/// </summary>
+	public static bool isOpen;
+
+	/// <summary>
+	/// GUIType → 界面类名
+	/// </summary>
+	static readonly Dictionary<GUIType, string> guiClass = new Dictionary<GUIType, string>()
+	{
+		{ GUIType.LOGIN, "LoginWnd" }, { GUIType.MESSAGE, "MessageWnd" }, { GUIType.EQUIPMENTTIP, "EquipmentTooltipWnd" }, { GUIType.STARUP, "StarUpUI" }, { GUIType.LOGINNOTICE, "LoginNoticeWnd" }, { GUIType.CREATECHAR, "CreateCharWnd" },
+		{ GUIType.MAINFIGHT, "MainFightWnd" }, { GUIType.QUITWND, "QuitBox" }, { GUIType.CHANGENAME, "ChangeNameWnd" },
+		{ GUIType.SCENETIP, "SceneTipWnd" }, { GUIType.CHECKMENU, "CheckMenuWnd" }, { GUIType.ABYSSBOX, "AbyssBoxWnd" },
+		{ GUIType.ABYSS, "AbyssWnd" }, { GUIType.BATTLESETTLEMENT, "BattleSettlementWnd" }, { GUIType.BATTLEREADYWND, "BattleTeamReadyWnd" },
+		{ GUIType.WILDBOSSFAIL, "BossFailWnd" }, { GUIType.WILDBOSSWIN, "BossRewardWnd" }, { GUIType.CALLEDGUILD, "CalledGuildWnd" },
+		{ GUIType.CAMPJOIN, "CampSelectWnd" }, { GUIType.ChapterDungen, "ChapterDungenWnd" }, { GUIType.CHAPTER, "ChapterWnd" },
+		{ GUIType.CHARGEREWARD, "ChargeFirstWnd" }, { GUIType.BATTLEFKILL, "ContinueKillWnd" }, { GUIType.TIMER, "CountDownWnd" },
+		{ GUIType.COUNTRYENTOURAGEWND, "CountryEntourageWnd" }, { GUIType.COUNTRYFIGHTWND, "CountryFightMainWnd" },
+		{ GUIType.DAMAGESTATISTICSWND, "DamageStatisticsWnd" }, { GUIType.DUNGEONSTORE, "DungeonMallWnd" },
+		{ GUIType.DUNGEONDEADWND, "DungeonRebornWnd" }, { GUIType.DUNGEONSETTLEMENT, "DungeonSettlementWnd" }, { GUIType.EIO, "EioWnd" },
+		{ GUIType.ENTOURAGE_MAIN, "EntourageMainWnd" }, { GUIType.FIRSTCHARGETIP, "FirstChargeTipWnd" }, { GUIType.NEWTHINGSGET, "GetThingsPreview" },
+		{ GUIType.GROWCANONGUIDE, "GrowCanonWnd" }, { GUIType.GUILDDUNGEONAPPLY, "GuildDungeonApplyWnd" }, { GUIType.GUILDCALL, "GuildDungeonCallWnd" },
+		{ GUIType.GUILDSTROE, "GuildMallWnd" }, { GUIType.GUILDMEMAPPLY, "GuildMemberApplyWnd" }, { GUIType.GUILDNEWDUNGEON, "GuildNewDungeonWnd" },
+		{ GUIType.GUILDDUNGEONDEAFWND, "GuildRebornWnd" }, { GUIType.GUILDREDBOXRESULT, "GuildRedBoxResultWnd" }, { GUIType.GUILDREDBOX, "GuildRedBoxWnd" },
+		{ GUIType.GUILDWAGES, "GuildWagesWnd" }, { GUIType.HERORENT, "HeroGuildRentWnd" }, { GUIType.HISTORYITEMS, "HistoryItemsWnd" },
+		{ GUIType.MOVESAND, "MoveSandWnd" }, { GUIType.RECOMMENDFRIENDS, "RecommendWnd" }, { GUIType.FRIEND, "NewFriendMainWnd" },
+		{ GUIType.NPCDIALOGUE, "NPCDialogueWnd" }, { GUIType.RELICUP, "NRelicUpWnd" }, { GUIType.NEWBIEGUIDE, "NewBieWnd" },
+		{ GUIType.NPCSTORE, "NpcMallWnd" }, { GUIType.PREVIEWOTHERS, "OpcEquipWnd" }, { GUIType.PRIVATEBOSS, "PrivateBossWnd" },
+		{ GUIType.DEADWND, "RebornWnd" }, { GUIType.RETURNCITY, "ReturnCityWnd" }, { GUIType.RANDOMCHESTBOX, "ShowBoxRewardUI" },
+		{ GUIType.FULLSERVICECHARE, "AllRechargeRankWnd" }, { GUIType.MAINPLAYER_EQUIPMENT, "BackPackWnd" },
+	};
+	/// <summary>
+	/// SubGUIType → 子界面类名
+	/// </summary>
+	static readonly Dictionary<SubGUIType, string> subWndClass = new Dictionary<SubGUIType, string>()
+	{
+		{ SubGUIType.QUEUE, "QueueSubWnd" },
+	};
+
+	protected Dictionary<GUIType, GUIBase> guiDic = new Dictionary<GUIType, GUIBase>();
+	protected Dictionary<GUIType, GUIType> backTypeDic = new Dictionary<GUIType, GUIType>();
+	protected GUIType curOpenType = GUIType.NONE;
+	protected Transform uiRoot;
+
+	/// <summary>
+	/// 当前打开的互斥界面
+	/// </summary>
+	public GUIType CurOpenType
+	{
+		get { return curOpenType; }
+	}
+
+	public UIMng(Transform _root)
+	{
+		uiRoot = _root;
+	}
+
+	public static Type GetSubWndClass(SubGUIType _subType)
+	{
+		string name;
+		return subWndClass.TryGetValue(_subType, out name) ? typeof(UIMng).Assembly.GetType(name) : null;
+	}
+
+	/// <summary>
+	/// 所有已生成且打开的界面
+	/// </summary>
+	public List<GUIBase> GetOpenGuis()
+	{
+		List<GUIBase> list = new List<GUIBase>();
+		foreach (GUIBase gui in guiDic.Values)
+		{
+			if (gui != null && gui.IsOpen) list.Add(gui);
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// 关闭所有互斥界面，回到主界面
+	/// </summary>
+	public void SwitchToUI()
+	{
+		SwitchToUI(GUIType.NONE, SubGUIType.NONE, GUIType.NONE);
+	}
+
+	public void SwitchToUI(GUIType _type)
+	{
+		SwitchToUI(_type, SubGUIType.NONE, GUIType.NONE);
+	}
+
+	public void SwitchToUI(GUIType _type, GUIType _backType)
+	{
+		SwitchToUI(_type, SubGUIType.NONE, _backType);
+	}
+
+	public void SwitchToUI(GUIType _type, SubGUIType _subType)
+	{
+		SwitchToUI(_type, _subType, GUIType.NONE);
+	}
+
+	public void SwitchToUI(GUIType _type, SubGUIType _subType, GUIType _backType)
+	{
+		GUIBase gui = _type == GUIType.NONE ? null : GetOrCreate(_type);
+		if (_type != GUIType.NONE && gui == null) return;
+		if (gui == null || gui.mutualExclusion)
+		{
+			foreach (GUIType other in new List<GUIType>(guiDic.Keys))
+			{
+				GUIBase wnd = guiDic[other];
+				if (other != _type && wnd != null && wnd.mutualExclusion) Release(other, false);
+			}
+			curOpenType = _type;
+		}
+		if (gui == null) return;
+		backTypeDic[_type] = _backType;
+		gui.OpenUI(_subType);
+	}
+
+	/// <summary>
+	/// 打开某个三级界面所属的界面并切到该三级界面
+	/// </summary>
+	public void SwitchToSubUI(GUIType _subType, GUIType _backType)
+	{
+		SubGUIType sub = (SubGUIType)(int)_subType;
+		SwitchToUI(ConfigMng.Instance.GetSubGUITypeBelong(sub), sub, _backType);
+	}
+
+	/// <summary>
+	/// 生成界面（同步），_open 为真时打开它但不关闭其他界面
+	/// </summary>
+	public void GenGUI(GUIType _type, bool _open = false, SubGUIType _subType = SubGUIType.NONE, GUIType _backType = GUIType.NONE, Action<GUIBase> _callBack = null)
+	{
+		GUIBase gui = GetOrCreate(_type);
+		if (gui == null) return;
+		if (_open)
+		{
+			backTypeDic[_type] = _backType;
+			gui.OpenUI(_subType);
+		}
+		if (_callBack != null) _callBack(gui);
+	}
+
+	/// <summary>
+	/// 关闭并销毁界面；若打开时指定了返回界面则切回去
+	/// </summary>
+	public void ReleaseGUI(GUIType _type)
+	{
+		Release(_type, true);
+	}
+
+	protected void Release(GUIType _type, bool _goBack)
+	{
+		GUIBase gui;
+		if (!guiDic.TryGetValue(_type, out gui)) return;
+		guiDic.Remove(_type);
+		if (gui != null)
+		{
+			gui.CloseUI();
+			UnityEngine.Object.Destroy(gui.gameObject);
+		}
+		if (curOpenType == _type) curOpenType = GUIType.NONE;
+		GUIType back;
+		if (_goBack && backTypeDic.TryGetValue(_type, out back) && back != GUIType.NONE) SwitchToUI(back);
+		backTypeDic.Remove(_type);
+	}
+
+	public T GetGui<T>(string _name = "") where T : GUIBase
+	{
+		foreach (GUIBase gui in guiDic.Values)
+		{
+			T wnd = gui as T;
+			if (wnd != null && (string.IsNullOrEmpty(_name) || wnd.name == _name)) return wnd;
+		}
+		return null;
+	}
+
+	protected GUIBase GetOrCreate(GUIType _type)
+	{
+		GUIBase gui;
+		if (guiDic.TryGetValue(_type, out gui) && gui != null) return gui;
+		string className;
+		Type t = guiClass.TryGetValue(_type, out className) ? typeof(UIMng).Assembly.GetType(className) : null;
+		if (t == null)
+		{
+			Debug.LogError("界面 " + _type + " 没有对应的界面类");
+			return null;
+		}
+		GameObject go = UnityEngine.Object.Instantiate(exResources.GetPrefab(t)) as GameObject;
+		go.name = t.Name;
+		go.SetActive(false);
+		go.transform.parent = uiRoot;
+		gui = go.GetComponent(t) as GUIBase;
+		gui.type = _type;
+		guiDic[_type] = gui;
+		return gui;
+	}
+
+	/// <summary>
+	/// 生成子界面挂在 _parent 下
+	/// </summary>
+	public SubWnd CreateSubWnd(SubGUIType _subType, Transform _parent)
+	{
+		Type t = GetSubWndClass(_subType);
+		if (t == null) return null;
+		GameObject go = UnityEngine.Object.Instantiate(exResources.GetPrefab(t)) as GameObject;
+		go.name = t.Name;
+		go.SetActive(false);
+		go.transform.parent = _parent;
+		return go.GetComponent(t) as SubWnd;
+	}
+}

@@ -1,0 +1,6 @@
+public class UpdateAssetStage : GameStage
+{
+	public enum EventType
+	{
+	}
+}

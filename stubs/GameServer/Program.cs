@@ -1,0 +1,229 @@
+// Stand-in for the game's servers (loopback only): the account web service the login screen calls
+// over HTTP (notice, white list, server list) and the game server, a TCP listener speaking the
+// project's own packet codec. It answers the login sequence (login, character list, create
+// character, queue, user info, enter scene), prints every packet a client sends, and sends any
+// packet typed on standard input as JSON: {"id":53656,"abyss_box_scene_item_id":3,"time":60}
+// (or "name":"pt_abyss_box_d198" instead of "id"). No game rules beyond that.
+// Usage: dotnet run --project stubs/GameServer [webPort] [gamePort]
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using LitJson;
+using st.net.NetBase;
+
+public static class StandInServer
+{
+	static int webPort = 8081, gamePort = 8082;
+	static readonly List<Client> clients = new List<Client>();
+	static readonly Dictionary<string, List<create_usr_info>> accounts = new Dictionary<string, List<create_usr_info>>();
+	static uint nextUid = 1001;
+	const int PageSize = 10;
+	const uint CityScene = 1001;
+	static readonly string[] serverNames = { "一区 晨曦", "二区 烈焰", "三区 寒霜" };
+
+	static void Main(string[] args)
+	{
+		Console.OutputEncoding = Encoding.UTF8;
+		Start(args.Length > 0 ? int.Parse(args[0]) : 8081, args.Length > 1 ? int.Parse(args[1]) : 8082);
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			if (line.Trim().Length == 0) continue;
+			try { Broadcast(FromJson(line)); }
+			catch (Exception e) { Console.WriteLine("cannot send: " + e.Message); }
+		}
+		while (true) Thread.Sleep(1000);
+	}
+
+	/// <summary>Starts both services on 127.0.0.1 in background threads.</summary>
+	public static void Start(int _webPort, int _gamePort)
+	{
+		webPort = _webPort;
+		gamePort = _gamePort;
+		JsonMapper.RegisterImporter<int, uint>(v => (uint)v);
+		JsonMapper.RegisterImporter<int, ushort>(v => (ushort)v);
+		JsonMapper.RegisterImporter<int, byte>(v => (byte)v);
+		JsonMapper.RegisterImporter<int, ulong>(v => (ulong)v);
+		JsonMapper.RegisterImporter<int, float>(v => v);
+		JsonMapper.RegisterImporter<double, float>(v => (float)v);
+		JsonMapper.RegisterExporter<uint>((v, w) => w.Write((ulong)v));
+		JsonMapper.RegisterExporter<float>((v, w) => w.Write((double)v));
+		var http = new HttpListener();
+		http.Prefixes.Add("http://127.0.0.1:" + webPort + "/");
+		http.Start();
+		new Thread(() => { while (http.IsListening) { try { Web(http.GetContext()); } catch (Exception e) { Console.WriteLine("web: " + e.Message); } } }) { IsBackground = true }.Start();
+		var tcp = new TcpListener(IPAddress.Loopback, gamePort);
+		tcp.Start();
+		new Thread(() => { while (true) { var c = new Client(tcp.AcceptTcpClient()); lock (clients) clients.Add(c); new Thread(c.Run) { IsBackground = true }.Start(); } }) { IsBackground = true }.Start();
+		Console.WriteLine("account web service on 127.0.0.1:" + webPort + ", game server on 127.0.0.1:" + gamePort);
+	}
+
+	// ---------------- account web service ----------------
+	static void Web(HttpListenerContext ctx)
+	{
+		var q = ctx.Request.QueryString;
+		string act = q["Act"] ?? string.Empty;
+		Console.WriteLine("web <- " + ctx.Request.Url.PathAndQuery);
+		var w = new JsonWriter();
+		w.WriteObjectStart();
+		w.WritePropertyName("state"); w.Write(1);
+		w.WritePropertyName("data");
+		switch (act)
+		{
+			case "GetAnment": w.Write("欢迎来到测试服！\\n服务器维护时间：每周四上午。"); break;
+			case "WhiteList":
+				int id = int.TryParse(q["SvrID"], out int s) && s > 0 ? s : 1;
+				w.WriteObjectStart();
+				Prop(w, "svrID", id); Prop(w, "name", ServerName(id)); Prop(w, "ip", "127.0.0.1");
+				Prop(w, "port", gamePort.ToString()); Prop(w, "mappingSvrID", 0);
+				w.WriteObjectEnd();
+				break;
+			case "ServerList":
+				int page = int.TryParse(q["Page"], out int p) && p > 0 ? p : 1;
+				w.WriteObjectStart();
+				w.WritePropertyName("introduced"); Server(w, 1, false);
+				w.WritePropertyName("lastlogin"); w.Write(null);
+				w.WritePropertyName("page"); w.WriteObjectStart();
+				Prop(w, "pageNumber", page); Prop(w, "total", serverNames.Length); Prop(w, "pageSize", PageSize); w.WriteObjectEnd();
+				w.WritePropertyName("serverList"); w.WriteArrayStart();
+				for (int i = (page - 1) * PageSize; i < Math.Min(serverNames.Length, page * PageSize); i++) Server(w, i + 1, true);
+				w.WriteArrayEnd();
+				w.WriteObjectEnd();
+				break;
+			default: w.Write(null); break;
+		}
+		w.WriteObjectEnd();
+		byte[] body = Encoding.UTF8.GetBytes(w.ToString());
+		ctx.Response.ContentType = "application/json; charset=utf-8";
+		ctx.Response.OutputStream.Write(body, 0, body.Length);
+		ctx.Response.Close();
+	}
+
+	static string ServerName(int id) => id >= 1 && id <= serverNames.Length ? serverNames[id - 1] : "服务器" + id;
+
+	static void Server(JsonWriter w, int id, bool withStatus)
+	{
+		w.WriteObjectStart();
+		Prop(w, "svrid", id); Prop(w, "svrname", ServerName(id)); Prop(w, "ip", "127.0.0.1"); Prop(w, "port", gamePort.ToString());
+		Prop(w, "status", id == 1 ? 4 : 1);
+		w.WriteObjectEnd();
+	}
+
+	static void Prop(JsonWriter w, string name, object value)
+	{
+		w.WritePropertyName(name);
+		if (value is int i) w.Write(i); else w.Write(value.ToString());
+	}
+
+	// ---------------- game server ----------------
+	class Client
+	{
+		readonly TcpClient tcp;
+		readonly NetworkStream stream;
+		string account = string.Empty;
+		public Client(TcpClient c) { tcp = c; stream = c.GetStream(); }
+
+		public void Run()
+		{
+			Console.WriteLine("client connected");
+			try
+			{
+				Pt pt;
+				while ((pt = PtCodec.ReadFrame(stream)) != null)
+				{
+					Console.WriteLine("<- " + pt.GetType().Name + " " + JsonMapper.ToJson(pt));
+					Answer(pt);
+				}
+			}
+			catch (Exception e) { Console.WriteLine("client: " + e.Message); }
+			lock (clients) clients.Remove(this);
+			Console.WriteLine("client gone");
+		}
+
+		public void Send(Pt pt)
+		{
+			byte[] frame = PtCodec.Encode(pt);
+			lock (this) stream.Write(frame, 0, frame.Length);
+			Console.WriteLine("-> " + pt.GetType().Name + " " + JsonMapper.ToJson(pt));
+		}
+
+		List<create_usr_info> Roles
+		{
+			get { lock (accounts) { if (!accounts.TryGetValue(account, out var r)) accounts[account] = r = new List<create_usr_info>(); return r; } }
+		}
+
+		void Answer(Pt pt)
+		{
+			switch (pt)
+			{
+				case pt_usr_login_b001 login:
+					account = login.account;
+					var result = new pt_usr_login_result_b101 { user_id = (uint)Math.Abs(account.GetHashCode() % 100000) };
+					if (string.IsNullOrEmpty(login.account)) result.result = 3;
+					else result.roles.AddRange(Roles);
+					Send(result);
+					break;
+				case pt_req_create_usr_b002 create:
+					bool taken;
+					lock (accounts) { taken = false; foreach (var list in accounts.Values) foreach (var r in list) if (r.name == create.name) taken = true; }
+					if (string.IsNullOrEmpty(create.name) || taken) { Send(new pt_create_usr_result_b103 { result = 11 }); break; }
+					var role = new create_usr_info { id = nextUid++, name = create.name, prof = create.prof, level = 1, camp = create.camp, create_time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+					lock (accounts) Roles.Add(role);
+					Send(new pt_create_usr_result_b103 { uid = role.id });
+					break;
+				case pt_queue_ask_b004 ask:
+					create_usr_info found = Roles.Find(r => r.id == ask.uid);
+					Send(new pt_queue_info_b105 { index = 0 });
+					if (found != null) Send(UserInfo(found));
+					break;
+				case pt_queue_index_b006 _:
+					Send(new pt_queue_info_b105 { index = 0 });
+					break;
+				case pt_usr_enter_scene_b003 _:
+					Send(new pt_req_load_scene_b104 { scene = CityScene, x = 10, y = 0, z = 10 });
+					break;
+			}
+		}
+	}
+
+	static pt_usr_info_b102 UserInfo(create_usr_info role)
+	{
+		return new pt_usr_info_b102
+		{
+			id = role.id, name = role.name, prof = role.prof, level = role.level, camp = role.camp,
+			cur_hp = 500, limit_hp = 500, cur_mp = 200, limit_mp = 200, gold = 10000, money = 500, binding_coin = 200,
+			exp = 0, atk = 50, def = 20, hit = 10, dod = 5, cri = 5, fighting = 1200, vip_lev = 0,
+		};
+	}
+
+	public static void Broadcast(Pt pt)
+	{
+		List<Client> all;
+		lock (clients) all = new List<Client>(clients);
+		if (all.Count == 0) Console.WriteLine("no client connected");
+		foreach (var c in all) c.Send(pt);
+	}
+
+	/// <summary>A packet from a JSON line: "id" or "name" picks the class, other keys set its fields.</summary>
+	static Pt FromJson(string line)
+	{
+		JsonData j = JsonMapper.ToObject(line);
+		Type t = j.ContainsKey("id") && j["id"].IsInt ? PtCodec.TypeOf((ushort)(int)j["id"])
+			: typeof(Pt).Assembly.GetType("st.net.NetBase." + (string)j["name"]);
+		if (t == null) throw new ArgumentException("unknown packet");
+		return (Pt)JsonMapper.ToObject(Strip(j).ToJson(), t);
+	}
+
+	static JsonData Strip(JsonData j)
+	{
+		var copy = new JsonData();
+		copy.SetJsonType(JsonType.Object);
+		foreach (string key in j.Keys) if (key != "id" && key != "name") copy[key] = j[key];
+		return copy;
+	}
+}
