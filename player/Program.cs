@@ -19,7 +19,7 @@ static class Program
 		string data = FindData();
 		Application.persistentDataPath = data;
 		string hosts = Path.Combine(data, "hosts.txt");
-		if (File.Exists(hosts))
+		if (File.Exists(hosts) && Environment.GetEnvironmentVariable("WWW_HOST_MAP") == null)
 		{
 			foreach (string line in File.ReadAllLines(hosts))
 			{

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Reflection;
 using Xunit;
 
@@ -8,19 +7,10 @@ using Xunit;
 /// </summary>
 public class ConfigMngTests
 {
-	/// <summary>The repo's data/ folder: up from the test assembly to the folder holding Game.sln.</summary>
-	static string DataDir()
-	{
-		DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-		while (!File.Exists(Path.Combine(dir.FullName, "Game.sln")))
-			dir = dir.Parent;
-		return Path.Combine(dir.FullName, "data");
-	}
-
 	[Fact]
 	public void EveryTableLoadsAtStartAndGettersAnswerFromShippedRows()
 	{
-		UnityEngine.Application.persistentDataPath = DataDir();
+		UnityEngine.Application.persistentDataPath = GameHarness.RepoData();
 		ConfigMng cfg = ConfigMng.Instance;
 
 		// What the start does: every table's Init method, then wait for Pendings to reach 0.
