@@ -12,6 +12,11 @@ public class ChangeNameMng
 	/// <summary>最近一次使用召集令的时刻（MainPlayerMng.CurTime），0 为还没用过</summary>
 	public int SynchroTime;
 
+	public ChangeNameMng()
+	{
+		MsgHander.Regist(0xd1a5, S2C_ChangeNameResult);
+	}
+
 	public static ChangeNameMng CreateNew()
 	{
 		if (GameCenter.changeNameMng == null)
@@ -32,4 +37,22 @@ public class ChangeNameMng
 		NetMsgMng.SendMsg(new pt_action_int_d003 { action = ActionUseCallItem, data = (ulong)_itemID });
 		SynchroTime = GameCenter.mainPlayerMng.CurTime;
 	}
+
+	/// <summary>改名结果：成功则主角换名并关闭改名界面，失败显示服务器给的提示</summary>
+	protected void S2C_ChangeNameResult(Pt _pt)
+	{
+		pt_change_name_result_d1a5 info = _pt as pt_change_name_result_d1a5;
+		if (info == null) return;
+		if (info.result != 0)
+		{
+			GameCenter.messageMng.AddClientMsg(info.result);
+			return;
+		}
+		GameCenter.mainPlayerMng.MainPlayerInfo.UpdateName(info.name);
+		GameCenter.uIMng.ReleaseGUI(GUIType.CHANGENAME);
+		GameCenter.messageMng.AddClientMsg(ChangeNameSuccessMsg, new string[] { info.name });
+	}
+
+	/// <summary>改名成功的提示编号</summary>
+	public const int ChangeNameSuccessMsg = 476;
 }

@@ -136,6 +136,11 @@ public class GameCenter : MonoBehaviour
 
 	void Awake()
 	{
+		// 程序启动：上一次运行留下的管理器与消息注册全部作废
+		foreach (System.Reflection.FieldInfo f in typeof(GameCenter).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+		{
+			if (!f.IsInitOnly) f.SetValue(null, null);
+		}
 		instance = this;
 		NetMsgMng.Close();
 		MsgHander.Clear();
@@ -357,6 +362,11 @@ public class GameCenter : MonoBehaviour
 	protected T SwitchStage<T>() where T : GameStage
 	{
 		if (curGameStage != null) Destroy(curGameStage.gameObject);
+		// 登录阶段的界面不带进游戏场景
+		if (typeof(PlayGameStage).IsAssignableFrom(typeof(T)))
+		{
+			foreach (GUIType type in new GUIType[] { GUIType.LOGIN, GUIType.LOGINNOTICE, GUIType.CREATECHAR }) uIMng.ReleaseGUI(type);
+		}
 		GameObject go = new GameObject(typeof(T).Name);
 		go.transform.parent = transform;
 		T stage = go.AddComponent<T>();

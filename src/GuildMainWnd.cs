@@ -76,7 +76,7 @@ public class GuildMainWnd : GUIBase
         base.OnClose();
 
         //å‘é€ä¿¡å·åˆ·æ–°ä»»åŠ¡é¢æ¿
-        GameCenter.taskMng.OnRefreshTaskWndGird();
+        if (GameCenter.taskMng.OnRefreshTaskWndGird != null) GameCenter.taskMng.OnRefreshTaskWndGird();
     }
 
     /// <summary>

@@ -248,6 +248,7 @@ public class LoginMng
 		pt_usr_info_b102 info = _pt as pt_usr_info_b102;
 		if (info == null) return;
 		GameCenter.mainPlayerMng = MainPlayerMng.CreateNew(new MainPlayerInfo(info));
+		if (MainPlayerMng.OnCreateNew != null) MainPlayerMng.OnCreateNew();
 		if (UpdateMainPlayInfoEvent != null) UpdateMainPlayInfoEvent();
 		GameCenter.mainPlayerMng.C2S_LoginInGame();
 	}

@@ -296,6 +296,7 @@ public class MainPlayer : PlayerBase
 		base.Dead(_playAnim);
 		CancelCommands();
 		GoNormal();
+		GameCenter.uIMng.GenGUI(GUIType.DEADWND, true);
 	}
 
 	#region 状态动作

@@ -224,6 +224,7 @@ public class NewEntourageWnd : GUIBase
     {
         // These subscriptions are paired with removals in OnDisable, so they live only while the
         // window is enabled.
+        GameCenter.entourageMng.OnAllEntourageEvent += Refresh;
         GameCenter.entourageMng.OnEntourageEvent += RefreshFight;
         GameCenter.entourageMng.OnUsingEntourageChangeEvent += RefreshEntourageIconList;
         GameCenter.entourageMng.OnEntourageMasteryEvent += RefreshEntourageIconList;

@@ -26,6 +26,7 @@ public class PlayGameStage : GameStage
 			GameCenter.mainPlayerMng.ApplySubData();
 		}
 		GameCenter.uIMng.SwitchToUI();
+		GameCenter.uIMng.GenGUI(GUIType.CHARACTER, true);
 		GameCenter.uIMng.GenGUI(GUIType.MAINFIGHT, true);
 		if (PathFindUtility.RestPathCount > 0)
 		{

@@ -157,6 +157,12 @@ public class PlayerBaseInfo : ActorInfo
 		serverData.titleID = _titleID;
 	}
 
+	/// <summary>改名后更新名字</summary>
+	public void UpdateName(string _name)
+	{
+		serverData.name = _name;
+	}
+
 	public void UpdateGuildName(string _guildName)
 	{
 		serverData.guildName = _guildName;

@@ -47,6 +47,7 @@ public class RecycleWnd : GUIBase
 
     protected override void InitSubWndState()
     {
+        base.InitSubWndState();
         // Syncs the toggles to the sub-window chosen on open; assumes both toggles are assigned.
         if (curSubGUIType == SubGUIType.RECYCLE)
         {

@@ -17,7 +17,7 @@ public class UIMng
 	/// </summary>
 	static readonly Dictionary<GUIType, string> guiClass = new Dictionary<GUIType, string>()
 	{
-		{ GUIType.LOGIN, "LoginWnd" }, { GUIType.MESSAGE, "MessageWnd" }, { GUIType.EQUIPMENTTIP, "EquipmentTooltipWnd" }, { GUIType.STARUP, "StarUpUI" }, { GUIType.LOGINNOTICE, "LoginNoticeWnd" }, { GUIType.CREATECHAR, "CreateCharWnd" },
+		{ GUIType.LOGIN, "LoginWnd" }, { GUIType.MESSAGE, "MessageWnd" }, { GUIType.EQUIPMENTTIP, "EquipmentTooltipWnd" }, { GUIType.STARUP, "StarUpUI" }, { GUIType.BINDMOBILE, "BindMobileWnd" }, { GUIType.LOGINNOTICE, "LoginNoticeWnd" }, { GUIType.CREATECHAR, "CreateCharWnd" },
 		{ GUIType.MAINFIGHT, "MainFightWnd" }, { GUIType.QUITWND, "QuitBox" }, { GUIType.CHANGENAME, "ChangeNameWnd" },
 		{ GUIType.SCENETIP, "SceneTipWnd" }, { GUIType.CHECKMENU, "CheckMenuWnd" }, { GUIType.ABYSSBOX, "AbyssBoxWnd" },
 		{ GUIType.ABYSS, "AbyssWnd" }, { GUIType.BATTLESETTLEMENT, "BattleSettlementWnd" }, { GUIType.BATTLEREADYWND, "BattleTeamReadyWnd" },
@@ -37,13 +37,42 @@ public class UIMng
 		{ GUIType.NPCSTORE, "NpcMallWnd" }, { GUIType.PREVIEWOTHERS, "OpcEquipWnd" }, { GUIType.PRIVATEBOSS, "PrivateBossWnd" },
 		{ GUIType.DEADWND, "RebornWnd" }, { GUIType.RETURNCITY, "ReturnCityWnd" }, { GUIType.RANDOMCHESTBOX, "ShowBoxRewardUI" },
 		{ GUIType.FULLSERVICECHARE, "AllRechargeRankWnd" }, { GUIType.MAINPLAYER_EQUIPMENT, "BackPackWnd" },
+		{ GUIType.CAMPMAIN, "CampMainWnd" }, { GUIType.MILITARY, "MilitaryMainWnd" }, { GUIType.LARGEMAP, "LargeMapWnd" }, { GUIType.TASK, "TaskTeamWnd" },
+		{ GUIType.LITTLEMAP, "LittleMapWnd" },
+		{ GUIType.CHARGEVIP, "VipRechargeMainWnd" }, { GUIType.HEROMALL, "HeroMallWnd" },
+		{ GUIType.TIMELIMITBAG, "TimeLimitBagWnd" }, { GUIType.SINGLERECHARGE, "ChargeSingleWnd" },
+		{ GUIType.WEEKRECHARGE, "ChargeWeekWnd" }, { GUIType.CHARGEGIFTWND, "ChargeGiftWnd" },
+		{ GUIType.INFORMATION, "StateWnd" }, { GUIType.SKILLUPGRADE, "SkillUpgradesWnd" }, { GUIType.MENU, "PropertyWnd" }, { GUIType.CHARACTER, "CharacterWnd" },
+		{ GUIType.CHARACTERVIEW, "CharacterViewWnd" }, { GUIType.STARREPUTATION, "StarReputationWnd" },
+		{ GUIType.BACKPACK, "BackPackWnd" }, { GUIType.STRENG, "StrengWnd" }, { GUIType.RECYCLE, "RecycleWnd" }, { GUIType.FITTINGROOM, "FittingRoomWnd" },
+		{ GUIType.ENTOURAGE, "NewEntourageWnd" }, { GUIType.PET, "NPetWnd" }, { GUIType.MOUNT, "MountWnd" }, { GUIType.ANCIENTRELIC, "NRelicWnd" },
+		{ GUIType.RANKING, "RankingWnd" }, { GUIType.GUILDMAIN, "GuildMainWnd" }, { GUIType.GUILDDUNGEONPLAYER, "GuildDungeonPlayerWnd" },
+		{ GUIType.DUNGEON, "DungeonWnd" }, { GUIType.DUNGEONREADY, "DungeonReadyWnd" }, { GUIType.WILDBOSS, "WildBossWnd" },
+		{ GUIType.HEROEXPEDITION, "HeroExpeditionMainWnd" }, { GUIType.HEROKILLER, "NHeroChanllengeWnd" }, { GUIType.BOXINGCLUB, "BoxingClubWnd" },
+		{ GUIType.BATTLEFIELD, "BattleFieldWnd" }, { GUIType.ARENE, "ArenaWnd" }, { GUIType.BATTLESURE, "BattleReadyWnd" },
 	};
 	/// <summary>
 	/// SubGUIType → 子界面类名
 	/// </summary>
 	static readonly Dictionary<SubGUIType, string> subWndClass = new Dictionary<SubGUIType, string>()
 	{
+		{ SubGUIType.CLOTH, "FashionWnd" },
+		{ SubGUIType.TITLE, "TitleWnd" }, { SubGUIType.PEAKLV, "PeakLevelSubWnd" }, { SubGUIType.SKILLUPGRUADE, "SkillSubWnd" }, { SubGUIType.MASTERY, "MasteryWnd" },
 		{ SubGUIType.QUEUE, "QueueSubWnd" },
+		{ SubGUIType.STRENG, "Strenge" }, { SubGUIType.STARUP, "StarUp" }, { SubGUIType.RECAST, "Recast" }, { SubGUIType.INLAY, "Inlay" }, { SubGUIType.POWERPOT, "Smelter" },
+		{ SubGUIType.RECYCLE, "RecycleSubWnd" }, { SubGUIType.SYNTHESIS, "SynthesisSubWnd" }, { SubGUIType.SUIT, "SuitWnd" },
+		{ SubGUIType.WORLDMAP, "WorldMapWnd" }, { SubGUIType.CHANGELINE, "ChangeLineWnd" }, { SubGUIType.CAMPBASE, "CampNewBaseWnd" }, { SubGUIType.CAMPFIGHT, "CampCongressWnd" },
+		{ SubGUIType.MILITARYBASE, "MilitaryBaseWnd" }, { SubGUIType.COUNTRYFIGHTBASE, "CountryBaseWnd" }, { SubGUIType.COUNTRYFIGHTRECORD, "CountryRecordWnd" }, { SubGUIType.KINGSQUAREWAR, "KingSquareWnd" },
+		{ SubGUIType.RECHARGE, "RechargeWnd" }, { SubGUIType.VIP, "VipWnd" }, { SubGUIType.NORMALMALL, "NomalMallWnd" },
+		{ SubGUIType.ENTOURAGE_BRIEF, "EntourageBriefWnd" }, { SubGUIType.ENTOURAGE_EQ, "EntourageSkillWnd" }, { SubGUIType.ENTOURAGE_FETTERS, "EntourageFettersWnd" }, { SubGUIType.ENTOURAGE_MASTERY, "EntourageMasteryWnd" },
+		{ SubGUIType.MOUNTCHANGE, "MountChangeWnd" }, { SubGUIType.MOUNTFEED, "MountFeedWnd" }, { SubGUIType.MOUNTEQ, "MountEqWnd" },
+		{ SubGUIType.PETFOUDATION, "PetGrowWnd" }, { SubGUIType.PETCOLLECT, "PetCollectWnd" },
+		{ SubGUIType.PREVIEWINFORMATION, "OpcInfoSub" }, { SubGUIType.PREVIEWENTOURAGE, "OPCEntourageSub" }, { SubGUIType.PREVIEWRELIC, "OPCRelicSub" },
+		{ SubGUIType.HEROEXPEDITIONDOINGTASK, "HeroDoingTaskWnd" }, { SubGUIType.BATTLERECORD, "BattleRecordSubWnd" },
+		{ SubGUIType.PREVIEWPET, "OpcPetSub" }, { SubGUIType.PREVIEWMOUNT, "OpcMountSub" }, { SubGUIType.PREVIEWSKILL, "OpcSkillSub" },
+		{ SubGUIType.FRIENDS, "FriendsSubWnd" }, { SubGUIType.ENEMY, "EnemySubWnd" }, { SubGUIType.BLACKLIST, "BlackListSubWnd" }, { SubGUIType.UNION_RANK, "RankSubWnd" },
+		{ SubGUIType.GUILDINFO, "GuildBaseWnd" }, { SubGUIType.GUILDBUILDING, "GuildBuildingWnd" }, { SubGUIType.GUILDDUNGEON, "GuildDungeonWnd" }, { SubGUIType.GUILDEDAILY, "GuildNewFunctionWnd" },
+		{ SubGUIType.OPENLEVELRANK, "LevelRankSubWnd" }, { SubGUIType.OPENHERORANK, "HeroRankSubWnd" }, { SubGUIType.OPENGUILDRANK, "GuildRankSubWnd" },
 	};
 
 	protected Dictionary<GUIType, GUIBase> guiDic = new Dictionary<GUIType, GUIBase>();
@@ -115,7 +144,8 @@ public class UIMng
 			foreach (GUIType other in new List<GUIType>(guiDic.Keys))
 			{
 				GUIBase wnd = guiDic[other];
-				if (other != _type && wnd != null && wnd.mutualExclusion) Release(other, false);
+				// 从某界面打开的界面（_backType 为它）与它并排显示，如背包旁的回收
+				if (other != _type && other != _backType && wnd != null && wnd.mutualExclusion) Release(other, false);
 			}
 			curOpenType = _type;
 		}
@@ -134,9 +164,9 @@ public class UIMng
 	}
 
 	/// <summary>
-	/// 生成界面（同步），_open 为真时打开它但不关闭其他界面
+	/// 生成界面（同步），_open 为真时打开它但不关闭其他界面（不传时也打开：调用处如战场结算只写 GenGUI(type) 即要显示）
 	/// </summary>
-	public void GenGUI(GUIType _type, bool _open = false, SubGUIType _subType = SubGUIType.NONE, GUIType _backType = GUIType.NONE, Action<GUIBase> _callBack = null)
+	public void GenGUI(GUIType _type, bool _open = true, SubGUIType _subType = SubGUIType.NONE, GUIType _backType = GUIType.NONE, Action<GUIBase> _callBack = null)
 	{
 		GUIBase gui = GetOrCreate(_type);
 		if (gui == null) return;

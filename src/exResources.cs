@@ -18,15 +18,38 @@ public static class exResources
 	{
 		{ "Login/Single_server", "ServerChoiceItem" },
 		{ "Login/Single_page", "ServerPageItem" },
+		{ "RankLadder/Single_union", "RankingSingle" }, { "Society/Single_sociality(t)", "GuildMemberItem" }, { "Society/Single_applier", "GuildNewMemberItem" }, { "Society/Single_loot", "GuildSpoilsItem" },
+		{ "Friend_pane/Single_Blacklist", "BlackListSingle" }, { "Friend_pane/Single_friend", "MyFriendItem" }, { "Friend_pane/Single_AddFriend", "MyFriendSingle" }, { "Friend_pane/Single_Enemy", "MyFriendSingle" }, { "Friend_pane/Single_historyBar", "HistorySingle" },
 		{ "Item/Single_item", "ItemUI" },
 		{ "Abyss/Single_abyss", "AbyssEvery" },
+		{ "Hero_infors/UIset_New", "PropUI" },
+		{ "Fitting_room/Single_Suit", "SuitItem" },
+		{ "Hero_infors/propAssets_New", "PropUpUI" }, { "Relic/Single_shuxing", "NSwordPropItem" }, { "Soldier/Single_card", "EntourageUI" },
+		{ "Mercenary/Single_eSkillbar", "EntourageSkillBtn" }, { "Mercenary/Single_gayme", "EntourageLinkItem" }, { "Mercenary/Single_headShot", "NewEntourageItem" },
+		{ "Mount/Single_gear", "MountEqItem" }, { "Mount/Single_transmogrify", "MountChangeItem" },
+		{ "Pet_wnd/Shadow", "CollectItem" },
+		{ "Title/Single_titlebar_1", "TitleSingle" },
+		{ "Skill_Wnd/Single_talentBar", "MasterySingle" },
+		{ "Fitting_room/Single_Fation", "FashionItem" },
+		{ "Hero_expedition/Single_expedition", "HeroSingleTask" }, { "Boxing_club/Single_firstreward", "BoxingClubFRwardSingle" },
+		{ "BattleField/Single_Battlefield", "BattleItemUI" }, { "WildBoss/Single_Wildboss", "WildBossUI" }, { "Mission_pane/Single_Privacyboss", "PrivateBossItem" },
+		{ "Dungeon/Single_Dungen", "DungeonSingle" }, { "Dungeon/dungenReadyMate", "DGMatchPlayerUI" },
+		{ "Force/Single_bill(c)", "NormalMallItem" },
+		{ "mainUI/TeamInstance", "TeamMemberListSingle" }, { "mainUI/TaskInstance", "TaskListSingle" }, { "mainUI/SearchInstance", "AdventureSingleUI" },
+		{ "Scene_map/Single_channel", "ChangeLineUI" }, { "Scene_map/Single_sceneObj", "LargeMapRightUI" }, { "Force/Single_forceBar", "CampCongressItem" }, { "Force/Single_Rankbar", "MilitarySingle" },
+		{ "FortGameplay/Single_fhire", "CountryEnItem" }, { "FortGameplay/Single_frecord", "CountryRecordItem" }, { "FortGameplay/Single_fbonus", "CountryWelfareItem" },
 	};
 	/// <summary>
 	/// 数组与列表字段生成的元素个数（类名.字段名），未列出的按 defaultArrayCount
 	/// </summary>
 	static readonly Dictionary<string, int> arrayCount = new Dictionary<string, int>()
 	{
+		{ "WorldMapWnd.mapSpots", 3 },
+		{ "ChapterDungenWnd.chapter", 5 }, { "BoxingClubWnd.levelObjs", 5 }, { "HeroExpeditionMainWnd.toggles", 2 },
+		{ "TaskTeamWnd.taskList", 0 }, { "TaskTeamWnd.teamMemberList", 0 },
+		{ "MasterySingle.masteryDateSingle", 3 },
 		{ "PropertyWnd.equipItems", 9 }, { "OpcEquipWnd.equipItems", 9 }, { "RecycleSubWnd.items", 10 },
+		{ "MountWnd.toggles", 3 },
 	};
 	/// <summary>
 	/// 预制体上除组件类外还要挂的组件（"类名" 为根对象，"类名.字段名" 为该字段的子对象）
@@ -34,11 +57,64 @@ public static class exResources
 	static readonly Dictionary<string, Type[]> extraComponents = new Dictionary<string, Type[]>()
 	{
 		{ "ServerPageItem", new Type[] { typeof(UIToggle) } },
+		{ "ItemUI", new Type[] { typeof(BoxCollider) } },
+		{ "MountEqItem.item", new Type[] { typeof(BoxCollider) } },
+		{ "BoxingClubWnd.resetBtn", new Type[] { typeof(UIButton) } }, { "BoxingClubWnd.sweepBtn", new Type[] { typeof(UIButton) } },
+		{ "BoxingClubWnd.levelObjs", new Type[] { typeof(BoxingClubLevel) } }, { "BattleItemUI.grayFatherObj", new Type[] { typeof(SetGray) } },
+		{ "BuffGroup.parentGird", new Type[] { typeof(UIGrid) } },
+		{ "TitleSingle", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.createManBtn", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.createWomanBtn", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.createOtherBtn", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.campRed", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.campBlue", new Type[] { typeof(UIToggle) } },
+	};
+	/// <summary>
+	/// 指向预制体根对象自身的 GameObject 字段（"类名.字段名"），不另建子对象
+	/// </summary>
+	static readonly HashSet<string> rootFields = new HashSet<string>()
+	{
+		"SingleVip.vipObj",
+		"BattleItemUI.battleObj", "DungeonSingle.dungeonObj", "WildBossUI.bossObj",
+		"GuildNewDungeonUI.dungeonObj",
+	};
+	/// <summary>
+	/// 列表模板放在其列表父对象之下（"类名.模板字段" → 同一组件的父对象字段名），如预制体中的层级
+	/// </summary>
+	static readonly Dictionary<string, string> fieldParents = new Dictionary<string, string>()
+	{
+		{ "BuffGroup.toBuffMother", "parentGird" },
+	};
+	/// <summary>
+	/// 数组里的 UIToggle 为同一组页签（一次只勾一个），如预制体里设好的 group；"类名.*" 为该类所有 UIToggle 字段同组
+	/// </summary>
+	static readonly HashSet<string> toggleGroups = new HashSet<string>()
+	{
+		"MountWnd.toggles", "NewEntourageWnd.toggleArray",
+		"NewFriendMainWnd.toggles", "GuildMainWnd.toggles", "RankingWnd.*",
+		"HeroExpeditionMainWnd.toggles",
+	};
+	/// <summary>
+	/// 预制体里默认隐藏的子对象（"类名.字段名"），如只在有内容时才弹出的提示
+	/// </summary>
+	static readonly HashSet<string> startHidden = new HashSet<string>()
+	{
+		"MainFightWnd.itemTip",
+		"BoxingClubWnd.BoxClubFirstWnd",
+	};
+	/// <summary>
+	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页
+	/// </summary>
+	static readonly HashSet<string> firstToggleOn = new HashSet<string>()
+	{
+		"GuildMainWnd.toggles",
+	};
+	/// <summary>
+	/// 超出 maxDepth（或为 NGUI 控件）仍要生成其字段的子对象（"类名.字段名"）
+	/// </summary>
+	static readonly HashSet<string> alwaysFill = new HashSet<string>()
+	{
+		"StarUp.EquipmentStarPro", "PowerPot.powePotUIArray",
 	};
 	const int defaultArrayCount = 4;
 	const int maxDepth = 2;
@@ -96,6 +172,7 @@ public static class exResources
 		Component comp = go.AddComponent(_component);
 		AddExtra(go, _component.Name);
 		Fill(comp, 0);
+		AddClickButtons(comp);
 		prefabs[_component] = go;
 		return go;
 	}
@@ -111,9 +188,12 @@ public static class exResources
 				if (ft.IsArray && Buildable(ft.GetElementType()))
 				{
 					Array arr = f.GetValue(_comp) as Array;
-					if (arr == null || arr.Length == 0) arr = Array.CreateInstance(ft.GetElementType(), Count(_comp, f));
+					if (arr == null || arr.Length == 0 || arrayCount.ContainsKey(_comp.GetType().Name + "." + f.Name)) arr = Array.CreateInstance(ft.GetElementType(), Count(_comp, f));
 					for (int i = 0; i < arr.Length; i++)
 						arr.SetValue(Build(ft.GetElementType(), f.Name + i, _comp.transform, _depth, t.Name + "." + f.Name), i);
+					if (toggleGroups.Contains(t.Name + "." + f.Name))
+						foreach (object o in arr) ((UIToggle)o).group = (t.Name + "." + f.Name).GetHashCode() | 1;
+					if (firstToggleOn.Contains(t.Name + "." + f.Name) && arr.Length > 0) ((UIToggle)arr.GetValue(0)).startsActive = true;
 					f.SetValue(_comp, arr);
 				}
 				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && Buildable(ft.GetGenericArguments()[0]))
@@ -124,11 +204,52 @@ public static class exResources
 						list.Add(Build(ft.GetGenericArguments()[0], f.Name + i, _comp.transform, _depth, t.Name + "." + f.Name));
 					f.SetValue(_comp, list);
 				}
+				else if (ft == typeof(GameObject) && rootFields.Contains(t.Name + "." + f.Name))
+				{
+					f.SetValue(_comp, _comp.gameObject);
+				}
 				else if (Buildable(ft) && f.GetValue(_comp) as UnityEngine.Object == null)
 				{
 					f.SetValue(_comp, Build(ft, f.Name, _comp.transform, _depth, t.Name + "." + f.Name));
+					if (toggleGroups.Contains(t.Name + ".*") && f.GetValue(_comp) is UIToggle) ((UIToggle)f.GetValue(_comp)).group = (t.Name + ".*").GetHashCode() | 1;
 				}
 			}
+			foreach (KeyValuePair<string, string> pair in fieldParents)
+			{
+				if (!pair.Key.StartsWith(t.Name + ".")) continue;
+				Component child = t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp) as Component;
+				object parent = t.GetField(pair.Value).GetValue(_comp);
+				Transform to = parent is GameObject ? ((GameObject)parent).transform : (parent as Component) != null ? ((Component)parent).transform : null;
+				if (child != null && to != null) child.transform.parent = to;
+			}
+		}
+	}
+
+	/// <summary>
+	/// 界面上以检视器绑定的按钮：组件类自己声明的无参公有方法 Click*/OnClick* 各得一个同名子按钮，点击调用该方法
+	/// </summary>
+	static void AddClickButtons(Component _comp)
+	{
+		foreach (MethodInfo m in _comp.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+		{
+			if (!(m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick")) || m.ReturnType != typeof(void)) continue;
+			ParameterInfo[] ps = m.GetParameters();
+			bool withObject = ps.Length == 1 && ps[0].ParameterType == typeof(GameObject);
+			if (ps.Length != 0 && !withObject) continue;
+			if (_comp.transform.Find(m.Name) != null) continue;
+			GameObject go = new GameObject(m.Name);
+			go.transform.parent = _comp.transform;
+			go.AddComponent<BoxCollider>();
+			UIButton button = go.AddComponent<UIButton>();
+			if (withObject)
+			{
+				ClickRelay relay = go.AddComponent<ClickRelay>();
+				relay.target = (MonoBehaviour)_comp;
+				relay.method = m.Name;
+				EventDelegate.Add(button.onClick, new EventDelegate(relay.Relay));
+				continue;
+			}
+			EventDelegate.Add(button.onClick, new EventDelegate((EventDelegate.Callback)Delegate.CreateDelegate(typeof(EventDelegate.Callback), _comp, m)));
 		}
 	}
 
@@ -168,13 +289,15 @@ public static class exResources
 		if (_type == typeof(GameObject))
 		{
 			go.AddComponent<BoxCollider>();
+			foreach (MonoBehaviour own in go.GetComponents<MonoBehaviour>())
+				if (own.GetType().Assembly == typeof(exResources).Assembly && !IsNgui(own.GetType()) && _depth < maxDepth) Fill(own, _depth + 1);
 			return go;
 		}
 		if (_type == typeof(Transform)) return go.transform;
 		if (typeof(UIButton).IsAssignableFrom(_type) || typeof(UIToggle).IsAssignableFrom(_type)) go.AddComponent<BoxCollider>();
 		Component comp = go.GetComponent(_type) ?? go.AddComponent(_type);
-		if (comp is SubWnd) go.SetActive(false);
-		if (_depth < maxDepth && !IsNgui(_type)) Fill(comp, _depth + 1);
+		if (comp is SubWnd || startHidden.Contains(_key)) go.SetActive(false);
+		if ((_depth < maxDepth && !IsNgui(_type)) || alwaysFill.Contains(_key)) Fill(comp, _depth + 1);
 		return comp;
 	}
 

@@ -3,7 +3,7 @@
 // project's own packet codec. It answers the login sequence (login, character list, create
 // character, queue, user info, enter scene), prints every packet a client sends, and sends any
 // packet typed on standard input as JSON: {"id":53656,"abyss_box_scene_item_id":3,"time":60}
-// (or "name":"pt_abyss_box_d198" instead of "id"). No game rules beyond that.
+// (or "name":"pt_abyss_box_d198" instead of "id"; with "name", an "id" key is a field of the packet). No game rules beyond that.
 // Usage: dotnet run --project stubs/GameServer [webPort] [gamePort]
 using System;
 using System.Collections.Generic;
@@ -69,6 +69,8 @@ public static class StandInServer
 		var q = ctx.Request.QueryString;
 		string act = q["Act"] ?? string.Empty;
 		Console.WriteLine("web <- " + ctx.Request.Url.PathAndQuery);
+		if (ctx.Request.Url.AbsolutePath.StartsWith("/aut/codeMsg/")) { Reply(ctx, Mobile(ctx.Request.Url.AbsolutePath.Substring(13), q)); return; }
+		if (act == "FiveStar") { Reply(ctx, "{\"items\":[{\"id\":80001,\"num\":2},{\"id\":80002,\"num\":5}],\"url\":\"http://127.0.0.1:" + webPort + "/star\"}"); return; }
 		var w = new JsonWriter();
 		w.WriteObjectStart();
 		w.WritePropertyName("state"); w.Write(1);
@@ -98,10 +100,63 @@ public static class StandInServer
 			default: w.Write(null); break;
 		}
 		w.WriteObjectEnd();
-		byte[] body = Encoding.UTF8.GetBytes(w.ToString());
+		Reply(ctx, w.ToString());
+	}
+
+	static void Reply(HttpListenerContext ctx, string json)
+	{
+		byte[] body = Encoding.UTF8.GetBytes(json);
 		ctx.Response.ContentType = "application/json; charset=utf-8";
 		ctx.Response.OutputStream.Write(body, 0, body.Length);
 		ctx.Response.Close();
+	}
+
+	static readonly Dictionary<string, string> smsCodes = new Dictionary<string, string>();
+	static readonly HashSet<string> boundUsers = new HashSet<string>();
+	static readonly Random random = new Random();
+
+	/// <summary>Mobile binding: sentCode sends (prints) a code, vailcode checks it and binds, checkMobile tells the state and reward.</summary>
+	static string Mobile(string action, System.Collections.Specialized.NameValueCollection q)
+	{
+		var w = new JsonWriter();
+		w.WriteObjectStart();
+		string mobile = q["Mobile"] ?? string.Empty;
+		string error = null;
+		lock (smsCodes)
+		{
+			switch (action)
+			{
+				case "sentCode":
+					if (mobile.Length != 11 || !long.TryParse(mobile, out _)) { error = "手机号码格式不正确"; break; }
+					smsCodes[mobile] = random.Next(1000, 10000).ToString();
+					Console.WriteLine("sms to " + mobile + ": code " + smsCodes[mobile]);
+					break;
+				case "vailcode":
+					if (!smsCodes.TryGetValue(mobile, out string code) || code != q["Code"]) { error = "验证码错误"; break; }
+					boundUsers.Add(q["GameUserId"] ?? string.Empty);
+					break;
+				case "checkMobile": break;
+				default: error = "unknown"; break;
+			}
+			Prop(w, "ErrorCode", error == null ? 0 : 1);
+			Prop(w, "ErrorMsg", error ?? string.Empty);
+			w.WritePropertyName("Data");
+			if (error != null) { w.Write(null); }
+			else
+			{
+				w.WriteObjectStart();
+				if (action == "checkMobile")
+				{
+					w.WritePropertyName("State"); w.Write(boundUsers.Contains(q["UserId"] ?? string.Empty));
+					w.WritePropertyName("items"); w.WriteArrayStart();
+					w.WriteObjectStart(); Prop(w, "id", 2); Prop(w, "num", 50); w.WriteObjectEnd();
+					w.WriteArrayEnd();
+				}
+				w.WriteObjectEnd();
+			}
+		}
+		w.WriteObjectEnd();
+		return w.ToString();
 	}
 
 	static string ServerName(int id) => id >= 1 && id <= serverNames.Length ? serverNames[id - 1] : "服务器" + id;
@@ -126,6 +181,7 @@ public static class StandInServer
 		readonly TcpClient tcp;
 		readonly NetworkStream stream;
 		string account = string.Empty;
+		uint roleId;
 		public Client(TcpClient c) { tcp = c; stream = c.GetStream(); }
 
 		public void Run()
@@ -178,11 +234,19 @@ public static class StandInServer
 					break;
 				case pt_queue_ask_b004 ask:
 					create_usr_info found = Roles.Find(r => r.id == ask.uid);
+					if (found != null) roleId = found.id;
 					Send(new pt_queue_info_b105 { index = 0 });
 					if (found != null) Send(UserInfo(found));
 					break;
 				case pt_queue_index_b006 _:
 					Send(new pt_queue_info_b105 { index = 0 });
+					break;
+				case pt_action_string_d004 act when act.action == 1150:
+					bool used;
+					lock (accounts) { used = false; foreach (var list in accounts.Values) foreach (var r in list) if (r.name == act.data) used = true; }
+					if (used || roleId == 0) { Send(new pt_change_name_result_d1a5 { result = 477 }); break; }
+					lock (accounts) Roles.Find(r => r.id == roleId).name = act.data;
+					Send(new pt_change_name_result_d1a5 { name = act.data });
 					break;
 				case pt_usr_enter_scene_b003 _:
 					Send(new pt_req_load_scene_b104 { scene = CityScene, x = 10, y = 0, z = 10 });
@@ -213,17 +277,17 @@ public static class StandInServer
 	static Pt FromJson(string line)
 	{
 		JsonData j = JsonMapper.ToObject(line);
-		Type t = j.ContainsKey("id") && j["id"].IsInt ? PtCodec.TypeOf((ushort)(int)j["id"])
-			: typeof(Pt).Assembly.GetType("st.net.NetBase." + (string)j["name"]);
+		bool byName = j.ContainsKey("name") && j["name"].IsString && ((string)j["name"]).StartsWith("pt_");
+		Type t = byName ? typeof(Pt).Assembly.GetType("st.net.NetBase." + (string)j["name"]) : PtCodec.TypeOf((ushort)(int)j["id"]);
 		if (t == null) throw new ArgumentException("unknown packet");
-		return (Pt)JsonMapper.ToObject(Strip(j).ToJson(), t);
+		return (Pt)JsonMapper.ToObject(Strip(j, byName).ToJson(), t);
 	}
 
-	static JsonData Strip(JsonData j)
+	static JsonData Strip(JsonData j, bool byName)
 	{
 		var copy = new JsonData();
 		copy.SetJsonType(JsonType.Object);
-		foreach (string key in j.Keys) if (key != "id" && key != "name") copy[key] = j[key];
+		foreach (string key in j.Keys) if (key != (byName ? "name" : "id")) copy[key] = j[key];
 		return copy;
 	}
 }

@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using st.net.NetBase;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Issue 10: friends, chat, mail, rankings and the guild.</summary>
+public class Issue10Tests
+{
+	static string Labels(Component _c)
+	{
+		return string.Join("|", _c.GetComponentsInChildren<UILabel>().Select(l => l.text));
+	}
+
+	[Fact]
+	public void FriendsListAddDeleteBlacklistAndEnemies()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.FRIEND);
+		Assert.Equal((int)MyFriendActionType.AskFriendsScene, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, friends_info = { new friends_info { uid = 7, name = "甲", lev = 20, state = 1, scene_id = 1001 }, new friends_info { uid = 8, name = "乙", lev = 25, scene_id = 1001 } },
+			enemy_info = { new enemy_info { uid = 9, name = "仇", lev = 40, scene_id = 1001 } } });
+		NewFriendMainWnd wnd = GameCenter.uIMng.GetGui<NewFriendMainWnd>();
+		Assert.Contains("[b]甲", Labels(wnd.friendsSubWnd));
+		Assert.Contains("[b]乙", Labels(wnd.friendsSubWnd));
+		// add by name
+		wnd.addInput.value = "丙";
+		GameHarness.Click(wnd.addBtn.gameObject);
+		pt_action_string_d004 add = GameHarness.Sent<pt_action_string_d004>();
+		Assert.Equal("丙", add.data);
+		// select the second friend row and delete it after confirming
+		GameHarness.Click(wnd.friendsSubWnd.GetComponentsInChildren<MyFriendItem>().First(i => i.personname.text == "[b]乙").friendsObj);
+		GameHarness.Click(wnd.delBtn);
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		pt_action_int_d003 del = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(((int)MyFriendActionType.AskForDelFriend, 8UL), ((int)del.action, del.data));
+		// enemies and blacklist tabs
+		GameHarness.Click(wnd.toggles[1].gameObject);
+		Assert.Contains("仇", Labels(wnd.enemySubWnd));
+		GameHarness.Click(wnd.toggles[2].gameObject);
+		GameHarness.Deliver(new pt_blacklist_info_d181 { blacklist_list = { new blacklist_list { blacklist_uid = 11, blacklist_name = "黑一", blacklist_lev = 3 }, new blacklist_list { blacklist_uid = 12, blacklist_name = "黑二", blacklist_lev = 4 } } });
+		Assert.Contains("黑一", Labels(wnd.blackListSubWnd));
+		Assert.Contains("黑二", Labels(wnd.blackListSubWnd));
+	}
+
+	[Fact]
+	public void RankingsShowLevelAndWealthBoards()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.RANKING);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((RankingMng.RequestRankAction, (ulong)RankingDataType.Lev), ((int)ask.action, ask.data));
+		GameHarness.Deliver(new pt_ranklist_d1a0 { type = (uint)RankingDataType.Lev, my_rank = 2, ranklist = { new ranklist { rank = 1, uid = 5, name = "榜首", lev = 60, camp = 2 }, new ranklist { rank = 2, uid = 1001, name = "测试者", lev = 30, camp = 3 } } });
+		RankingWnd wnd = GameCenter.uIMng.GetGui<RankingWnd>();
+		Assert.Contains("榜首", Labels(wnd.unionWnd));
+		Assert.Contains("测试者", Labels(wnd.unionWnd));
+		Assert.Equal("[b]2", wnd.myRankNum.text);
+		GameHarness.Click(wnd.wealth.gameObject);
+		Assert.Equal((ulong)RankingDataType.Wealth, GameHarness.Sent<pt_action_int_d003>().data);
+	}
+
+	[Fact]
+	public void GuildMainWindowShowsInfoMembersAndFunctions()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_guild_commonality_d114 { guild_id = 77, guild_name = "青龙会", president_name = "会长甲", lev = 1, guild_exp = 250, member_amount = 2, guild_ranking = 3 });
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDMAIN);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == (int)GuildAction.MEMBER);
+		GameHarness.Deliver(new pt_guild_member_info_d112 { guild_member_list = { new guild_member_list { member_id = 1001, member_name = "测试者", memberlevel = 30, online_state = 1 }, new guild_member_list { member_id = 5, member_name = "会长甲", member_post = 1, memberlevel = 50 } } });
+		GuildMainWnd wnd = GameCenter.uIMng.GetGui<GuildMainWnd>();
+		Assert.Equal("[b]青龙会", wnd.baseWnd.guildName.text);
+		Assert.Contains("测试者", Labels(wnd.baseWnd));
+		Assert.Contains("会长甲", Labels(wnd.baseWnd));
+		GameHarness.Click(wnd.toggles[3].gameObject);
+		Assert.True(GameCenter.uIMng.GetGui<GuildMainWnd>().GetComponentInChildren<GuildNewFunctionWnd>().IsOpen);
+	}
+
+	static void JoinGuild()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_guild_commonality_d114 { guild_id = 77, guild_name = "青龙会", president_name = "会长甲", lev = 1, member_amount = 2 });
+	}
+
+	[Fact]
+	public void GuildRedBoxSendAndResult()
+	{
+		JoinGuild();
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDREDBOX);
+		GameHarness.Deliver(new pt_send_red_packet_info_d196 { uid = 5, name = "会长甲", prof = 1, balance = 7, sendnumber = 500 });
+		GuildRedBoxWnd wnd = GameCenter.uIMng.GetGui<GuildRedBoxWnd>();
+		Assert.Equal(("[b]10", "[b]30"), (wnd.prefab[0].redBoxName.text, wnd.prefab[1].redBoxName.text));
+		Assert.Equal(("会长甲", "7/30"), (wnd.playerName.text, wnd.nowNum.text));
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.prefab[0].sendBtn);
+		pt_action_int_d003 send = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(((int)GuildAction.ReqSendPacket, 1UL), ((int)send.action, send.data));
+		GameHarness.Deliver(new pt_red_packet_rewards_d190 { packet_rewards_num = 66 });
+		Assert.Equal("[b]66", GameCenter.uIMng.GetGui<GuildRedBoxResultWnd>().rewardsNum.text);
+	}
+
+	[Fact]
+	public void GuildRedBoxTooFewDiamondsAsksToRecharge()
+	{
+		JoinGuild();
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDREDBOX);
+		GameHarness.Click(GameCenter.uIMng.GetGui<GuildRedBoxWnd>().prefab[2].sendBtn);
+		Assert.Equal("钻石不足，是否前往充值？", GameCenter.messageMng.history.Last());
+	}
+
+	[Fact]
+	public void GuildDungeonTeamOpensApplyWindowWithPlayers()
+	{
+		JoinGuild();
+		GameHarness.Deliver(new pt_guild_member_info_d112 { guild_member_list = { new guild_member_list { member_id = 1001, member_name = "测试者", member_post = 1, memberlevel = 30 } } });
+		GameHarness.Deliver(new pt_guild_team_info_d192 { guild_team_list = { new guild_team_list { uid = 1001, name = "测试者", lev = 30, gs = 900, crud_state = 1, post = 1 }, new guild_team_list { uid = 6, name = "队友乙", lev = 28, gs = 700, crud_state = 1, post = 4 } } });
+		GuildDungeonApplyWnd wnd = GameCenter.uIMng.GetGui<GuildDungeonApplyWnd>();
+		Assert.True(wnd.IsOpen);
+		Assert.Equal("2", wnd.playerNumLab.text);
+		Assert.Contains("队友乙", Labels(wnd.grid));
+		GameHarness.Click(wnd.startBtn);
+		Assert.Equal("只有召集者才能发起召集", GameCenter.messageMng.history.Last());
+	}
+
+	[Fact]
+	public void HeroRentShowsOwnHeroesAndRentsTheSelectedOne()
+	{
+		JoinGuild();
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> {
+			new pt_entourage_info_d011 { eType = 1, eLev = 10, eGs = 800, eState = 1 }, new pt_entourage_info_d011 { eType = 2, eLev = 5, eGs = 600, eState = 1 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.HERORENT);
+		Assert.Equal(69, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_rent_entourage_d24d());
+		HeroGuildRentWnd wnd = GameCenter.uIMng.GetGui<HeroGuildRentWnd>();
+		Assert.Equal(2, wnd.uiFather.GetComponentsInChildren<NewEntourageItem>().Length);
+		Assert.Equal("[b]10", wnd.levelLab.text);
+		GameHarness.Click(wnd.rentBtn.gameObject);
+		pt_action_int_d003 rent = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((64, 1UL), ((int)rent.action, rent.data));
+	}
+
+	[Fact]
+	public void MailRowsShowMailsAndReadingOneTellsTheServer()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_mail_list_d1a3 { mail_info = { new mail_info { id = 1, title = "系统补偿", readed = 1 }, new mail_info { id = 2, title = "公会奖励", item_list = { new item_list { item_id = 1, item_num = 2 } } } } });
+		List<MailItem> rows = new List<MailItem>();
+		foreach (MailBoxInfo info in GameCenter.mailBoxMng.MailDic.Values)
+		{
+			MailItem row = UnityEngine.Object.Instantiate(exResources.GetPrefab(typeof(MailItem))).GetComponent<MailItem>();
+			row.FillInfo(info);
+			rows.Add(row);
+		}
+		Assert.Equal(new[] { "系统补偿", "公会奖励" }, rows.Select(r => r.titleLable.text));
+		Assert.True(rows[1].containerAttachmentTip.gameObject.activeSelf);
+		GameHarness.Click(rows[1].toggle.gameObject);
+		pt_action_int_d003 read = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((MailBoxMng.ActionReadMail, 2UL), ((int)read.action, read.data));
+		Assert.True(rows[1].tipSprite[1].gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void GainedItemsBecomeSystemChatLines()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = { new item_des { id = 601, type = 10001, num = 3, pos = 1 }, new item_des { id = 602, type = 10002, num = 1, pos = 2 } } });
+		Assert.Equal(2, GameCenter.chatMng.chatList.Count);
+		ChatContentUI line = UnityEngine.Object.Instantiate(exResources.GetPrefab(typeof(ChatContentUI))).GetComponent<ChatContentUI>();
+		line.ShowContent(GameCenter.chatMng.chatList[0]);
+		Assert.Equal("[系统]", line.chatType.text);
+		Assert.Contains("深渊之石[-] x3", line.chatContent.text);
+		line.ShowContent(GameCenter.chatMng.chatList[1]);
+		Assert.Contains("强化石[-] x1", line.chatContent.text);
+	}
+
+	[Fact]
+	public void AddingSomeoneAlreadyAFriendShowsTheMessageAndSendsNothing()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.FRIEND);
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, friends_info = { new friends_info { uid = 7, name = "甲", lev = 20 } } });
+		NewFriendMainWnd wnd = GameCenter.uIMng.GetGui<NewFriendMainWnd>();
+		GameHarness.AllSent();
+		wnd.addInput.value = "甲";
+		GameHarness.Click(wnd.addBtn.gameObject);
+		Assert.Equal("甲已经是你的好友了", GameCenter.messageMng.history.Last());
+		Assert.DoesNotContain(GameHarness.AllSent(), p => p is pt_action_string_d004);
+	}
+
+	[Fact]
+	public void GuildMallListsCellsAndBuys()
+	{
+		JoinGuild();
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDSTROE);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((2007, (ulong)MallType.GUILDMALL), ((int)ask.action, ask.data));
+		GameHarness.Deliver(new pt_store_info_d033 { store_id = (uint)MallType.GUILDMALL, cell_list = { new store_cell_info { cell_id = 1, config_id = 130001 }, new store_cell_info { cell_id = 2, config_id = 130002 } } });
+		GuildMallWnd mall = GameCenter.uIMng.GetGui<GuildMallWnd>();
+		Assert.Equal(2, mall.uiFather.GetComponentsInChildren<NormalMallItem>().Length);
+		Assert.Equal("[b]20", mall.totalPrizeLab.text);
+		GameHarness.Click(mall.confirmBtn.gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		pt_store_buy_d034 buy = GameHarness.Sent<pt_store_buy_d034>();
+		Assert.Equal(new uint[] { 11, 1, 1 }, new[] { buy.store_id, buy.cell_id, buy.buy_num });
+	}
+
+	[Fact]
+	public void GuildApplicantsListedAndAccepted()
+	{
+		JoinGuild();
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDMEMAPPLY);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == (int)GuildAction.NEWMEMBER);
+		GameHarness.Deliver(new pt_members_entry_d113 { guild_members_entry_list = { new guild_members_entry_list { uid = 21, name = "申请甲", lev = 12, prof = 3 }, new guild_members_entry_list { uid = 22, name = "申请乙", lev = 15, prof = 6 } } });
+		GuildNewMemberItem[] rows = GameCenter.uIMng.GetGui<GuildMemberApplyWnd>().GetComponentsInChildren<GuildNewMemberItem>();
+		Assert.Equal(new[] { "[b]申请甲", "[b]申请乙" }, rows.Select(r => r.nameLab.text));
+		GameHarness.Click(rows[1].agreeBtn.gameObject);
+		pt_action_two_int_d012 reply = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(((int)GuildAction.REPLY, 22UL, 1UL), ((int)reply.action, reply.data_One, reply.data_Two));
+		Assert.Single(GameCenter.uIMng.GetGui<GuildMemberApplyWnd>().GetComponentsInChildren<GuildNewMemberItem>());
+	}
+
+	[Fact]
+	public void GuildNewDungeonListsDungeonsAndChairmanCalls()
+	{
+		JoinGuild();
+		GameHarness.Deliver(new pt_guild_member_info_d112 { guild_member_list = { new guild_member_list { member_id = 1001, member_name = "测试者", member_post = 1, memberlevel = 30 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDNEWDUNGEON);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == (int)GuildAction.ReqTeamCopyList);
+		GameHarness.Deliver(new pt_guild_team_copy_info_d191 { guild_team_copy_list = { new guild_team_copy_list { scene_id = 1, wave_number = 2 }, new guild_team_copy_list { scene_id = 2 } } });
+		GuildNewDungeonWnd wnd = GameCenter.uIMng.GetGui<GuildNewDungeonWnd>();
+		Assert.Equal(new[] { "熔岩洞窟", "寒冰神殿" }, wnd.grid.GetComponentsInChildren<GuildNewDungeonUI>().Select(d => d.dungeonName.text));
+		GameHarness.Click(wnd.callBtn);
+		Assert.True(GameCenter.uIMng.GetGui<GuildDungeonCallWnd>().IsOpen);
+		Assert.Equal(1, GameCenter.guildMng.SelectDungeonIndexID);
+	}
+
+	[Fact]
+	public void GuildDungeonRebornAsksAndClosesOnSuccess()
+	{
+		JoinGuild();
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDDUNGEONDEAFWND);
+		GuildRebornWnd wnd = GameCenter.uIMng.GetGui<GuildRebornWnd>();
+		GameHarness.Click(wnd.rebornBtn.gameObject);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((1470, (ulong)ERebornType.GUILDREBORN), ((int)ask.action, ask.data));
+		GameHarness.Deliver(new pt_reborn_succ_d60f { reborn_type = (uint)ERebornType.GUILDREBORN });
+		Assert.Null(GameCenter.uIMng.GetGui<GuildRebornWnd>());
+	}
+}

@@ -1,0 +1,234 @@
+using System.Collections.Generic;
+using st.net.NetBase;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 11: tasks, the newbie guide, maps and lines, camp, country war and the king square.
+/// </summary>
+public class Issue11Tests
+{
+	static task_list_info Task(uint _id, int _state) { return new task_list_info { taskid = _id, taskstep = 1, state = _state }; }
+
+	[Fact]
+	public void TaskPanelListsTasksAndAcceptsAndSubmits()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(1, 1), Task(110001, 0), Task(110002, 1) } });
+		GameCenter.uIMng.SwitchToUI(GUIType.TASK);
+		TaskTeamWnd wnd = GameCenter.uIMng.GetGui<TaskTeamWnd>();
+		List<string> names = wnd.taskList.ConvertAll(t => t.GetComponent<TaskListSingle>().taskName.text);
+		Assert.Contains("[b]寻找失落的信件", names);
+		Assert.Contains("[b]清剿荒野狼群", names);
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.taskList[names.IndexOf("[b]寻找失落的信件")]);
+		GameHarness.Frames(5);
+		Assert.Equal(110001u, GameHarness.Sent<pt_accept_task_d015>().taskid);
+		GameHarness.Deliver(new pt_update_task_d014 { tasks = { Task(110002, 2) } });
+		GameHarness.Click(wnd.taskList[names.IndexOf("[b]清剿荒野狼群")]);
+		GameHarness.Frames(5);
+		Assert.Equal(110002u, GameHarness.Sent<pt_finish_task_d016>().taskid);
+	}
+
+	[Fact]
+	public void NpcDialogueListsItsTasksToAcceptAndSubmit()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(1, 1), Task(110001, 0), Task(110002, 1) } });
+		GameHarness.Deliver(new pt_update_task_d014 { tasks = { Task(110002, 2) } });
+		GameCenter.curMainPlayer.CurTarget = GameStageUtility.GetNPC(GameCenter.curGameStage, 110001);
+		GameCenter.uIMng.SwitchToUI(GUIType.NPCDIALOGUE);
+		NpcWnd npc = GameCenter.uIMng.GetGui<NPCDialogueWnd>().npcWnd;
+		Assert.Equal("老村长", npc.npcName.text);
+		Assert.Equal(new[] { "[b]清剿荒野狼群", "[b]寻找失落的信件" }, System.Array.ConvertAll(npc.taskItems, i => i.taskName.text)[0..2]);
+		GameHarness.AllSent();
+		GameHarness.Click(npc.taskItems[1].gameObject);
+		Assert.Equal(110001u, GameHarness.Sent<pt_accept_task_d015>().taskid);
+		GameHarness.Click(npc.taskItems[0].gameObject);
+		Assert.Equal(110002u, GameHarness.Sent<pt_finish_task_d016>().taskid);
+	}
+
+	[Fact]
+	public void NewbieGuidePointsAtWidgetAndClicksItThenGoesOn()
+	{
+		GameHarness.EnterCity();
+		int clicked = 0;
+		foreach (int id in new int[] { 110001, 110002 })
+		{
+			GameObject target = new GameObject("guideTarget" + id);
+			target.AddComponent<UIInstanceCtrl>().instanceID = id;
+			UIEventListener.Get(target).onClick = delegate { clicked++; };
+		}
+		GameHarness.Frames(2);
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(1, 0) } });
+		GameHarness.Deliver(new pt_update_task_d014 { tasks = { Task(1, 1) } });
+		NewBieWnd wnd = GameCenter.uIMng.GetGui<NewBieWnd>();
+		Assert.Equal(110001, GameCenter.newbieGuideMng.CurGuildInstanceID);
+		GameHarness.Frames(2);
+		Assert.Equal("点击这里查看任务", wnd.arrowAndText.showText.text);
+		Assert.True(wnd.arrowAndText.gameObject.activeSelf && wnd.rect.gameObject.activeSelf);
+		GameHarness.Click(wnd.clickObj);
+		Assert.Equal(1, clicked);
+		Assert.Equal("再点这里打开背包", wnd.arrowAndText.showText.text);
+		GameHarness.Click(wnd.skipObj);
+		Assert.Equal(0, GameCenter.newbieGuideMng.CurGuildInstanceID);
+		Assert.False(wnd.lockObj.activeSelf);
+	}
+
+	[Fact]
+	public void WorldMapShowsSpotsAndFliesToAnUnlockedOne()
+	{
+		GameHarness.EnterCity(30);
+		GameCenter.uIMng.SwitchToUI(GUIType.LARGEMAP);
+		WorldMapWnd map = GameCenter.uIMng.GetGui<LargeMapWnd>().GetComponentInChildren<WorldMapWnd>();
+		Assert.Equal("主城", map.mapSpots[0].mapSpotName.text);
+		Assert.Equal("落日平原", map.mapSpots[1].mapSpotName.text);
+		Assert.True(map.mapSpots[0].nowPos.activeSelf);
+		GameHarness.Click(map.mapSpots[1].tagetBut);
+		Assert.Equal("是否花费500金币传送到落日平原？", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		pt_action_int_d003 fly = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(1490, (int)fly.action);
+		Assert.Equal(2ul, fly.data);
+		Assert.Null(GameCenter.uIMng.GetGui<LargeMapWnd>());
+	}
+
+	[Fact]
+	public void LockedMapSpotSaysItIsNotUnlocked()
+	{
+		GameHarness.EnterCity(30);
+		GameCenter.uIMng.SwitchToUI(GUIType.LARGEMAP);
+		WorldMapWnd map = GameCenter.uIMng.GetGui<LargeMapWnd>().GetComponentInChildren<WorldMapWnd>();
+		GameHarness.AllSent();
+		GameHarness.Click(map.mapSpots[2].tagetBut);
+		Assert.Equal("该地图尚未解锁", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		Assert.Empty(GameHarness.AllSent().FindAll(p => p is pt_action_int_d003));
+	}
+
+	[Fact]
+	public void ChangeLineListsLinesAndRequestsOneThenReturnCityCountsDown()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.LARGEMAP, SubGUIType.CHANGELINE);
+		Assert.Equal(1201, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_scene_branching_info_d145 { scene_branching_info = { new scene_branching_info { branching_id = 2, people_number = 35 }, new scene_branching_info { branching_id = 1, people_number = 9999 } } });
+		ChangeLineWnd wnd = GameCenter.uIMng.GetGui<LargeMapWnd>().GetComponentInChildren<ChangeLineWnd>();
+		ChangeLineUI[] rows = wnd.grid.GetComponentsInChildren<ChangeLineUI>();
+		Assert.Equal(new[] { "[b]1", "[b]2" }, System.Array.ConvertAll(rows, r => r.line.text));
+		Assert.Equal("[b]35", rows[1].peopleNum.text);
+		GameHarness.Click(rows[1].lineObj);
+		GameHarness.Click(wnd.sureBtn);
+		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(1202, (int)pt.action);
+		Assert.Equal(2ul, pt.data);
+
+		GameCenter.uIMng.SwitchToUI(GUIType.RETURNCITY);
+		GameHarness.Frames(200);
+		Assert.Null(GameCenter.uIMng.GetGui<ReturnCityWnd>());
+		GameHarness.Sent<pt_scene_load_d144>();
+	}
+
+	[Fact]
+	public void CountDownAndKillStreakShowAndCloseThemselves()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_arena_start_time_d230 { start_time = 2 });
+		Assert.Equal("[b]2", GameCenter.uIMng.GetGui<CountDownWnd>().countdown.text);
+		GameCenter.uIMng.SwitchToUI(GUIType.BATTLEFKILL);
+		GameHarness.Deliver(new pt_ret_war_report_e120 { id = 1, curcontinuekill = 5 });
+		Assert.Equal("5", GameCenter.uIMng.GetGui<ContinueKillWnd>().continueKill.text);
+		GameHarness.Frames(100);
+		Assert.Null(GameCenter.uIMng.GetGui<CountDownWnd>());
+		Assert.Null(GameCenter.uIMng.GetGui<ContinueKillWnd>());
+	}
+
+	[Fact]
+	public void ChoosingACampJoinsAndOpensTheCampMain()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.CAMPJOIN);
+		CampSelectWnd select = GameCenter.uIMng.GetGui<CampSelectWnd>();
+		Assert.Equal("[b]三联：东方三城的盟约", select.tripeDes.text);
+		Assert.Equal("[b]联盟：守护西境的骑士们", select.unionDes.text);
+		GameHarness.Click(select.transform.Find("ClickTripe").gameObject);
+		pt_action_int_d003 join = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((int)CampAction.JOINCAMP, (int)join.action);
+		Assert.Equal(3ul, join.data);
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 3 });
+		Assert.Null(GameCenter.uIMng.GetGui<CampSelectWnd>());
+		CampNewBaseWnd camp = GameCenter.uIMng.GetGui<CampMainWnd>().GetComponentInChildren<CampNewBaseWnd>();
+		Assert.Equal("[b]测试者", camp.nameLab.text);
+		Assert.Equal("[b]新兵", camp.militaryNameLab.text);
+		Assert.True(camp.tripeObj.activeSelf);
+		CampMainWnd main = GameCenter.uIMng.GetGui<CampMainWnd>();
+		GameHarness.AllSent();
+		main.toggles[0].value = false;
+		main.toggles[1].value = true;
+		Assert.Equal((int)CampAction.CONGRESS, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_camp_vote_data_d21a { can_vote = 1, campvotes = { new camp_vote_list { uid = 7, name = "铁壁", rank = 1, vote_num = 12 }, new camp_vote_list { uid = 9, name = "银弓", rank = 2, vote_num = 8 } } });
+		CampCongressItem[] rows = main.GetComponentInChildren<CampCongressWnd>().uiFather.GetComponentsInChildren<CampCongressItem>();
+		Assert.Equal(new[] { "[b]铁壁", "[b]银弓" }, System.Array.ConvertAll(rows, r => r.nameLab.text));
+		GameHarness.Click(rows[1].voteBtn.gameObject);
+		Assert.Equal(9ul, GameHarness.Sent<pt_action_int_d003>().data);
+	}
+
+	[Fact]
+	public void MilitaryListsTheCampRanksAndMarksLockedOnes()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 3 });
+		GameCenter.uIMng.SwitchToUI(GUIType.MILITARY);
+		MilitaryBaseWnd wnd = GameCenter.uIMng.GetGui<MilitaryMainWnd>().GetComponentInChildren<MilitaryBaseWnd>();
+		MilitarySingle[] rows = wnd.militaryFather.GetComponentsInChildren<MilitarySingle>();
+		Assert.Equal(new[] { "[b]新兵", "[b]士官" }, System.Array.ConvertAll(rows, r => r.nameLab.text));
+		Assert.True(rows[0].icon.activeSelf);
+		GameHarness.Click(rows[1].gameObject);
+		Assert.True(wnd.notUnLock.activeSelf);
+	}
+
+	[Fact]
+	public void CountryWarBaseShowsBothCampsHonour()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 2 });
+		GameHarness.AllSent();
+		GameCenter.uIMng.SwitchToUI(GUIType.COUNTRYFIGHTWND, SubGUIType.COUNTRYFIGHTBASE);
+		Assert.Equal(50, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_national_war_data_d237 { stat = 1, camp2_honor = 80, camp3_honor = 120, time = 3600 });
+		CountryBaseWnd wnd = GameCenter.uIMng.GetGui<CountryFightMainWnd>().GetComponentInChildren<CountryBaseWnd>();
+		Assert.True(wnd.firstObj.activeSelf);
+		Assert.Equal("[b]120", wnd.tripeNum.text);
+		Assert.Equal("[b]80", wnd.unionNum.text);
+		CountryFightMainWnd main = GameCenter.uIMng.GetGui<CountryFightMainWnd>();
+		main.toggles[0].value = false;
+		main.toggles[1].value = true;
+		GameHarness.Deliver(new pt_national_war_record_d238 { war_records = { new national_war_record { time = 1700000000, win_camp = 3 }, new national_war_record { time = 1700600000, win_camp = 2 } } });
+		CountryRecordItem[] rows = main.GetComponentInChildren<CountryRecordWnd>().uiFather.GetComponentsInChildren<CountryRecordItem>();
+		Assert.Equal(2, rows.Length);
+		Assert.Equal(-125f, rows[0].tripeObj.transform.localPosition.x);
+		Assert.Equal(-125f, rows[1].unionObj.transform.localPosition.x);
+		GameCenter.uIMng.SwitchToUI(GUIType.COUNTRYENTOURAGEWND);
+		GameHarness.Deliver(new pt_national_war_scrolls_d23a { present_scrolls = { new present_entourage_scrolls { id = 110001, num = 3, max_num = 10 }, new present_entourage_scrolls { id = 110002, num = 10, max_num = 10, stat = 1 } } });
+		CountryEnItem[] hires = GameCenter.uIMng.GetGui<CountryEntourageWnd>().uiFather.GetComponentsInChildren<CountryEnItem>();
+		Assert.Equal(new[] { "[b]王城卫士", "[b]皇家弓手" }, System.Array.ConvertAll(hires, h => h.nameLab.text));
+		Assert.Equal("[b]3/10", hires[0].sliderNum.text);
+		Assert.True(hires[1].hasCalled.activeSelf);
+		GameHarness.Click(hires[0].donateBtn.gameObject);
+		Assert.Equal("募兵令不足", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+	}
+
+	[Fact]
+	public void KingSquareOffersTheWayAndKeepsTheScore()
+	{
+		GameHarness.EnterCity(45);
+		GameCenter.uIMng.SwitchToUI(GUIType.COUNTRYFIGHTWND, SubGUIType.KINGSQUAREWAR);
+		KingSquareWnd wnd = GameCenter.uIMng.GetGui<CountryFightMainWnd>().GetComponentInChildren<KingSquareWnd>();
+		Assert.True(wnd.goBtn.gameObject.activeSelf);
+		Assert.True(wnd.isWaring.activeSelf);
+		GameHarness.Deliver(new pt_king_square_score_d60c { trip = 300, alliance = 250 });
+		Assert.Equal(300, GameCenter.kingSquareMng.Trip);
+		GameHarness.Click(wnd.goBtn.gameObject);
+		GameHarness.Frames(20);
+		Assert.Null(GameCenter.uIMng.GetGui<CountryFightMainWnd>());
+	}
+}

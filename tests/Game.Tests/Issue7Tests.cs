@@ -1,0 +1,190 @@
+using System.Collections.Generic;
+using System.Linq;
+using st.net.NetBase;
+using UnityEngine;
+using Xunit;
+
+public class Issue7Tests
+{
+	static item_des Item(uint _inst, uint _id, uint _num, uint _pos, uint _lev = 0)
+	{
+		return new item_des { type = _id, id = _inst, num = _num, pos = _pos, lev = _lev };
+	}
+
+	/// <summary>Enters the city with a worn sword (lv 2), a helmet, potions and strengthen stones in the bag.</summary>
+	static void EnterWithBag(params item_des[] _more)
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { new task_list_info { taskid = 1, taskstep = 1, state = 1 } } });
+		GameHarness.Deliver(new pt_item_info_d007 { bag_lev = 1, item_list = new List<item_des> {
+			new item_des { type = 70001, id = 1, num = 1, pos = 10001, lev = 2, prop1 = 1, prop2 = 2 }, Item(2, 70002, 1, 2), Item(3, 70003, 5, 3), Item(4, 70005, 9, 4) }.Concat(_more).ToList() });
+		GameHarness.AllSent();
+	}
+
+	static MessageWnd Message()
+	{
+		return GameCenter.uIMng.GetGui<MessageWnd>();
+	}
+
+	[Fact]
+	public void BagShowsServerItemsAndNewEquipTipUsesIt()
+	{
+		EnterWithBag();
+		GameHarness.Click(GameCenter.uIMng.GetGui<MainFightWnd>().bagBut.gameObject);
+		BackPackWnd bag = GameCenter.uIMng.GetGui<BackPackWnd>();
+		List<string> names = bag.itemUIContainer.girdDic.Values.Where(x => x.gameObject.activeSelf && x.EQInfo != null).Select(x => x.EQInfo.ItemName).ToList();
+		Assert.Contains("试炼头盔", names);
+		Assert.Contains("回复药水", names);
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = new List<item_des> { Item(9, 70002, 1, 9) } });
+		BetterItemTip tip = GameCenter.uIMng.GetGui<MainFightWnd>().itemTip;
+		Assert.Equal("试炼头盔", tip.curShowItem.EQInfo.ItemName);
+		Assert.True(tip.gameObject.activeSelf);
+		Assert.Equal(5, GameCenter.inventoryMng.BackPackDictionary.Count);
+		GameHarness.Click(tip.useItem);
+		GameHarness.RunUntil(() => false, 0.3f);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1068 && a.data == 2);
+	}
+
+	[Fact]
+	public void ExpandBagAsksAndSends()
+	{
+		EnterWithBag();
+		GameCenter.uIMng.SwitchToUI(GUIType.BACKPACK);
+		GameHarness.Click(GameCenter.uIMng.GetGui<BackPackWnd>().ExpandButton.gameObject);
+		Assert.Equal("消耗30钻石扩充背包5格，确定吗？", Message().dialogLab.text);
+		GameHarness.Click(Message().okBtn);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == 1008);
+	}
+
+	[Fact]
+	public void StrengthenSendsRequestForWornSword()
+	{
+		EnterWithBag();
+		GameCenter.uIMng.SwitchToUI(GUIType.STRENG, SubGUIType.STRENG);
+		StrengWnd wnd = GameCenter.uIMng.GetGui<StrengWnd>();
+		GameHarness.Frames(1);
+		Assert.Equal("2/5", wnd.StrengthObj.EquipmentLv.text);
+		GameHarness.Click(wnd.StrengthObj.StrengBut.gameObject);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1019 && a.data == 1);
+	}
+
+	[Fact]
+	public void StarUpBuysMissingStonesThenSends()
+	{
+		EnterWithBag();
+		GameCenter.uIMng.SwitchToUI(GUIType.STRENG, SubGUIType.STARUP);
+		GameHarness.Frames(1);
+		GameHarness.Click(GameCenter.uIMng.GetGui<StrengWnd>().InstarObj.StarUpBut.gameObject);
+		QuickBuyUI quick = Message().quickBuy;
+		Assert.True(quick.gameObject.activeSelf);
+		Assert.Equal("4", quick.feeLabel.text);
+		quick.ClickQuickBuy();
+		pt_req_quick_buy_d15d buy = GameHarness.Sent<pt_req_quick_buy_d15d>();
+		Assert.Equal(70006u, buy.quick_buy_item);
+		Assert.Equal(2u, buy.quick_buy_num);
+		GameHarness.Deliver(new pt_quick_buy_succeed_d160());
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1020 && a.data == 1);
+	}
+
+	[Fact]
+	public void RecastAsksShowsServerResultAndConfirms()
+	{
+		EnterWithBag(Item(5, 7, 20, 5));
+		GameCenter.uIMng.SwitchToUI(GUIType.STRENG, SubGUIType.RECAST);
+		GameHarness.Frames(1);
+		Recast recast = GameCenter.uIMng.GetGui<StrengWnd>().RecastObj;
+		GameHarness.Click(recast.recastBut.gameObject);
+		Assert.Equal(1, GameHarness.Sent<pt_item_recoin_d116>().item_id);
+		GameHarness.Deliver(new pt_item_recoin_return_d117 { item_prop_list = new List<uint> { 3, 4 } });
+		Assert.True(recast.getRecastObj.activeSelf);
+		GameHarness.Click(recast.okBut.gameObject);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1051 && a.data == 1);
+	}
+
+	[Fact]
+	public void RecastWithoutStonesSaysSo()
+	{
+		EnterWithBag();
+		GameCenter.uIMng.SwitchToUI(GUIType.STRENG, SubGUIType.RECAST);
+		GameHarness.Frames(1);
+		GameHarness.Click(GameCenter.uIMng.GetGui<StrengWnd>().RecastObj.recastBut.gameObject);
+		Assert.Contains("洗练石不足", GameCenter.messageMng.history);
+	}
+
+	static RecycleWnd OpenRecycleBesideBag()
+	{
+		GameHarness.Click(GameCenter.uIMng.GetGui<MainFightWnd>().bagBut.gameObject);
+		BackPackWnd bag = GameCenter.uIMng.GetGui<BackPackWnd>();
+		GameHarness.Click(bag.recycleToggle.gameObject);
+		GameHarness.Frames(1);
+		Assert.NotNull(GameCenter.uIMng.GetGui<BackPackWnd>());
+		return GameCenter.uIMng.GetGui<RecycleWnd>();
+	}
+
+	static ItemUI BagSlot(int _eid)
+	{
+		return GameCenter.uIMng.GetGui<BackPackWnd>().itemUIContainer.girdDic.Values.First(x => x.EQInfo != null && x.EQInfo.EID == _eid);
+	}
+
+	[Fact]
+	public void QuickRecycleSendsLowQualityEquipment()
+	{
+		EnterWithBag(Item(6, 70001, 1, 6), Item(7, 70001, 1, 7));
+		RecycleSubWnd sub = OpenRecycleBesideBag().GetComponentInChildren<RecycleSubWnd>();
+		GameHarness.Click(sub.quickRecycleBut.gameObject);
+		GameHarness.Click(sub.recycleBut.gameObject);
+		pt_req_item_recycle_d104 sent = GameHarness.Sent<pt_req_item_recycle_d104>();
+		Assert.Equal(new uint[] { 6, 7 }, sent.recycle_list.Select(x => x.item_id).OrderBy(x => x).ToArray());
+	}
+
+	[Fact]
+	public void SynthesisOfSelectedPotions()
+	{
+		EnterWithBag();
+		RecycleWnd wnd = OpenRecycleBesideBag();
+		wnd.recycleTog.value = false;
+		GameHarness.Click(wnd.synthesisTog.gameObject);
+		GameHarness.Click(BagSlot(70003).gameObject);
+		SynthesisSubWnd sub = wnd.GetComponentInChildren<SynthesisSubWnd>();
+		Assert.Equal("[13ef13]5[-][13ef13]/3", sub.itemNumCost.text);
+		GameHarness.Click(sub.synthesisBtn.gameObject);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1098 && a.data == 3);
+	}
+
+	[Fact]
+	public void FittingRoomListsSuitsOfOwnClass()
+	{
+		EnterWithBag();
+		GameCenter.uIMng.SwitchToUI(GUIType.FITTINGROOM, SubGUIType.SUIT);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == 85);
+		GameHarness.Deliver(new pt_dress_suit_data_d262 { dress_suit_list = { new pt_dress_suit_data_d262__dress_suit_list { id = 70001 } } });
+		SuitWnd suit = GameCenter.uIMng.GetGui<FittingRoomWnd>().GetComponentInChildren<SuitWnd>();
+		string[] names = suit.GetComponentsInChildren<SuitItem>().Select(x => x.suitName.text).ToArray();
+		Assert.Equal(new[] { "[b]烈焰战装", "[b]寒霜战装" }, names);
+	}
+
+	[Fact]
+	public void GrowCanonGuideClosesAndClearsTheFlag()
+	{
+		GameHarness.EnterCity();
+		GameCenter.settlementMng.NeedStongWnd = true;
+		GameCenter.uIMng.SwitchToUI(GUIType.GROWCANONGUIDE, GUIType.NONE);
+		GameHarness.Click(GameCenter.uIMng.GetGui<GrowCanonWnd>().closeBtn);
+		Assert.Null(GameCenter.uIMng.GetGui<GrowCanonWnd>());
+		Assert.False(GameCenter.settlementMng.NeedStongWnd);
+	}
+
+	[Fact]
+	public void InlayOpensNextGemAfterConfirm()
+	{
+		EnterWithBag();
+		GameHarness.Deliver(new pt_return_gem_update_d103 { gem_list = { new gem_list { gem_id = 70101, gem_lev = 1 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.STRENG, SubGUIType.INLAY);
+		GameHarness.Frames(1);
+		Inlay inlay = GameCenter.uIMng.GetGui<StrengWnd>().InlayObj;
+		GameHarness.Click(inlay.gem2.gameObject);
+		Assert.Equal("开启该宝石需要消耗4个强化石，确定开启吗？", Message().dialogLab.text);
+		GameHarness.Click(Message().okBtn);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1021 && a.data == 70102);
+	}
+}

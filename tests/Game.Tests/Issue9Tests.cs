@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using st.net.NetBase;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Entourages, pets, mounts, relics and the view of another player.</summary>
+public class Issue9Tests
+{
+	static void GiveMount(uint _level)
+	{
+		GameHarness.Deliver(new pt_ret_ride_info_e111 { ride_id = 7, ride_type = _level, exp = 5, currskin = 0, skin = new List<r_skin> { new r_skin { type = 1 } } });
+	}
+
+	[Fact]
+	public void MountFeedTenSendsFeedRequest()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_info_d007 { item_list = new List<item_des> { new item_des { id = 501, type = 90003, num = 20, pos = 1 } } });
+		GiveMount(2);
+		GameCenter.uIMng.SwitchToUI(GUIType.MOUNT, SubGUIType.MOUNTFEED);
+		MountFeedWnd feed = GameCenter.uIMng.GetGui<MountWnd>().GetComponentInChildren<MountFeedWnd>(true);
+		Assert.Equal("[b]2", feed.levelLab.text);
+		GameHarness.Click(feed.feedTenBtn.gameObject);
+		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((int)MountAction.FEEDMOUNT, (int)pt.action);
+		Assert.Equal(10UL, pt.data);
+	}
+
+	[Fact]
+	public void MountFeedAboveOwnLevelShowsMessage()
+	{
+		GameHarness.EnterCity(2);
+		GiveMount(2);
+		GameCenter.uIMng.SwitchToUI(GUIType.MOUNT, SubGUIType.MOUNTFEED);
+		GameHarness.Click(GameCenter.uIMng.GetGui<MountWnd>().GetComponentInChildren<MountFeedWnd>(true).feedTenBtn.gameObject);
+		Assert.Contains("坐骑阶数不能超过人物等级", GameCenter.messageMng.history);
+	}
+
+	static NRelicWnd OpenRelics()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_lost_list_d610 { losts = new List<lost_list> {
+			new lost_list { lost_id = 1, can_get = 1, lev = 2, debris_num = 30 }, new lost_list { lost_id = 2, can_get = 1, lev = 1, debris_num = 2 },
+			new lost_list { lost_id = 3, debris_num = 4 }, new lost_list { lost_id = 4 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.ANCIENTRELIC);
+		return GameCenter.uIMng.GetGui<NRelicWnd>();
+	}
+
+	[Fact]
+	public void RelicListOpensUpgradeAndSendsUpRequest()
+	{
+		NRelicWnd wnd = OpenRelics();
+		Assert.Equal("[b]Lv.2", wnd.relics[0].getNum.text);
+		Assert.Equal("[b]Lv.1", wnd.relics[1].getNum.text);
+		GameHarness.Click(wnd.relics[0].gameObject);
+		NRelicUpWnd up = GameCenter.uIMng.GetGui<NRelicUpWnd>();
+		Assert.True(up.IsOpen);
+		GameHarness.Click(up.relicUpBtn);
+		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(1482, (int)pt.action);
+		Assert.Equal(1UL, pt.data);
+	}
+
+	[Fact]
+	public void RelicUpgradeWithTooFewChipsShowsMessage()
+	{
+		NRelicWnd wnd = OpenRelics();
+		GameHarness.Click(wnd.relics[1].gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<NRelicUpWnd>().relicUpBtn);
+		Assert.Contains("遗物碎片不足", GameCenter.messageMng.history);
+	}
+
+	static NewEntourageWnd OpenEntourages()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.ENTOURAGE, SubGUIType.ENTOURAGE_BRIEF);
+		Assert.Equal((uint)EntourageActionType.ASKALL, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> {
+			new pt_entourage_info_d011 { eType = 1, eLev = 10, eGs = 800, eState = 1 }, new pt_entourage_info_d011 { eType = 2, eLev = 5, eGs = 600, eState = 1 } } });
+		return GameCenter.uIMng.GetGui<NewEntourageWnd>();
+	}
+
+	[Fact]
+	public void EntourageListShowsHeroAndSendsFight()
+	{
+		NewEntourageWnd wnd = OpenEntourages();
+		Assert.Equal(2, GameCenter.entourageMng.EntourageDic.Count);
+		Assert.Equal("[b]青衣剑客", wnd.nameLab.text);
+		GameHarness.Click(wnd.fightBtn.gameObject);
+		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((uint)EntourageActionType.ASKTOFIGHT, pt.action);
+		Assert.Equal(1UL, pt.data);
+	}
+
+	[Fact]
+	public void PetCollectionAsksAndListsBooks()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.PET, SubGUIType.PETCOLLECT);
+		Assert.Equal(88u, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_pet_collect_d265 { pet_collect_list = new List<pet_coll_info> { new pet_coll_info { config_id = 1, coll_num = 2 }, new pet_coll_info { config_id = 2, coll_num = 5 } } });
+		CollectItem[] items = GameCenter.uIMng.GetGui<NPetWnd>().GetComponentInChildren<PetCollectWnd>(true).GetComponentsInChildren<CollectItem>(true);
+		Assert.Equal(2, items.Length);
+		Assert.Equal("灵兽初识", items[0].collectName.text);
+		Assert.Equal("[b]2/3", items[0].collectNum.text);
+		Assert.Equal("[b]5/5", items[1].collectNum.text);
+	}
+
+	[Fact]
+	public void OtherPlayerViewAsksAndShowsEquipmentInfo()
+	{
+		GameHarness.EnterCity();
+		CheckMenuWnd.OpenMenuByChatWnd(2002, "路人甲", 1, Vector3.zero);
+		GameHarness.Click(GameCenter.uIMng.GetGui<CheckMenuWnd>().checkData);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(2002UL, ask.data);
+		GameHarness.Deliver(new pt_usr_info_equi_d123 { pid = 2002, name = "路人甲", prof = 1, camp = 1, fighting = 4321, item_list = new List<item_des> { new item_des { id = 9, type = 70001, num = 1, pos = 10001 }, new item_des { id = 10, type = 70002, num = 1, pos = 10002 } } });
+		OpcEquipWnd wnd = GameCenter.uIMng.GetGui<OpcEquipWnd>();
+		Assert.True(wnd.IsOpen);
+		Assert.Equal("[b]路人甲", wnd.nameLable.text);
+		Assert.Equal("4321", wnd.fightLable.text);
+	}
+
+	[Fact]
+	public void MountEquipmentUpgradeSendsRequest()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_info_d007 { item_list = new List<item_des> { new item_des { id = 502, type = 90037, num = 5, pos = 2 } } });
+		GameHarness.Deliver(new pt_ret_ride_info_e111 { ride_id = 7, ride_type = 2, eq1 = 101, eq2 = 102, eq3 = 103, eq4 = 104, eq5 = 105, eq6 = 206 });
+		GameCenter.uIMng.SwitchToUI(GUIType.MOUNT, SubGUIType.MOUNTEQ);
+		MountEqWnd eq = GameCenter.uIMng.GetGui<MountWnd>().GetComponentInChildren<MountEqWnd>(true);
+		Assert.Equal("[b]坐骑强化石[13ef13]5[-][13ef13]/3", eq.materialLab.text);
+		GameHarness.Click(eq.upGradeBtn.gameObject);
+		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((int)MountAction.UPEQ, (int)pt.action);
+		Assert.Equal(101UL, pt.data);
+	}
+}
