@@ -69,6 +69,7 @@ public static class StandInServer
 		var q = ctx.Request.QueryString;
 		string act = q["Act"] ?? string.Empty;
 		Console.WriteLine("web <- " + ctx.Request.Url.PathAndQuery);
+		if (ctx.Request.Url.AbsolutePath == "/aut/getRechargeTopByMe") { Reply(ctx, RechargeTop(q["UserId"] ?? string.Empty)); return; }
 		if (ctx.Request.Url.AbsolutePath.StartsWith("/aut/codeMsg/")) { Reply(ctx, Mobile(ctx.Request.Url.AbsolutePath.Substring(13), q)); return; }
 		if (act == "FiveStar") { Reply(ctx, "{\"items\":[{\"id\":80001,\"num\":2},{\"id\":80002,\"num\":5}],\"url\":\"http://127.0.0.1:" + webPort + "/star\"}"); return; }
 		var w = new JsonWriter();
@@ -109,6 +110,19 @@ public static class StandInServer
 		ctx.Response.ContentType = "application/json; charset=utf-8";
 		ctx.Response.OutputStream.Write(body, 0, body.Length);
 		ctx.Response.Close();
+	}
+
+	/// <summary>The asking player's place in the recharge ranking: nobody recharges here, so no place and no money.</summary>
+	static string RechargeTop(string userId)
+	{
+		var w = new JsonWriter();
+		w.WriteObjectStart();
+		Prop(w, "ErrorCode", 0);
+		w.WritePropertyName("Data"); w.WriteObjectStart();
+		Prop(w, "RowNo", "0"); Prop(w, "UserId", userId); Prop(w, "Money", "0");
+		w.WriteObjectEnd();
+		w.WriteObjectEnd();
+		return w.ToString();
 	}
 
 	static readonly Dictionary<string, string> smsCodes = new Dictionary<string, string>();
