@@ -50,6 +50,7 @@ public class UIMng
 		{ GUIType.DUNGEON, "DungeonWnd" }, { GUIType.DUNGEONREADY, "DungeonReadyWnd" }, { GUIType.WILDBOSS, "WildBossWnd" },
 		{ GUIType.HEROEXPEDITION, "HeroExpeditionMainWnd" }, { GUIType.HEROKILLER, "NHeroChanllengeWnd" }, { GUIType.BOXINGCLUB, "BoxingClubWnd" },
 		{ GUIType.BATTLEFIELD, "BattleFieldWnd" }, { GUIType.ARENE, "ArenaWnd" }, { GUIType.BATTLESURE, "BattleReadyWnd" },
+		{ GUIType.ARTIFACT, "ArtifactWnd" },
 	};
 	/// <summary>
 	/// SubGUIType → 子界面类名

@@ -187,4 +187,64 @@ public class Issue7Tests
 		GameHarness.Click(Message().okBtn);
 		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1021 && a.data == 70102);
 	}
+	[Fact]
+	public void PowerPotOpensSecondFurnaceAndShowsServerLevel()
+	{
+		EnterWithBag();
+		GameCenter.uIMng.SwitchToUI(GUIType.STRENG, SubGUIType.POWERPOT);
+		GameHarness.Frames(1);
+		PowerPot pot = GameCenter.uIMng.GetGui<StrengWnd>().GetComponentInChildren<PowerPot>();
+		GameHarness.Deliver(new pt_strength_oven_info_d186 { strength_oven_list = { new pt_strength_oven_info_d186__strength_oven_list { oven_id = 70101, oven_lev = 2 } } });
+		Assert.Equal("烈焰熔炉", pot.powePotUIArray[0].name.text);
+		Assert.Equal(" Lv.2", pot.powePotUIArray[0].curLv.text);
+		Assert.Equal("9/4", pot.powePotUIArray[0].neddMaterialNum.text);
+		Assert.True(pot.powePotUIArray[1].closeObj.activeSelf);
+		Assert.Equal("40", pot.powePotUIArray[2].openLv.text);
+		GameHarness.Click(pot.powePotUIArray[1].openBtn.gameObject);
+		GameHarness.Click(pot.powePotUIArray[0].updateLevel.gameObject);
+		List<Pt> sent = GameHarness.AllSent();
+		Assert.Contains(sent, p => p is pt_action_int_d003 a && a.action == 1282 && a.data == 70102);
+		Assert.Contains(sent, p => p is pt_action_int_d003 a && a.action == 1283 && a.data == 70101);
+	}
+	[Fact]
+	public void RunesOfSkillShowAndEquipTheSecond()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_usr_skill_list_d01d { skill_list = { new other_usr_skill { skill_id = 80001, skill_lev = 3, rune_id = 80011, rune_list = { 80011, 80012 } } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.SKILLUPGRADE, SubGUIType.SKILLUPGRUADE);
+		SkillSubWnd wnd = GameCenter.uIMng.GetGui<SkillUpgradesWnd>().GetComponentInChildren<SkillSubWnd>();
+		GameHarness.Frames(2);
+		GameHarness.Click(wnd.skillContainer.grid.GetComponentInChildren<SkillUI>().gameObject);
+		RuneUI[] runes = wnd.runeUIContainer.GetComponentsInChildren<RuneUI>().Where(r => r.CurRuneInfo != null).ToArray();
+		Assert.Equal(new[] { "基础烈焰", "爆裂烈焰" }, runes.Select(r => r.runeName.text).ToArray());
+		Assert.Equal("符文效果：基础符文", wnd.runeUIContainer.RuneDes.text);
+		GameHarness.Frames(1);
+		GameHarness.Click(runes[1].gameObject);
+		Assert.True(wnd.SetChoiseBut.gameObject.activeSelf);
+		GameHarness.Click(wnd.SetChoiseBut.gameObject);
+		pt_action_two_int_d012 ask = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(80012UL, ask.data_Two);
+		GameHarness.Deliver(new pt_usr_skill_list_d01d { skill_list = { new other_usr_skill { skill_id = 80001, skill_lev = 3, rune_id = 80012, rune_list = { 80011, 80012 } } } });
+		Assert.True(wnd.GotCurRune.activeSelf);
+		Assert.Equal("符文效果：进阶符文", wnd.runeUIContainer.RuneDes.text);
+	}
+	[Fact]
+	public void ArtifactForgesFirstAndRefusesSecondWithoutStones()
+	{
+		EnterWithBag(Item(6, 70001, 1, 6), Item(7, 70006, 1, 7));
+		GameCenter.uIMng.SwitchToUI(GUIType.ARTIFACT);
+		ArtifactWnd wnd = GameCenter.uIMng.GetGui<ArtifactWnd>();
+		Artifact[] kits = wnd.classGrid.GetComponentsInChildren<Artifact>();
+		Assert.Equal(new[] { "炎龙神剑", "玄冰神盔" }, kits.Select(k => k.artifactName.text).ToArray());
+		Assert.Equal("强化石 9/5", wnd.materials[0].text);
+		GameHarness.Click(wnd.forgeBtn.gameObject);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1348 && a.data == 70201);
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = new List<item_des> { Item(4, 70005, 4, 4) } });
+		GameHarness.Deliver(new pt_artifact_forging_d417());
+		Assert.Equal("强化石 [ff0000]4/5[-]", wnd.materials[0].text);
+		GameHarness.Click(kits[1].gameObject);
+		Assert.Equal("玄冰神盔", wnd.artifactName.text);
+		GameHarness.Click(wnd.forgeBtn.gameObject);
+		Assert.Contains("材料不足", GameCenter.messageMng.history);
+	}
 }

@@ -135,4 +135,55 @@ public class Issue9Tests
 		Assert.Equal((int)MountAction.UPEQ, (int)pt.action);
 		Assert.Equal(101UL, pt.data);
 	}
+
+	[Fact]
+	public void RecruitHeroWithEnoughSoulStonesSendsActivate()
+	{
+		GameHarness.Start();
+		GameHarness.Connect();
+		GameHarness.Deliver(new pt_usr_info_b102 { id = 1001, name = "测试者", prof = 3, level = 30, camp = 1, cur_hp = 500, limit_hp = 500, gold = 100000, money = 1000,
+			resource_list = new List<pt_usr_info_b102__resource_list> { new pt_usr_info_b102__resource_list { resource_type = 90021, resource_val = 30 }, new pt_usr_info_b102__resource_list { resource_type = 90022, resource_val = 4 } } });
+		GameHarness.Sent<pt_usr_enter_scene_b003>();
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 1001, x = 10, z = 10 });
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<MainFightWnd>() != null));
+		GameCenter.uIMng.SwitchToUI(GUIType.ENTOURAGE, SubGUIType.ENTOURAGE_BRIEF);
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> { new pt_entourage_info_d011 { eType = 1 }, new pt_entourage_info_d011 { eType = 2 } } });
+		NewEntourageItem[] items = GameCenter.uIMng.GetGui<NewEntourageWnd>().GetComponentsInChildren<NewEntourageItem>(true);
+		NewEntourageItem ready = System.Array.Find(items, x => x.stoneNumLab.text == "[b]30/30");
+		Assert.True(ready.canGetObj.activeSelf);
+		Assert.False(System.Array.Find(items, x => x.stoneNumLab.text == "[b]4/30").canGetObj.activeSelf);
+		GameHarness.AllSent();
+		GameHarness.Click(ready.canGetObj);
+		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((uint)EntourageActionType.ASKACTIVE, pt.action);
+		Assert.Equal(1UL, pt.data);
+	}
+
+	[Fact]
+	public void MountRideBroadcastMountsAndDismountsPlayer()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_broadcast_ride_info_e114 { uid = 1001, ride_type = 2, ride_state = 1 });
+		MountInfo mount = GameCenter.mainPlayerMng.MainPlayerInfo.CurMountInfo;
+		Assert.True(mount.IsRiding);
+		GameHarness.Deliver(new pt_broadcast_ride_info_e114 { uid = 1001, ride_type = 2, ride_state = 0 });
+		Assert.False(GameCenter.mainPlayerMng.MainPlayerInfo.CurMountInfo.IsRiding);
+	}
+
+	[Fact]
+	public void MountLooksListOwnedSkinAndSendsChange()
+	{
+		GameHarness.EnterCity();
+		GiveMount(2);
+		GameCenter.uIMng.SwitchToUI(GUIType.MOUNT, SubGUIType.MOUNTCHANGE);
+		MountChangeWnd wnd = GameCenter.uIMng.GetGui<MountWnd>().GetComponentInChildren<MountChangeWnd>(true);
+		Assert.Equal("120", wnd.gsLab.text);
+		Assert.True(wnd.prefab[0].usingObj.activeSelf);
+		Assert.True(wnd.prefab[2].notGetObj.activeSelf);
+		Assert.True(wnd.prefab[1].useBtn.gameObject.activeSelf);
+		GameHarness.Click(wnd.prefab[1].useBtn.gameObject);
+		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((int)MountAction.CHANGEMOUNT, (int)pt.action);
+		Assert.Equal(1UL, pt.data);
+	}
 }
