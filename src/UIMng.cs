@@ -96,8 +96,25 @@ public class UIMng
 
 	public static Type GetSubWndClass(SubGUIType _subType)
 	{
+		return ClassOf(subWndClass, _subType);
+	}
+
+	static Type ClassOf<K>(Dictionary<K, string> _map, K _key)
+	{
 		string name;
-		return subWndClass.TryGetValue(_subType, out name) ? typeof(UIMng).Assembly.GetType(name) : null;
+		return _map.TryGetValue(_key, out name) ? typeof(UIMng).Assembly.GetType(name) : null;
+	}
+
+	/// <summary>
+	/// 由预制体生成一个隐藏的界面对象挂在 _parent 下，返回其组件
+	/// </summary>
+	static Component Spawn(Type _class, Transform _parent)
+	{
+		GameObject go = UnityEngine.Object.Instantiate(exResources.GetPrefab(_class)) as GameObject;
+		go.name = _class.Name;
+		go.SetActive(false);
+		go.transform.parent = _parent;
+		return go.GetComponent(_class);
 	}
 
 	/// <summary>
@@ -217,18 +234,13 @@ public class UIMng
 	{
 		GUIBase gui;
 		if (guiDic.TryGetValue(_type, out gui) && gui != null) return gui;
-		string className;
-		Type t = guiClass.TryGetValue(_type, out className) ? typeof(UIMng).Assembly.GetType(className) : null;
+		Type t = ClassOf(guiClass, _type);
 		if (t == null)
 		{
 			Debug.LogError("界面 " + _type + " 没有对应的界面类");
 			return null;
 		}
-		GameObject go = UnityEngine.Object.Instantiate(exResources.GetPrefab(t)) as GameObject;
-		go.name = t.Name;
-		go.SetActive(false);
-		go.transform.parent = uiRoot;
-		gui = go.GetComponent(t) as GUIBase;
+		gui = Spawn(t, uiRoot) as GUIBase;
 		gui.type = _type;
 		guiDic[_type] = gui;
 		return gui;
@@ -241,10 +253,6 @@ public class UIMng
 	{
 		Type t = GetSubWndClass(_subType);
 		if (t == null) return null;
-		GameObject go = UnityEngine.Object.Instantiate(exResources.GetPrefab(t)) as GameObject;
-		go.name = t.Name;
-		go.SetActive(false);
-		go.transform.parent = _parent;
-		return go.GetComponent(t) as SubWnd;
+		return Spawn(t, _parent) as SubWnd;
 	}
 }

@@ -148,13 +148,13 @@ public static class exResources
 	}
 
 	/// <summary>
-	/// 宠物模型：没有美术资源，生成一个以资源名命名的空白占位对象并立即回调（已取消的请求不回调）
+	/// 宠物模型：没有美术资源，生成一个以资源名命名的空白占位对象并立即回调（同步完成，所以无从取消）
 	/// </summary>
 	public static AssetMng.DownloadID GetPet(string _assetName, Action<GameObject, EResult> _callback)
 	{
 		AssetMng.DownloadID id = new AssetMng.DownloadID() { url = AssetMng.GetPathWithExtension(_assetName, AssetPathType.PersistentDataPath) };
 		GameObject model = new GameObject(_assetName);
-		if (!id.cancelled && _callback != null) _callback(model, EResult.Success);
+		if (_callback != null) _callback(model, EResult.Success);
 		return id;
 	}
 
@@ -188,15 +188,16 @@ public static class exResources
 			{
 				if (f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), true))) continue;
 				Type ft = f.FieldType;
+				string key = t.Name + "." + f.Name;
 				if (ft.IsArray && Buildable(ft.GetElementType()))
 				{
 					Array arr = f.GetValue(_comp) as Array;
 					if (arr == null || arr.Length == 0 || arrayCount.ContainsKey(_comp.GetType().Name + "." + f.Name)) arr = Array.CreateInstance(ft.GetElementType(), Count(_comp, f));
 					for (int i = 0; i < arr.Length; i++)
-						arr.SetValue(Build(ft.GetElementType(), f.Name + i, _comp.transform, _depth, t.Name + "." + f.Name), i);
-					if (toggleGroups.Contains(t.Name + "." + f.Name))
-						foreach (object o in arr) ((UIToggle)o).group = (t.Name + "." + f.Name).GetHashCode() | 1;
-					if (firstToggleOn.Contains(t.Name + "." + f.Name) && arr.Length > 0) ((UIToggle)arr.GetValue(0)).startsActive = true;
+						arr.SetValue(Build(ft.GetElementType(), f.Name + i, _comp.transform, _depth, key), i);
+					if (toggleGroups.Contains(key))
+						foreach (object o in arr) ((UIToggle)o).group = key.GetHashCode() | 1;
+					if (firstToggleOn.Contains(key) && arr.Length > 0) ((UIToggle)arr.GetValue(0)).startsActive = true;
 					f.SetValue(_comp, arr);
 				}
 				else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && Buildable(ft.GetGenericArguments()[0]))
@@ -204,16 +205,16 @@ public static class exResources
 					IList list = (IList)Activator.CreateInstance(ft);
 					int n = Count(_comp, f);
 					for (int i = 0; i < n; i++)
-						list.Add(Build(ft.GetGenericArguments()[0], f.Name + i, _comp.transform, _depth, t.Name + "." + f.Name));
+						list.Add(Build(ft.GetGenericArguments()[0], f.Name + i, _comp.transform, _depth, key));
 					f.SetValue(_comp, list);
 				}
-				else if (ft == typeof(GameObject) && rootFields.Contains(t.Name + "." + f.Name))
+				else if (ft == typeof(GameObject) && rootFields.Contains(key))
 				{
 					f.SetValue(_comp, _comp.gameObject);
 				}
 				else if (Buildable(ft) && f.GetValue(_comp) as UnityEngine.Object == null)
 				{
-					f.SetValue(_comp, Build(ft, f.Name, _comp.transform, _depth, t.Name + "." + f.Name));
+					f.SetValue(_comp, Build(ft, f.Name, _comp.transform, _depth, key));
 					if (toggleGroups.Contains(t.Name + ".*") && f.GetValue(_comp) is UIToggle) ((UIToggle)f.GetValue(_comp)).group = (t.Name + ".*").GetHashCode() | 1;
 				}
 			}

@@ -239,9 +239,7 @@ public static class StandInServer
 					Send(result);
 					break;
 				case pt_req_create_usr_b002 create:
-					bool taken;
-					lock (accounts) { taken = false; foreach (var list in accounts.Values) foreach (var r in list) if (r.name == create.name) taken = true; }
-					if (string.IsNullOrEmpty(create.name) || taken) { Send(new pt_create_usr_result_b103 { result = 11 }); break; }
+					if (string.IsNullOrEmpty(create.name) || NameTaken(create.name)) { Send(new pt_create_usr_result_b103 { result = 11 }); break; }
 					var role = new create_usr_info { id = nextUid++, name = create.name, prof = create.prof, level = 1, camp = create.camp, create_time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 					lock (accounts) Roles.Add(role);
 					Send(new pt_create_usr_result_b103 { uid = role.id });
@@ -256,9 +254,7 @@ public static class StandInServer
 					Send(new pt_queue_info_b105 { index = 0 });
 					break;
 				case pt_action_string_d004 act when act.action == 1150:
-					bool used;
-					lock (accounts) { used = false; foreach (var list in accounts.Values) foreach (var r in list) if (r.name == act.data) used = true; }
-					if (used || roleId == 0) { Send(new pt_change_name_result_d1a5 { result = 477 }); break; }
+					if (NameTaken(act.data) || roleId == 0) { Send(new pt_change_name_result_d1a5 { result = 477 }); break; }
 					lock (accounts) Roles.Find(r => r.id == roleId).name = act.data;
 					Send(new pt_change_name_result_d1a5 { name = act.data });
 					break;
@@ -267,6 +263,15 @@ public static class StandInServer
 					break;
 			}
 		}
+	}
+
+	/// <summary>Whether any account already has a character of that name.</summary>
+	static bool NameTaken(string name)
+	{
+		lock (accounts)
+			foreach (var list in accounts.Values)
+				if (list.Exists(r => r.name == name)) return true;
+		return false;
 	}
 
 	static pt_usr_info_b102 UserInfo(create_usr_info role)
