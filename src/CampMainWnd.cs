@@ -94,8 +94,7 @@ public class CampMainWnd : GUIBase
     /// </summary>
     private void SetCheckChange()
     {
-        // The BASE toggle is checked first; the DRAGON toggle has no branch, so choosing it leaves
-        // the current sub window open.
+        // The toggles are checked in order BASE, CONGRESS, DRAGON; the first one on wins.
         if (toggles[(int)CampWndType.BASE].value)
         {
             SwitchToSubWnd(SubGUIType.CAMPBASE);
@@ -103,6 +102,10 @@ public class CampMainWnd : GUIBase
         else if (toggles[(int)CampWndType.CONGRESS].value)
         {
             SwitchToSubWnd(SubGUIType.CAMPFIGHT);
+        }
+        else if (toggles[(int)CampWndType.DRAGON].value)
+        {
+            SwitchToSubWnd(SubGUIType.DRAGON);
         }
     }
     #endregion

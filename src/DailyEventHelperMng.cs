@@ -83,6 +83,8 @@ public class DailyEventHelperMng
         //初始化当前阶段数据信息
         InitAcitiveLocalData(_father);
         InitAcitiveRewardLocalData();
+        MsgHander.Regist(0xd106, S2C_GetActiveServerData);
+        MsgHander.Regist(0xd14a, S2C_GetCheckSuc);
         if (_father != null)
         {
             _father.UpdateOpenFun += SysOpenFunction;
@@ -92,6 +94,8 @@ public class DailyEventHelperMng
 
     protected void UnRegist(MainPlayerMng _father)
     {
+        MsgHander.UnRegist(0xd106, S2C_GetActiveServerData);
+        MsgHander.UnRegist(0xd14a, S2C_GetCheckSuc);
         if (_father != null)
         {
             _father.UpdateOpenFun -= SysOpenFunction;

@@ -49,6 +49,7 @@ public class HeroKillerMng
 	protected void Init (MainPlayerMng _mng)
 	{
 		MsgHander.Regist (54293, S2C_GetHeroChanllengeData);
+		MsgHander.Regist (0xe118, S2C_AskContinueKill);
         curCheckpoint = 1;
         curLevDiff = 1;
 	}
@@ -56,6 +57,7 @@ public class HeroKillerMng
 	protected void UnRegist (MainPlayerMng _mng)
 	{
 		MsgHander.UnRegist (54293, S2C_GetHeroChanllengeData);
+		MsgHander.UnRegist (0xe118, S2C_AskContinueKill);
         curCheckpoint = 1;
         curLevDiff = 1;
 	}

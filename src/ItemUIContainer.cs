@@ -46,7 +46,8 @@ public class ItemUIContainer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 背包模式：显示背包里（未穿戴的）物品，按格子位置排列并按当前筛选过滤，其余格子留空，共 MaxGridCount 格
+	/// 背包模式：显示背包里（未穿戴、数量不为 0 的）物品，按格子位置排列并按当前筛选过滤，其余格子留空，共 MaxGridCount 格；
+	/// 普通背包点击弹出带使用、出售的提示
 	/// </summary>
 	public void RefreshItems(Dictionary<int, EquipmentInfo> _bag)
 	{
@@ -54,10 +55,10 @@ public class ItemUIContainer : MonoBehaviour
 		List<EquipmentInfo> list = new List<EquipmentInfo>();
 		foreach (EquipmentInfo info in _bag.Values)
 		{
-			if (info.Postion > 0 && info.Postion < 10000 && PassFilter(info)) list.Add(info);
+			if (info.Postion > 0 && info.Postion < 10000 && info.StackCurCount > 0 && PassFilter(info)) list.Add(info);
 		}
 		list.Sort((a, b) => a.Postion.CompareTo(b.Postion));
-		Fill(list, Mathf.Max(MaxGridCount, list.Count), IsNormalBag);
+		Fill(list, Mathf.Max(MaxGridCount, list.Count), false);
 		SyncRecycleMarks();
 	}
 
@@ -85,10 +86,6 @@ public class ItemUIContainer : MonoBehaviour
 	{
 		curBagType = _type;
 		SelectItem(null);
-		foreach (ItemUI item in girdDic.Values)
-		{
-			item.ShowTooltip = IsNormalBag;
-		}
 		SyncRecycleMarks();
 	}
 
@@ -191,6 +188,8 @@ public class ItemUIContainer : MonoBehaviour
 				break;
 			default:
 				_item.IsSelecting = true;
+				// 背包里的物品：提示框带使用、出售按钮
+				if (curBag != null && IsNormalBag) ToolTipMng.ShowEquipmentTooltip(info, ItemActionType.USE, ItemActionType.SELL, ItemActionType.None, _item.gameObject);
 				break;
 		}
 	}

@@ -57,6 +57,10 @@ public class MainPlayer : PlayerBase
 			if (ReferenceEquals(curTarget, value)) return;
 			curTarget = value;
 			if (OnTargetChange != null) OnTargetChange();
+			// 选中目标时显示目标头像（界面自己随目标刷新，目标清空时自己关闭）
+			if (value == null || GameCenter.uIMng == null) return;
+			MonsterHeadWnd head = GameCenter.uIMng.GetGui<MonsterHeadWnd>();
+			if (head == null || !head.IsOpen) GameCenter.uIMng.GenGUI(GUIType.MONSTERHEAD);
 		}
 	}
 
@@ -358,12 +362,14 @@ public class MainPlayer : PlayerBase
 			FaceTo(npc.transform.position);
 			CurTarget = npc;
 			GameCenter.uIMng.SwitchToUI(GUIType.NPCDIALOGUE);
+			// 搬沙 NPC：对话之上再开搬沙界面
+			if (GameCenter.moveSandMng.moveSandList.Exists(m => m.NpcID == (long)npc.id)) GameCenter.uIMng.SwitchToUI(GUIType.MOVESAND);
 			return;
 		}
 		switch (_path.actionTypeAfterReach)
 		{
 			case ActionTypeAfterReach.WildeTreature:
-				GameCenter.searchTreasureMng.C2S_AskSearchTreasureFirst();
+				GameCenter.uIMng.SwitchToUI(GUIType.SEARCHTREASURE);
 				break;
 		}
 	}

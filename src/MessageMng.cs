@@ -44,12 +44,13 @@ public class MessageMng
 	}
 
 	/// <summary>
-	/// 以物品名填入提示（如“某物品不足”）
+	/// 以物品名填入提示（如“某物品不足”）；_quickBuy 且该物品可快速购买时随即打开快速购买一个
 	/// </summary>
 	public void AddClientMsg(int _id, int _itemID, bool _quickBuy)
 	{
 		EquipmentRef item = ConfigMng.Instance.GetEquipmentRef(_itemID);
 		AddClientMsg(_id, new string[] { item == null ? _itemID.ToString() : item.name });
+		if (_quickBuy && item != null && item.quick_buy > 0) OpenQuickBuyUI(new EquipmentInfo(_itemID, 1, EquipmentBelongTo.PREVIEW), null);
 	}
 
 	/// <summary>

@@ -186,6 +186,9 @@ public class MyFriendMng
         blackListDic.Clear();
         blackList.Clear();
 
+        MsgHander.Regist(0xd107, S2C_GotMyFriendList);
+        MsgHander.Regist(0xd109, S2C_GotRecommendFriends);
+        MsgHander.Regist(0xd181, S2C_GotBlackList);
         // Only requests go out here. The lists fill later, when the server replies reach the S2C
         // handlers.
         C2S_RequestFriends(MyFriendActionType.AskForFriends);
@@ -197,6 +200,9 @@ public class MyFriendMng
     [NoToLua]
     private void UnRegist(MainPlayerMng _mng)
     {
+        MsgHander.UnRegist(0xd107, S2C_GotMyFriendList);
+        MsgHander.UnRegist(0xd109, S2C_GotRecommendFriends);
+        MsgHander.UnRegist(0xd181, S2C_GotBlackList);
         recommendFriendsDic.Clear();
         recommendFriendsList.Clear();
 

@@ -509,7 +509,7 @@ public class Pet : SmartActor
         {
             if (GameStageUtility.CheckPosition(ownerPos, posList[i]))
             {
-                ret = posList[i];
+                ret = new Vector3(posList[i].x, ownerPos.y, posList[i].y);
                 break;
             }
         }

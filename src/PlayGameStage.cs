@@ -27,7 +27,29 @@ public class PlayGameStage : GameStage
 		}
 		GameCenter.uIMng.SwitchToUI();
 		GameCenter.uIMng.GenGUI(GUIType.CHARACTER, true);
+		// 主角头像栏带低血量警示（城外血量不到三成时显示）
+		CharacterWnd hud = GameCenter.uIMng.GetGui<CharacterWnd>();
+		if (hud != null && hud.GetComponentInChildren<HpWarning>(true) == null)
+		{
+			GameObject warning = Instantiate(exResources.GetPrefab(typeof(HpWarning))) as GameObject;
+			warning.name = "HpWarning";
+			warning.transform.parent = hud.transform;
+		}
 		GameCenter.uIMng.GenGUI(GUIType.MAINFIGHT, true);
+		// 主界面的任务队伍栏与小地图（打开全屏界面时由各界面收起，回主界面时再打开）
+		GameCenter.uIMng.GenGUI(GUIType.TASK, true);
+		GameCenter.uIMng.GenGUI(GUIType.LITTLEMAP, true);
+		// 国战场景与国王广场场景各有一条战况顶栏，主城有挂机栏，离开即关
+		if (sceneType == SceneType.COUNTRYWARFIELD) GameCenter.uIMng.GenGUI(GUIType.COUNTRYTOP, true);
+		else GameCenter.uIMng.ReleaseGUI(GUIType.COUNTRYTOP);
+		if (GameCenter.kingSquareMng.kingSquareInfoList.Exists(x => x.SceneId == sceneID)) GameCenter.uIMng.GenGUI(GUIType.KINGSCORETOP, true);
+		else GameCenter.uIMng.ReleaseGUI(GUIType.KINGSCORETOP);
+		if (sceneType == SceneType.CITY) GameCenter.uIMng.GenGUI(GUIType.CITYEXP, true);
+		else GameCenter.uIMng.ReleaseGUI(GUIType.CITYEXP);
+		// 战场里显示战况（非互斥界面，离开战场时关掉）
+		if (sceneType == SceneType.BATTLEFIELD) GameCenter.uIMng.GenGUI(GUIType.BATTLEFIGHTINFO, true);
+		else GameCenter.uIMng.ReleaseGUI(GUIType.BATTLEFIGHTINFO);
+		GameCenter.searchTreasureMng.GetChestEvent += SearchTreasureReward;
 		if (PathFindUtility.RestPathCount > 0)
 		{
 			player.GoTrace();
@@ -40,6 +62,7 @@ public class PlayGameStage : GameStage
 	protected virtual void OnDestroy()
 	{
 		if (GameCenter.curMainPlayer != null) GameCenter.curMainPlayer.CurTarget = null;
+		if (GameCenter.searchTreasureMng != null) GameCenter.searchTreasureMng.GetChestEvent -= SearchTreasureReward;
 		if (GameCenter.sceneMng != null) GameCenter.sceneMng.LeaveScene();
 	}
 
@@ -48,9 +71,22 @@ public class PlayGameStage : GameStage
 	/// </summary>
 	public void RandomBoxReward(List<EquipmentInfo> _items)
 	{
+		RandomBoxReward(_items, ShowBoxRewardUI.ShowBoxRewardType.RandomChest);
+	}
+
+	/// <summary>
+	/// 挖宝所得：同样弹出奖励界面，其按钮回到寻宝
+	/// </summary>
+	protected void SearchTreasureReward(List<EquipmentInfo> _items)
+	{
+		RandomBoxReward(_items, ShowBoxRewardUI.ShowBoxRewardType.SearchTreasure);
+	}
+
+	protected void RandomBoxReward(List<EquipmentInfo> _items, ShowBoxRewardUI.ShowBoxRewardType _type)
+	{
 		if (_items == null || _items.Count == 0) return;
 		GameCenter.inventoryMng.randomChestList = new List<EquipmentInfo>(_items);
-		ShowBoxRewardUI.rewardType = ShowBoxRewardUI.ShowBoxRewardType.RandomChest;
+		ShowBoxRewardUI.rewardType = _type;
 		GameCenter.uIMng.ReleaseGUI(GUIType.RANDOMCHESTBOX);
 		GameCenter.uIMng.GenGUI(GUIType.RANDOMCHESTBOX, true);
 	}

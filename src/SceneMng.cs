@@ -35,8 +35,11 @@ public class SceneMng
 		MsgHander.Regist(49153, S2C_ObjMove);
 		MsgHander.Regist(49157, S2C_AddPlayers);
 		MsgHander.Regist(49158, S2C_AddMonsters);
+		MsgHander.Regist(49159, S2C_AddPets);
 		MsgHander.Regist(49160, S2C_DelObjects);
 		MsgHander.Regist(49161, S2C_DropItem);
+		MsgHander.Regist(49163, S2C_PropertyChange);
+		MsgHander.Regist(49164, S2C_BuffChange);
 	}
 
 	public OtherPlayerInfo GetOPCInfo(ulong _id)
@@ -122,6 +125,47 @@ public class SceneMng
 		NetMsgMng.SendMsg(msg);
 	}
 
+	/// <summary>
+	/// 服务端对象 id 对应的主角或视野中的其他玩家、怪物信息
+	/// </summary>
+	protected ActorInfo ActorOf(ulong _oid)
+	{
+		MainPlayerInfo main = GameCenter.mainPlayerMng == null ? null : GameCenter.mainPlayerMng.MainPlayerInfo;
+		return main != null && main.ServerInstanceID == _oid ? main : (opcInfoDictionary[_oid] ?? mobInfoDictionary[_oid]) as ActorInfo;
+	}
+
+	/// <summary>
+	/// 数值变化：主角（金币、钻石等基础数值也在此）或视野中的其他玩家、怪物
+	/// </summary>
+	protected void S2C_PropertyChange(Pt _pt)
+	{
+		pt_scene_obj_property_c00b msg = _pt as pt_scene_obj_property_c00b;
+		if (msg == null) return;
+		ActorInfo info = ActorOf(msg.oid);
+		if (info == null) return;
+		foreach (property value in msg.property_list) info.ChangeValue(value);
+	}
+
+	/// <summary>
+	/// Buff 变化：层数为 0 的移除，其余新增或刷新层数与时间；每项发一次 OnBuffUpdate（ID，是否仍在）
+	/// </summary>
+	protected void S2C_BuffChange(Pt _pt)
+	{
+		pt_scene_obj_buff_c00c msg = _pt as pt_scene_obj_buff_c00c;
+		if (msg == null) return;
+		ActorInfo info = ActorOf(msg.oid);
+		if (info == null) return;
+		foreach (obj_buff b in msg.buff_list)
+		{
+			int id = (int)b.buff_id;
+			BuffInfo buff = info.BuffList[id] as BuffInfo;
+			if (b.count == 0) info.BuffList.Remove(id);
+			else if (buff != null) buff.Update((int)b.count, (int)b.time);
+			else info.BuffList[id] = new BuffInfo(id, (int)b.count, (int)b.time);
+			if (info.OnBuffUpdate != null) info.OnBuffUpdate(id, b.count > 0);
+		}
+	}
+
 	protected void S2C_AddPlayers(Pt _pt)
 	{
 		pt_scene_add_ply_c005 msg = _pt as pt_scene_add_ply_c005;
@@ -166,6 +210,30 @@ public class SceneMng
 			Monster monster = Monster.Create(info, stage.transform);
 			stage.AddObject(monster);
 			stage.PlaceGameObjectFromServer(monster, (int)mob.x, (int)mob.z, (int)mob.dir, (int)mob.y);
+		}
+	}
+
+	/// <summary>
+	/// 宠物进入视野：主角的宠物成为 curMainPet（不记入 PetInfoDictionary），都在主人身旁生成并跟随主人
+	/// </summary>
+	protected void S2C_AddPets(Pt _pt)
+	{
+		pt_scene_add_pet_c007 msg = _pt as pt_scene_add_pet_c007;
+		GameStage stage = GameCenter.curGameStage;
+		if (msg == null || stage == null) return;
+		for (int i = 0; i < msg.pet_list.Count; i++)
+		{
+			pet_list p = msg.pet_list[i];
+			if (stage.GetObject(ObjectType.Pet, p.pet_id) != null) continue;
+			PetInfo info = new PetInfo(new PetMngData(p));
+			if (GameCenter.curMainPlayer == null || p.uid != GameCenter.curMainPlayer.id)
+			{
+				if (GameStageUtility.GetOtherPlayer(stage, p.uid) == null) continue;
+				petInfoDictionary[p.pet_id] = info;
+			}
+			Pet pet = Pet.CreateDummy(info);
+			pet.transform.parent = stage.transform;
+			pet.StartAsyncCreate();
 		}
 	}
 

@@ -48,9 +48,18 @@ public class UIMng
 		{ GUIType.ENTOURAGE, "NewEntourageWnd" }, { GUIType.PET, "NPetWnd" }, { GUIType.MOUNT, "MountWnd" }, { GUIType.ANCIENTRELIC, "NRelicWnd" },
 		{ GUIType.RANKING, "RankingWnd" }, { GUIType.GUILDMAIN, "GuildMainWnd" }, { GUIType.GUILDDUNGEONPLAYER, "GuildDungeonPlayerWnd" },
 		{ GUIType.DUNGEON, "DungeonWnd" }, { GUIType.DUNGEONREADY, "DungeonReadyWnd" }, { GUIType.WILDBOSS, "WildBossWnd" },
-		{ GUIType.HEROEXPEDITION, "HeroExpeditionMainWnd" }, { GUIType.HEROKILLER, "NHeroChanllengeWnd" }, { GUIType.BOXINGCLUB, "BoxingClubWnd" },
+		{ GUIType.HEROEXPEDITION, "HeroExpeditionMainWnd" }, { GUIType.HEROKILLER, "NHeroChanllengeWnd" }, { GUIType.HEROKILLERCONTINUE, "HeroKillerContinueWnd" }, { GUIType.BOXINGCLUB, "BoxingClubWnd" },
 		{ GUIType.BATTLEFIELD, "BattleFieldWnd" }, { GUIType.ARENE, "ArenaWnd" }, { GUIType.BATTLESURE, "BattleReadyWnd" },
 		{ GUIType.ARTIFACT, "ArtifactWnd" },
+		{ GUIType.SEARCHTREASURE, "DuringDigTreatureWnd" }, { GUIType.BATTLEFIGHTINFO, "BattleFightInfoWnd" },
+		{ GUIType.EQUIPIMPREWARD, "EquipImpRewardWnd" },
+		{ GUIType.HEROAWAKE, "HeroAwakeWnd" },
+		{ GUIType.POSTREWARD, "PostRewardWnd" },
+		{ GUIType.MONSTERHEAD, "MonsterHeadWnd" }, { GUIType.COUNTRYTOP, "CountryTopWnd" }, { GUIType.KINGSCORETOP, "KingScoreTopWnd" },
+		{ GUIType.CITYEXP, "CityExpWnd" },
+		{ GUIType.MYFRIENDS, "MyFriendsWnd" }, { GUIType.SHAREGAME, "IWantShareIt" },
+		{ GUIType.MAINMALL, "MainMallWnd" }, { GUIType.RECHARGEREWARD, "RechargeRewardMainWnd" }, { GUIType.GSREWARD, "GsRewardWnd" },
+		{ GUIType.ACHIEVEMENT, "AchievementWnd" }, { GUIType.OPENSERVICE, "OpenServiceWnd" },
 	};
 	/// <summary>
 	/// SubGUIType → 子界面类名
@@ -74,6 +83,8 @@ public class UIMng
 		{ SubGUIType.FRIENDS, "FriendsSubWnd" }, { SubGUIType.ENEMY, "EnemySubWnd" }, { SubGUIType.BLACKLIST, "BlackListSubWnd" }, { SubGUIType.UNION_RANK, "RankSubWnd" },
 		{ SubGUIType.GUILDINFO, "GuildBaseWnd" }, { SubGUIType.GUILDBUILDING, "GuildBuildingWnd" }, { SubGUIType.GUILDDUNGEON, "GuildDungeonWnd" }, { SubGUIType.GUILDEDAILY, "GuildNewFunctionWnd" },
 		{ SubGUIType.OPENLEVELRANK, "LevelRankSubWnd" }, { SubGUIType.OPENHERORANK, "HeroRankSubWnd" }, { SubGUIType.OPENGUILDRANK, "GuildRankSubWnd" },
+		{ SubGUIType.ACHIEVEKIND, "AchieveKindSubWnd" },
+		{ SubGUIType.DRAGON, "CampHonorFightWnd" },
 	};
 
 	protected Dictionary<GUIType, GUIBase> guiDic = new Dictionary<GUIType, GUIBase>();

@@ -71,6 +71,7 @@ public static class exResources
 		{ "CreateCharWnd.createOtherBtn", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.campRed", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.campBlue", new Type[] { typeof(UIToggle) } },
+		{ "IWantShareIt.GetRewardBtn", new Type[] { typeof(UISpriteEx) } },
 	};
 	/// <summary>
 	/// 指向预制体根对象自身的 GameObject 字段（"类名.字段名"），不另建子对象
@@ -80,6 +81,7 @@ public static class exResources
 		"SingleVip.vipObj",
 		"BattleItemUI.battleObj", "DungeonSingle.dungeonObj", "WildBossUI.bossObj",
 		"GuildNewDungeonUI.dungeonObj",
+		"MyFriendItem.friendsObj", "MyFriendSingle.friendsObj", "BlackListSingle.blackListObj",
 	};
 	/// <summary>
 	/// 列表模板放在其列表父对象之下（"类名.模板字段" → 同一组件的父对象字段名），如预制体中的层级
@@ -96,6 +98,24 @@ public static class exResources
 		"MountWnd.toggles", "NewEntourageWnd.toggleArray",
 		"NewFriendMainWnd.toggles", "GuildMainWnd.toggles", "RankingWnd.*",
 		"HeroExpeditionMainWnd.toggles",
+		"CampMainWnd.toggles", "CountryFightMainWnd.toggles",
+		"RechargeRewardMainWnd.*",
+		"AchievementWnd.toggles", "OpenServiceWnd.toggles",
+		"MyFriendsWnd.*",
+	};
+	/// <summary>
+	/// 输入框的文字标签（"类名.字段名" → 预制体里的默认文字）：标签对象挂 UIInput，键入的内容即标签文字
+	/// </summary>
+	static readonly Dictionary<string, string> inputLabels = new Dictionary<string, string>()
+	{
+		{ "GuildWagesWnd.donateVal", "0" }, { "GuildDungeonCallWnd.gsLab", "0" }, { "GuildDungeonCallWnd.levLab", "0" },
+	};
+	/// <summary>
+	/// 下拉框（"类名.字段名" → 显示选中项的标签字段名、选项，首个选项为默认），如预制体里 onChange 绑定的 UILabel.SetCurrentSelection
+	/// </summary>
+	static readonly Dictionary<string, string[]> popupLists = new Dictionary<string, string[]>()
+	{
+		{ "GuildDungeonCallWnd.propList", new string[] { "playerLab", "成员", "长老", "副会长", "会长" } },
 	};
 	/// <summary>
 	/// 预制体里默认隐藏的子对象（"类名.字段名"），如只在有内容时才弹出的提示
@@ -104,6 +124,9 @@ public static class exResources
 	{
 		"MainFightWnd.itemTip",
 		"BoxingClubWnd.BoxClubFirstWnd",
+		"DuringDigTreatureWnd.slider",
+		"EquipImpRewardWnd.prefab",
+		"HeroAwakeWnd.prefab",
 	};
 	/// <summary>
 	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页
@@ -111,6 +134,7 @@ public static class exResources
 	static readonly HashSet<string> firstToggleOn = new HashSet<string>()
 	{
 		"GuildMainWnd.toggles",
+		"AchievementWnd.toggles", "OpenServiceWnd.toggles",
 	};
 	/// <summary>
 	/// 超出 maxDepth（或为 NGUI 控件）仍要生成其字段的子对象（"类名.字段名"）
@@ -118,6 +142,23 @@ public static class exResources
 	static readonly HashSet<string> alwaysFill = new HashSet<string>()
 	{
 		"StarUp.EquipmentStarPro", "PowerPot.powePotUIArray",
+	};
+	/// <summary>
+	/// 预制体里设好的枚举等取值（"类名.字段名"为根组件，"类名.字段名.字段名"为该字段生成的子组件）
+	/// </summary>
+	static readonly Dictionary<string, object> fieldValues = new Dictionary<string, object>()
+	{
+		{ "GsRewardWnd.rewardType", RewardSystemType.Gs }, { "GsRewardWnd.prefab.type", RewardSystemType.Gs },
+		{ "LevelRankSubWnd.prefab.type", OpenServiceType.Level }, { "HeroRankSubWnd.prefab.type", OpenServiceType.Hero },
+		{ "EquipImpRewardWnd.rewardType", RewardSystemType.EquipImp }, { "EquipImpRewardWnd.prefab.type", RewardSystemType.EquipImp },
+		{ "HeroAwakeWnd.rewardType", RewardSystemType.HeroAwake }, { "HeroAwakeWnd.prefab.type", RewardSystemType.HeroAwake },
+	};
+	/// <summary>
+	/// 检视器里绑在某字段对象上的带 GameObject 参数的方法（"类名.字段名" → 方法名），点击该对象即调用
+	/// </summary>
+	static readonly Dictionary<string, string> fieldClicks = new Dictionary<string, string>()
+	{
+		{ "DuringDigTreatureWnd.digObj", "Dig" },
 	};
 	const int defaultArrayCount = 4;
 	const int maxDepth = 2;
@@ -175,7 +216,9 @@ public static class exResources
 		Component comp = go.AddComponent(_component);
 		AddExtra(go, _component.Name);
 		Fill(comp, 0);
+		SetValues(comp, _component.Name);
 		AddClickButtons(comp);
+		AddFieldClicks(comp);
 		prefabs[_component] = go;
 		return go;
 	}
@@ -226,6 +269,15 @@ public static class exResources
 				Transform to = parent is GameObject ? ((GameObject)parent).transform : (parent as Component) != null ? ((Component)parent).transform : null;
 				if (child != null && to != null) child.transform.parent = to;
 			}
+			foreach (KeyValuePair<string, string[]> pair in popupLists)
+			{
+				if (!pair.Key.StartsWith(t.Name + ".")) continue;
+				UIPopupList popup = (UIPopupList)t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp);
+				UILabel label = (UILabel)t.GetField(pair.Value[0]).GetValue(_comp);
+				for (int i = 1; i < pair.Value.Length; i++) popup.items.Add(pair.Value[i]);
+				EventDelegate.Add(popup.onChange, new EventDelegate(label.SetCurrentSelection));
+				popup.value = pair.Value[1];
+			}
 		}
 	}
 
@@ -254,6 +306,20 @@ public static class exResources
 				continue;
 			}
 			EventDelegate.Add(button.onClick, new EventDelegate((EventDelegate.Callback)Delegate.CreateDelegate(typeof(EventDelegate.Callback), _comp, m)));
+		}
+	}
+
+	static void AddFieldClicks(Component _comp)
+	{
+		string cls = _comp.GetType().Name + ".";
+		foreach (KeyValuePair<string, string> pair in fieldClicks)
+		{
+			if (!pair.Key.StartsWith(cls)) continue;
+			GameObject go = _comp.GetType().GetField(pair.Key.Substring(cls.Length)).GetValue(_comp) as GameObject;
+			ClickRelay relay = go.AddComponent<ClickRelay>();
+			relay.target = (MonoBehaviour)_comp;
+			relay.method = pair.Value;
+			EventDelegate.Add(go.AddComponent<UIButton>().onClick, new EventDelegate(relay.Relay));
 		}
 	}
 
@@ -300,9 +366,25 @@ public static class exResources
 		if (_type == typeof(Transform)) return go.transform;
 		if (typeof(UIButton).IsAssignableFrom(_type) || typeof(UIToggle).IsAssignableFrom(_type)) go.AddComponent<BoxCollider>();
 		Component comp = go.GetComponent(_type) ?? go.AddComponent(_type);
+		string text;
+		if (comp is UILabel && inputLabels.TryGetValue(_key, out text))
+		{
+			((UILabel)comp).text = text;
+			go.AddComponent<UIInput>().label = (UILabel)comp;
+		}
 		if (comp is SubWnd || startHidden.Contains(_key)) go.SetActive(false);
 		if ((_depth < maxDepth && !IsNgui(_type)) || alwaysFill.Contains(_key)) Fill(comp, _depth + 1);
+		SetValues(comp, _key);
 		return comp;
+	}
+
+	static void SetValues(Component _comp, string _key)
+	{
+		foreach (KeyValuePair<string, object> pair in fieldValues)
+		{
+			if (pair.Key.StartsWith(_key + ".") && pair.Key.IndexOf('.', _key.Length + 1) < 0)
+				_comp.GetType().GetField(pair.Key.Substring(_key.Length + 1)).SetValue(_comp, pair.Value);
+		}
 	}
 
 	static bool IsNgui(Type _type)

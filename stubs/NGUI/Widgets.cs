@@ -131,6 +131,8 @@ public class UILabel : UIWidget
 	/// <summary>0 means no limit.</summary>
 	public int maxLineCount { get { return mMaxLineCount; } set { mMaxLineCount = Mathf.Max(0, value); } }
 	public bool supportEncoding { get { return mEncoding; } set { mEncoding = value; } }
+	/// <summary>Shows the item just chosen in a popup list (bound to its onChange in a prefab).</summary>
+	public void SetCurrentSelection() { if (UIPopupList.current != null) text = UIPopupList.current.value; }
 }
 
 /// <summary>One sprite entry of an atlas.</summary>

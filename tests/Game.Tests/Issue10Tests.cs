@@ -246,4 +246,77 @@ public class Issue10Tests
 		GameHarness.Deliver(new pt_reborn_succ_d60f { reborn_type = (uint)ERebornType.GUILDREBORN });
 		Assert.Null(GameCenter.uIMng.GetGui<GuildRebornWnd>());
 	}
+
+	[Fact]
+	public void FriendsWindowListsFriendsAndEnemiesAndDeletesAnEnemy()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.MYFRIENDS);
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, friends_info = { new friends_info { uid = 7, name = "甲", lev = 20, state = 1, scene_id = 1001 }, new friends_info { uid = 8, name = "乙", lev = 25, scene_id = 1001 } },
+			enemy_info = { new enemy_info { uid = 9, name = "仇", lev = 40, scene_id = 1001 } } });
+		MyFriendsWnd wnd = GameCenter.uIMng.GetGui<MyFriendsWnd>();
+		Assert.Contains("[b]甲", Labels(wnd.friendgrid));
+		Assert.Contains("[b]乙", Labels(wnd.friendgrid));
+		GameHarness.Click(wnd.enemyToggle.gameObject);
+		Assert.Contains("仇", Labels(wnd.enemygrid));
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.delBtn.gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		pt_action_int_d003 del = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(((int)MyFriendActionType.AskForDelRevenge, 9UL), ((int)del.action, del.data));
+	}
+
+	[Fact]
+	public void ShareWindowSharesAndClaimsOnlyWhenTheServerAllows()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.SHAREGAME);
+		IWantShareIt wnd = GameCenter.uIMng.GetGui<IWantShareIt>();
+		GameHarness.Deliver(new pt_wechat_rewards_d170 { wechat_rewards_state = 1 });
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.GetRewardBtn);
+		Assert.DoesNotContain(GameHarness.AllSent(), p => p is pt_action_d002);
+		GameHarness.Deliver(new pt_wechat_rewards_d170 { wechat_rewards_time = 1 });
+		GameHarness.Click(wnd.GetRewardBtn);
+		Assert.Equal(1255, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Click(wnd.SmallEmailBtn);
+		Assert.Equal(1256, (int)GameHarness.Sent<pt_action_d002>().action);
+	}
+
+	[Fact]
+	public void ChairmanSendsTypedWagesFromTheFunctionCard()
+	{
+		JoinGuild();
+		GameHarness.Deliver(new pt_guild_member_info_d112 { guild_member_list = { new guild_member_list { member_id = 1001, member_name = "测试者", member_post = 1, memberlevel = 30 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDMAIN);
+		GameHarness.Click(GameCenter.uIMng.GetGui<GuildMainWnd>().toggles[3].gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<GuildMainWnd>().GetComponentsInChildren<GuildNewFunctionUI>().First(f => f.functionName.text == "公会工资").openBtn);
+		GuildWagesWnd wnd = GameCenter.uIMng.GetGui<GuildWagesWnd>();
+		Assert.Equal(2, wnd.grid.GetComponentsInChildren<ItemUI>().Length);
+		wnd.donateVal.GetComponent<UIInput>().value = "300";
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.canSendBtn);
+		pt_action_int_d003 send = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(((int)GuildAction.ReqBonusList, 300UL), ((int)send.action, send.data));
+		GameHarness.Deliver(new pt_red_packet_surplus_time_d189 { guild_payoff_state = 1 });
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDMAIN);
+		GameHarness.Click(GameCenter.uIMng.GetGui<GuildMainWnd>().toggles[3].gameObject);
+		GuildNewFunctionUI card = GameCenter.uIMng.GetGui<GuildMainWnd>().GetComponentsInChildren<GuildNewFunctionUI>().First(f => f.functionName.text == "公会工资");
+		Assert.Equal((true, false), (card.hasReceive.activeSelf, card.openBtn.activeSelf));
+	}
+
+	[Fact]
+	public void DungeonCallSendsTheTypedLimitsAndChosenPost()
+	{
+		JoinGuild();
+		GameCenter.uIMng.GenGUI(GUIType.GUILDCALL, true);
+		GuildDungeonCallWnd wnd = GameCenter.uIMng.GetGui<GuildDungeonCallWnd>();
+		wnd.gsLab.GetComponent<UIInput>().value = "800";
+		wnd.levLab.GetComponent<UIInput>().value = "25";
+		wnd.propList.value = "长老";
+		GameHarness.Click(wnd.canSendBtn);
+		pt_req_guild_call_upon_d193 call = GameHarness.Sent<pt_req_guild_call_upon_d193>();
+		Assert.Equal(new uint[] { 1, 25, 800, 3 }, new[] { call.call_upon_id, call.min_lev, call.min_gs, call.min_post });
+		Assert.Null(GameCenter.uIMng.GetGui<GuildDungeonCallWnd>());
+	}
 }

@@ -231,4 +231,148 @@ public class Issue11Tests
 		GameHarness.Frames(20);
 		Assert.Null(GameCenter.uIMng.GetGui<CountryFightMainWnd>());
 	}
+
+	[Fact]
+	public void PostRewardTenCountShowsRoundsAndClaimsTheReward()
+	{
+		GameHarness.EnterCity(5);
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(110003, 1) } });
+		GameHarness.Deliver(new pt_wanted_task_d132 { wanted_task_loop = 4 });
+		GameCenter.uIMng.SwitchToUI(GUIType.POSTREWARD);
+		TenCountTask ten = GameCenter.uIMng.GetGui<PostRewardWnd>().tenCountTask;
+		Assert.Equal("[b]1000", ten.coin.text);
+		Assert.Equal("[b]3/10", ten.taskCount.text);
+		Assert.False(ten.getTenCountBtn.gameObject.activeSelf);
+		GameHarness.Click(ten.finishAllBtn.gameObject);
+		Assert.Equal("确定花费140钻石一键完成剩余的环任务吗？", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		GameHarness.Deliver(new pt_wanted_task_d132 { wanted_task_loop = 11 });
+		Assert.Equal("[b]10/10", ten.taskCount.text);
+		GameHarness.AllSent();
+		GameHarness.Click(ten.getTenCountBtn.gameObject);
+		Assert.Equal(1092, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_task_rewards_succeed_d133 { get_success_list = { new pt_task_rewards_succeed_d133__get_success_list { success_action = 3 } } });
+		Assert.True(ten.noneObj.activeSelf);
+		Assert.False(ten.haveObj.activeSelf);
+	}
+
+	[Fact]
+	public void TargetHeadFollowsTheTargetAndHpWarningShowsOutsideTheCity()
+	{
+		GameHarness.EnterCity();
+		GameCenter.curMainPlayer.CurTarget = GameStageUtility.GetNPC(GameCenter.curGameStage, 110001);
+		MonsterHeadWnd head = GameCenter.uIMng.GetGui<MonsterHeadWnd>();
+		Assert.Equal("[b]老村长", head.CurTargetName.text);
+		Assert.Equal("100/100", head.HpLable.text);
+		GameHarness.Deliver(new pt_scene_add_monster_c006 { monster_list = { new scene_monster { mid = 7001, type = 110001, hp = 30, max_hp = 100, x = 40, z = 60 } } });
+		GameCenter.curMainPlayer.CurTarget = GameCenter.curGameStage.GetObject(ObjectType.MOB, 7001) as SmartActor;
+		Assert.Equal("[b]王城卫士", head.CurTargetName.text);
+		Assert.Equal("30/100", head.HpLable.text);
+		GameHarness.Click(head.closeBtn);
+		Assert.Null(GameCenter.curMainPlayer.CurTarget);
+		Assert.False(head.IsOpen);
+
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 1002, x = 10, z = 10 });
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.CurHP, data = 100 } } });
+		HpWarning warning = GameCenter.uIMng.GetGui<CharacterWnd>().GetComponentInChildren<HpWarning>();
+		Assert.True(warning.hp.activeSelf);
+	}
+
+	[Fact]
+	public void CampHonourTabShowsTheActivityOrTheWinner()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 3 });
+		CampMainWnd main = GameCenter.uIMng.GetGui<CampMainWnd>();
+		GameHarness.AllSent();
+		GameHarness.Click(main.toggles[2].gameObject);
+		Assert.Equal(29, (int)GameHarness.Sent<pt_action_d002>().action);
+		CampHonorFightWnd honour = main.GetComponentInChildren<CampHonorFightWnd>();
+		GameHarness.Deliver(new pt_camp_activity_d221 { win_camp = 2 });
+		Assert.True(honour.waitingObj.activeSelf && honour.tripeWin.activeSelf);
+		Assert.False(honour.unionWin.activeSelf);
+		GameHarness.Deliver(new pt_camp_activity_d221 { win_camp = 0, time_len = 600 });
+		Assert.True(honour.activityObj.activeSelf);
+		Assert.False(honour.waitingObj.activeSelf);
+	}
+
+	[Fact]
+	public void CountryWarSceneShowsItsTopBarWithBuffsAndBosses()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 3 });
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 11001, x = 10, z = 10 });
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<CountryTopWnd>() != null));
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == 53);
+		CountryTopWnd top = GameCenter.uIMng.GetGui<CountryTopWnd>();
+		GameHarness.Deliver(new pt_national_war_show_info_d23d { def_buff_num = 1, hp_rate = 45, time = 300 });
+		Assert.Equal("[b]45%", top.sliderNum.text);
+		Assert.Equal(0.45f, top.slider.value, 3);
+		GameHarness.Deliver(new pt_national_war_tips_d23e { bosslist = { new boss_info { boss_id = 110002, stat = 0 } } });
+		Assert.True(top.guideObj.activeSelf);
+		Assert.Equal(new[] { "要塞统领", "城门守将" }, new[] { top.monsters[0].nameLab.text, top.monsters[1].nameLab.text });
+		Assert.True(top.monsters[1].deadObj.activeSelf);
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 1001, x = 10, z = 10 });
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<CountryTopWnd>() == null));
+	}
+
+	[Fact]
+	public void KingSquareSceneKeepsTheScoreBarAndCampShowsEscortCount()
+	{
+		GameHarness.EnterCity(45);
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 1003, x = 10, z = 10 });
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<KingScoreTopWnd>() != null));
+		Assert.Equal(1440, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_king_square_score_d60c { trip = 300, alliance = 250 });
+		KingScoreTopWnd bar = GameCenter.uIMng.GetGui<KingScoreTopWnd>();
+		Assert.Equal(new[] { "300", "250" }, new[] { bar.tripLab.text, bar.allianceLab.text });
+		GameHarness.Click(bar.openBtn);
+		Assert.NotNull(GameCenter.uIMng.GetGui<CountryFightMainWnd>().GetComponentInChildren<KingSquareWnd>());
+
+		GameHarness.Deliver(new pt_dart_info_d60d { darts = { new dart_process { id = 110001, process = 1 }, new dart_process { id = 110002, process = 3 } } });
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 3 });
+		CampNewBaseWnd camp = GameCenter.uIMng.GetGui<CampMainWnd>().GetComponentInChildren<CampNewBaseWnd>();
+		Assert.Equal("[b][b]2/3", camp.activities[0].times.text);
+	}
+
+	[Fact]
+	public void MapsMarkActorsAndTeamMatesAndListNpcsToWalkTo()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_scene_add_monster_c006 { monster_list = { new scene_monster { mid = 7001, type = 110001, hp = 100, max_hp = 100, x = 40, z = 60 } } });
+		GameHarness.Deliver(new pt_scene_add_ply_c005 { ply_list = { new scene_ply { pid = 2002, name = "队友", camp = 1, x = 30, z = 20 } } });
+		GameHarness.Deliver(new pt_team_info_d1a1 { leader_id = 1001, team_member_list = { new team_member_list { uid = 1001 }, new team_member_list { uid = 2002 } } });
+		LittleMapWnd little = GameCenter.uIMng.GetGui<LittleMapWnd>();
+		Assert.True(GameHarness.RunUntil(() => little.pointRoot.transform.Find("point2002") != null));
+		Assert.Equal(new Vector3(2f, 3f, 0f), little.pointRoot.transform.Find("point7001").localPosition);
+
+		GameHarness.Click(little.largeMapBtn);
+		LargeMapWnd map = GameCenter.uIMng.GetGui<LargeMapWnd>();
+		LargeMapRightUI[] npcs = map.rightList.GetComponentsInChildren<LargeMapRightUI>();
+		Assert.Equal("[b]老村长", npcs[0].npcName.text);
+		Assert.Equal(npcs.Length, little.pointRoot.GetComponentsInChildren<SmartActorMapPoint>().Length - 2);
+		GameHarness.Frames(1);
+		Assert.Equal(new Vector3(30f, 20f, 0f), map.teamRoot.GetComponentInChildren<TeamMateMapPoint>().transform.localPosition);
+		GameHarness.Click(npcs[0].gameObject);
+		Assert.Null(GameCenter.uIMng.GetGui<LargeMapWnd>());
+		Assert.Equal(MainPlayer.EventType.TASK_PATH_FIND, GameCenter.curMainPlayer.CurFSMState);
+	}
+
+	[Fact]
+	public void CityExpPanelCyclesScrollsAndStartsTheHangUp()
+	{
+		GameHarness.EnterCity();
+		CityExpUI exp = GameCenter.uIMng.GetGui<CityExpWnd>().cityExpUI;
+		Assert.True(exp.openObj.activeSelf && exp.noItemObj.activeSelf);
+		GameHarness.Deliver(new pt_item_info_d007 { bag_lev = 1, item_list = { new item_des { id = 11001, type = 70007, num = 2, pos = 1 }, new item_des { id = 11002, type = 70008, num = 1, pos = 2 } } });
+		Assert.Equal("500", exp.itemExp.text);
+		Assert.Equal("5", exp.curUseMaxCount.text);
+		GameHarness.Click(exp.changeItem.gameObject);
+		Assert.Equal("1200", exp.itemExp.text);
+		GameHarness.AllSent();
+		GameHarness.Click(exp.useItemBtn.gameObject);
+		pt_action_int_d003 start = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((1278, 70008UL), ((int)start.action, start.data));
+		Assert.Equal("10", exp.remainAddExpCountLabel.text);
+		Assert.False(exp.changeItem.isEnabled);
+	}
 }

@@ -197,6 +197,19 @@ public class Issue12Tests
 	}
 
 	[Fact]
+	public void HeroKillerStageClearedShowsDropsAndAsksToContinue()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_req_continue_hc_e118 { drops = { new pt_req_continue_hc_e118__drops { type = 10001, num = 2 }, new pt_req_continue_hc_e118__drops { type = 10003, num = 1 } } });
+		HeroKillerContinueWnd wnd = GameCenter.uIMng.GetGui<HeroKillerContinueWnd>();
+		Assert.Equal(new[] { 10001, 10003 }, wnd.rewardItems.GetComponentsInChildren<ItemUI>().Take(2).Select(i => i.EQInfo.EID));
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.continueBtn);
+		Assert.Equal((uint)ServerMsgFlag.HERO_CONTINUE_REQ_KILL, GameHarness.Sent<pt_action_d002>().action);
+		Assert.Null(GameCenter.uIMng.GetGui<HeroKillerContinueWnd>());
+	}
+
+	[Fact]
 	public void HeroExpeditionListsRunningTasksAndCollectsOne()
 	{
 		GameHarness.EnterCity();
@@ -324,5 +337,82 @@ public class Issue12Tests
 		GameHarness.Click(bosses[0].callBtn.gameObject);
 		Assert.Equal("强化石不足", GameCenter.messageMng.history.Last());
 		Assert.Empty(GameHarness.AllSent().OfType<pt_action_int_d003>());
+	}
+
+	[Fact]
+	public void MoveSandNpcOpensItsWindowAndTakesTheTaskWhileTimesLast()
+	{
+		GameHarness.EnterCity();
+		GameCenter.curMainPlayer.GoTraceNPC(120001);
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<MoveSandWnd>() != null));
+		MoveSandWnd wnd = GameCenter.uIMng.GetGui<MoveSandWnd>();
+		GameHarness.Deliver(new pt_move_sand_buff_d161 { move_sand_list = { new pt_move_sand_buff_d161__move_sand_list { move_sand_id = 120001, move_sand_time = 5 } } });
+		Assert.Equal("[b][33ff1f]0[-][ff331f]/5", wnd.times.text);
+		Assert.Equal(new[] { "10", "2" }, wnd.oneDes.Take(2).Select(l => l.text));
+		Assert.Equal(new[] { "40", "8" }, wnd.fourDes.Take(2).Select(l => l.text));
+		GameHarness.Click(wnd.sureBtn.gameObject);
+		Assert.Equal("今日次数已用完", GameCenter.messageMng.history.Last());
+		GameHarness.Deliver(new pt_move_sand_buff_d161 { move_sand_list = { new pt_move_sand_buff_d161__move_sand_list { move_sand_id = 120001, move_sand_time = 2 } } });
+		Assert.Equal("[b][33ff1f]3[-][ff331f]/5", wnd.times.text);
+		GameHarness.Click(wnd.sureBtn.gameObject);
+		Assert.Equal(120001u, GameHarness.Sent<pt_accept_task_d015>().taskid);
+		Assert.Null(GameCenter.uIMng.GetGui<MoveSandWnd>());
+	}
+
+	[Fact]
+	public void TreasureDigCountsDownThenShowsTheRewardAndDigsOn()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_archaeology_d130 { archaeology_id = 1, archaeology_time = 3 });
+		GameCenter.uIMng.SwitchToUI(GUIType.SEARCHTREASURE);
+		DuringDigTreatureWnd wnd = GameCenter.uIMng.GetGui<DuringDigTreatureWnd>();
+		GameHarness.Click(wnd.digObj);
+		Assert.False(wnd.digObj.activeSelf);
+		GameHarness.Frames(45);
+		Assert.Equal("1.5", wnd.timer.text);
+		GameHarness.Frames(50);
+		Assert.Equal((uint)PlayerActions.TreatureReward, GameHarness.Sent<pt_action_d002>().action);
+		Assert.Null(GameCenter.uIMng.GetGui<DuringDigTreatureWnd>());
+		GameHarness.Deliver(new pt_archaeology_reward_d131 { draw_item_list = { new pt_archaeology_reward_d131__draw_item_list { draw_item_type = 10001, draw_item_num = 2 }, new pt_archaeology_reward_d131__draw_item_list { draw_item_type = 10003, draw_item_num = 1 } } });
+		ShowBoxRewardUI reward = GameCenter.uIMng.GetGui<ShowBoxRewardUI>();
+		Assert.Equal(2, reward.container.GetComponentsInChildren<ItemUI>(true).Length);
+		GameHarness.Click(reward.btn.gameObject);
+		Assert.Null(GameCenter.uIMng.GetGui<ShowBoxRewardUI>());
+		Assert.True(GameCenter.uIMng.GetGui<DuringDigTreatureWnd>().digObj.activeSelf);
+	}
+
+	[Fact]
+	public void BattlefieldSceneShowsFightInfoAndAsksBeforeQuitting()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 120003, x = 5, z = 5 });
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<BattleFightInfoWnd>() != null));
+		BattleFightInfoWnd wnd = GameCenter.uIMng.GetGui<BattleFightInfoWnd>();
+		GameHarness.Deliver(new pt_ret_war_report_e120 { id = 1, camp2score = 300, camp3score = 450 });
+		Assert.True(wnd.resourceObj.activeSelf);
+		Assert.Equal("[b]450", wnd.sunLab.text);
+		Assert.Equal("[b]300", wnd.dawnLab.text);
+		GameHarness.Deliver(new pt_flag_count_d305 { flag_count1 = (int)AlxResource.Two });
+		Assert.True(wnd.redResourceOne.activeSelf && !wnd.redResourceTwo.activeSelf);
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.quitBtn.gameObject);
+		Assert.Equal("确定退出战场吗？", GameCenter.messageMng.history.Last());
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		Assert.Equal((uint)MSG_DUNGEON.COPY_QUIT, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 1001, x = 10, z = 10 });
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<BattleFightInfoWnd>() == null));
+	}
+
+	[Fact]
+	public void GoldTrialSettlementShowsThisRunAndTheTotal()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 120004, x = 5, z = 5 });
+		GameHarness.Deliver(new pt_copy_win_d20e { winorlose = 1, coin = 800, totalcoin = 2400, exp = 100, totalexp = 300 });
+		GameHarness.Frames(60);
+		DungeonSettlementWnd settle = GameCenter.uIMng.GetGui<DungeonSettlementWnd>();
+		Assert.True(settle.coinTrial.gameObject.activeSelf && !settle.expTrial.gameObject.activeSelf);
+		Assert.Equal("[b]800", settle.coinTrial.text);
+		Assert.Equal("[b]2400", settle.coinTotalTrial.text);
 	}
 }

@@ -70,6 +70,36 @@ public class Issue13Tests
 		Assert.Equal(new uint[] { 8, 1, 1 }, new[] { buy.store_id, buy.cell_id, buy.buy_num });
 		GameHarness.Deliver(new pt_item_chg_d008 { item_list = { new item_des { id = 501, type = 70003, num = 1, pos = 1 } } });
 		Assert.Equal(1, GameCenter.inventoryMng.GetNumberByID(70003));
+		GameHarness.Deliver(Money(980));
+		Assert.Equal("980", mall.moneyNum.text);
+	}
+
+	static pt_scene_obj_property_c00b Money(uint _diamonds)
+	{
+		return new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.Diamond, data = _diamonds } } };
+	}
+
+	[Fact]
+	public void MainMallOpensATabAndBuyingSpendsMoney()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.MAINMALL);
+		MainMallWnd mall = GameCenter.uIMng.GetGui<MainMallWnd>();
+		Assert.True(mall.vipCover.activeSelf);
+		GameHarness.Click(mall.toggles[0].gameObject);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 2007, 1 }, new[] { (ulong)ask.action, ask.data });
+		GameHarness.Deliver(new pt_store_info_d033 { store_id = 1, cell_list = { new store_cell_info { cell_id = 1, config_id = 130001 }, new store_cell_info { cell_id = 2, config_id = 130002 } } });
+		Assert.Equal(2, mall.normalWnd.uiFather.GetComponentsInChildren<NormalMallItem>().Length);
+		GameHarness.Click(mall.normalWnd.confirmBtn.gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		pt_store_buy_d034 buy = GameHarness.Sent<pt_store_buy_d034>();
+		Assert.Equal(new uint[] { 1, 1, 1 }, new[] { buy.store_id, buy.cell_id, buy.buy_num });
+		GameHarness.Deliver(Money(10));
+		Assert.Equal(10, GameCenter.inventoryMng.GetNumberByID(2));
+		GameHarness.Deliver(new pt_store_info_d033 { store_id = 1, cell_list = { new store_cell_info { cell_id = 1, config_id = 130001 } } });
+		GameHarness.Click(mall.normalWnd.confirmBtn.gameObject);
+		Assert.Equal("钻石不足，是否前往充值？", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
 	}
 
 	[Fact]
@@ -156,5 +186,98 @@ public class Issue13Tests
 		Assert.Equal(new[] { 70004, 10002, 10003 }, System.Array.ConvertAll(shown, i => i.EQInfo.EID));
 		GameHarness.Click(box.btn.gameObject);
 		Assert.Null(GameCenter.uIMng.GetGui<ShowBoxRewardUI>());
+	}
+
+	[Fact]
+	public void GsRewardListsTiersByFightValueAndClaimsTheReachedOne()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.FightValue, data = 5000 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.GSREWARD);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1410, 8 }, new[] { (ulong)ask.action, ask.data });
+		GameHarness.Deliver(new pt_hero_equip_reward_info_d603 { rewards_type = 8, rewards = { new reward_state_info { id = 1, state = 0 } } });
+		EquipHeroItem[] rows = GameCenter.uIMng.GetGui<GsRewardWnd>().grid.GetComponentsInChildren<EquipHeroItem>();
+		Assert.Equal(new[] { "[b]战力达到3000", "[b]战力达到50000" }, System.Array.ConvertAll(rows, r => r.des.text));
+		Assert.True(rows[0].receiveBtn.activeSelf);
+		Assert.False(rows[1].receiveBtn.activeSelf);
+		Assert.Equal("45000", rows[1].gsLab.text);
+		GameHarness.Click(rows[0].receiveBtn);
+		pt_action_two_int_d012 claim = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 1411, 8, 1 }, new[] { (ulong)claim.action, claim.data_One, claim.data_Two });
+	}
+
+	[Fact]
+	public void RechargeRewardTabsFollowTheRunningActivitiesAndOpenTheirPage()
+	{
+		GameHarness.EnterCity();
+		uint now = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		GameHarness.Deliver(new pt_single_recharge_info_d302 { startTime = now - 60, endTime = now + 86400, singles = { new single_des { type = 60, max_times = 2, get_times = 1 } } });
+		GameHarness.Deliver(new pt_repeat_recharge_info_d303 { startTime = now - 60, endTime = now + 86400, allNum = 250, repeatNum = 100, repeatTimes = 3, pickTimes = 2 });
+		GameHarness.Deliver(new pt_gift_recharge_info_d304());
+		GameCenter.uIMng.SwitchToUI(GUIType.RECHARGEREWARD);
+		Assert.Equal(new[] { 1161, 1163, 1164, 1165 }, GameHarness.AllSent().FindAll(p => p is pt_action_d002).ConvertAll(p => (int)((pt_action_d002)p).action).ToArray());
+		RechargeRewardMainWnd wnd = GameCenter.uIMng.GetGui<RechargeRewardMainWnd>();
+		Assert.True(wnd.singleToggle.gameObject.activeSelf && wnd.singleTip.activeSelf);
+		Assert.True(wnd.repeatToggle.gameObject.activeSelf);
+		Assert.False(wnd.repeatTip.activeSelf);
+		Assert.False(wnd.giftToggle.gameObject.activeSelf);
+		GameHarness.Click(wnd.singleToggle.gameObject);
+		Assert.Equal(RechargeRewardWndType.SINGLE, GameCenter.rechargeRewardMng.ChargeRewardWndType);
+		Assert.Single(GameCenter.uIMng.GetGui<ChargeSingleWnd>().grid.GetComponentsInChildren<ChargeSingleItemUI>());
+	}
+
+	[Fact]
+	public void DailyActivityPointsReachMilestonesAndAClaimShowsItsReward()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_activity_info_d106 { activity_val = 40 });
+		DailyEventHelperMng mng = GameCenter.dailyEventHelperMng;
+		Assert.Equal(40, mng.serverActivityCount);
+		Assert.True(mng.activeRewardInfoDic[1].isCanGet);
+		Assert.False(mng.activeRewardInfoDic[2].isCanGet);
+		GameHarness.Deliver(new pt_activity_success_d14a { get_success_list = { new pt_activity_success_d14a__get_success_list { success_data = 1 } } });
+		Assert.True(mng.activeRewardInfoDic[1].isGoted);
+		ItemUI[] shown = System.Array.FindAll(GameCenter.uIMng.GetGui<ShowBoxRewardUI>().container.GetComponentsInChildren<ItemUI>(), i => i.EQInfo != null);
+		Assert.Equal(new[] { 70003, 10001 }, System.Array.ConvertAll(shown, i => i.EQInfo.EID));
+	}
+
+	[Fact]
+	public void AchievementsListTheChosenKindAndTheLevelBonus()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.ACHIEVEMENT);
+		AchievementWnd wnd = GameCenter.uIMng.GetGui<AchievementWnd>();
+		Assert.Equal("0", wnd.curLevel.label[0].value.text);
+		GameHarness.Deliver(new pt_ret_total_achieve_e11b { level = 1, exp = 30 });
+		Assert.Equal(new[] { "攻击 50", "生命上限 300" }, System.Array.ConvertAll(wnd.curLevel.label, l => l.nameLabel.text + " " + l.value.text)[0..2]);
+		GameHarness.Deliver(new pt_ret_achieves_e11a { achieves = { new achieve { type = 130001, sort = 1, num = 1 }, new achieve { type = 130002, sort = 2, num = 3 } } });
+		AchieveKindSubWnd kind = wnd.GetComponentInChildren<AchieveKindSubWnd>();
+		AchieveSingleUI[] rows = kind.gride.GetComponentsInChildren<AchieveSingleUI>();
+		Assert.Equal(new[] { "初试身手 1/1", "挑战达人 3/10" }, System.Array.ConvertAll(rows, r => r.nameLab.text + " " + r.processLab.text));
+		Assert.True(rows[0].getBtn.activeSelf);
+		Assert.False(rows[1].getBtn.activeSelf);
+		GameHarness.Click(rows[0].getBtn);
+		pt_action_int_d003 claim = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1181, 130001 }, new[] { (ulong)claim.action, claim.data });
+		GameHarness.Click(wnd.toggles[1].gameObject);
+		Assert.Equal("装备新手 0/5", kind.gride.GetComponentsInChildren<AchieveSingleUI>()[0].nameLab.text + " " + kind.gride.GetComponentsInChildren<AchieveSingleUI>()[0].processLab.text);
+	}
+
+	[Fact]
+	public void OpenServiceLevelRankListsTheLeadersAndClaimsTheReward()
+	{
+		GameHarness.EnterCity(60);
+		GameHarness.Deliver(new pt_open_svr_five_day_time_d249 { time = 3600 });
+		Assert.Equal(new ulong[] { 2, 3, 1, 0 }, GameHarness.AllSent().FindAll(p => p is pt_action_int_d003).ConvertAll(p => ((pt_action_int_d003)p).data).ToArray());
+		GameHarness.Deliver(new pt_open_svr_five_day_data_d24a { sort = 2, prize_stat = 1, rank = 5, datas = { new pt_open_svr_five_day_data_d24a__datas { name = "甲", data = 80 }, new pt_open_svr_five_day_data_d24a__datas { name = "乙", data = 75 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.OPENSERVICE);
+		LevelRankSubWnd rank = GameCenter.uIMng.GetGui<OpenServiceWnd>().GetComponentInChildren<LevelRankSubWnd>();
+		Assert.Equal("5", rank.rankLab.text);
+		Assert.Equal(new[] { "甲 80", "乙 75" }, new[] { rank.prefab[1].playerName.text + " " + rank.prefab[1].dateLab.text, rank.prefab[2].playerName.text + " " + rank.prefab[2].dateLab.text });
+		Assert.True(rank.prefab[0].canObj.activeSelf);
+		GameHarness.Click(rank.prefab[0].canObj);
+		pt_action_int_d003 claim = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 61, 2 }, new[] { (ulong)claim.action, claim.data });
 	}
 }

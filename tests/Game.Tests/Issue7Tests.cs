@@ -247,4 +247,69 @@ public class Issue7Tests
 		GameHarness.Click(wnd.forgeBtn.gameObject);
 		Assert.Contains("材料不足", GameCenter.messageMng.history);
 	}
+	[Fact]
+	public void BagTipSellsPotionAndServerAnswerRemovesIt()
+	{
+		EnterWithBag();
+		GameCenter.uIMng.SwitchToUI(GUIType.BACKPACK);
+		GameHarness.Click(BagSlot(70003).gameObject);
+		EquipmentTooltipWnd tip = GameCenter.uIMng.GetGui<EquipmentTooltipWnd>();
+		Assert.Equal(new[] { "使用", "出售" }, tip.actionLabs.Where(l => l.gameObject.activeSelf).Select(l => l.text).ToArray());
+		GameHarness.Click(tip.actionLabs[1].gameObject);
+		pt_action_two_int_d012 sell = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal((1007L, 3UL, 5UL), (sell.action, sell.data_One, sell.data_Two));
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = new List<item_des> { Item(3, 70003, 0, 3) } });
+		List<string> names = GameCenter.uIMng.GetGui<BackPackWnd>().itemUIContainer.girdDic.Values.Where(x => x.EQInfo != null).Select(x => x.EQInfo.ItemName).ToList();
+		Assert.Equal(new[] { "试炼头盔", "强化石" }, names);
+	}
+
+	[Fact]
+	public void MissingExpPotionOffersQuickBuy()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.ENTOURAGE, SubGUIType.ENTOURAGE_BRIEF);
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> { new pt_entourage_info_d011 { eType = 1, eLev = 10, eState = 1 } } });
+		EntourageBriefWnd brief = GameCenter.uIMng.GetGui<NewEntourageWnd>().briefWnd;
+		GameHarness.Click(brief.addExpBtn.gameObject);
+		UIEventListener.Get(brief.addExpBtns[0].gameObject).onPress(brief.addExpBtns[0].gameObject, true);
+		Assert.Contains("初级经验丹不足", GameCenter.messageMng.history);
+		Assert.Equal("3", Message().quickBuy.feeLabel.text);
+		Message().quickBuy.ClickQuickBuy();
+		Assert.Equal(5015u, GameHarness.Sent<pt_req_quick_buy_d15d>().quick_buy_item);
+	}
+
+	[Fact]
+	public void SuitClickShowsItsFashionMountAndPet()
+	{
+		EnterWithBag();
+		GameHarness.Deliver(new pt_pet_d201 { pets = { new pet_info { config_id = 70301, state = 2 }, new pet_info { config_id = 70302 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.FITTINGROOM, SubGUIType.SUIT);
+		SuitWnd suit = GameCenter.uIMng.GetGui<FittingRoomWnd>().GetComponentInChildren<SuitWnd>();
+		Assert.Equal(("[b]烈焰战衣", "[b]赤焰战马", "[b]火灵"), (suit.fashionName.text, suit.mountName.text, suit.petName.text));
+		Assert.True(suit.hasPet.activeSelf);
+		GameHarness.Click(suit.GetComponentsInChildren<SuitItem>()[1].gameObject);
+		Assert.Equal(("[b]寒霜战装", "[b]寒霜战衣", "[b]寒霜战马", "[b]冰灵", "400"), (suit.suitname.text, suit.fashionName.text, suit.mountName.text, suit.petName.text, suit.gs.text));
+		Assert.True(suit.noPet.activeSelf);
+		Assert.Equal("[b][666666]防御+40" + System.Environment.NewLine + "[-]", suit.value.text);
+	}
+
+	[Fact]
+	public void EquipImpRewardClaimsTierAndShowsNext()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.EQUIPIMPREWARD);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((1410L, 6UL), (ask.action, ask.data));
+		GameHarness.Deliver(new pt_hero_equip_reward_info_d603 { rewards_type = 6, rewards = { new reward_state_info { id = 70401, state = 0 }, new reward_state_info { id = 70402, state = 2 } } });
+		EquipImpRewardWnd wnd = GameCenter.uIMng.GetGui<EquipImpRewardWnd>();
+		EquipHeroItem[] rows = wnd.grid.GetComponentsInChildren<EquipHeroItem>();
+		Assert.Equal(new[] { "[b]全身装备强化到+5", "[b]全身装备强化到+10" }, rows.Select(r => r.des.text).ToArray());
+		Assert.Equal("强化石", rows[0].grid.GetComponentInChildren<ItemUI>().EQInfo.ItemName);
+		Assert.False(rows[1].receiveBtn.activeSelf);
+		GameHarness.Click(rows[0].receiveBtn);
+		pt_action_two_int_d012 get = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal((1411L, 6UL, 70401UL), (get.action, get.data_One, get.data_Two));
+		GameHarness.Deliver(new pt_hero_equip_reward_succ_d604 { rewards_type = 6, id = 70401 });
+		Assert.Equal(new[] { "[b]全身装备强化到+10", "[b]全身装备强化到+15" }, wnd.grid.GetComponentsInChildren<EquipHeroItem>().Select(r => r.des.text).ToArray());
+	}
 }

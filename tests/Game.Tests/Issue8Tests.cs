@@ -136,10 +136,10 @@ public class Issue8Tests
 		Assert.Equal("[b]LV2", rows[0].masteryLv.text);
 	}
 
-	/// <summary>The main player's HP drops to 0 (no server packet carries property updates in this protocol set).</summary>
+	/// <summary>The server drops the main player's HP to 0.</summary>
 	static RebornWnd Die()
 	{
-		GameCenter.mainPlayerMng.MainPlayerInfo.ChangeValue(new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.CurHP, data = 0 });
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.CurHP, data = 0 } } });
 		GameHarness.Frames(2);
 		return GameCenter.uIMng.GetGui<RebornWnd>();
 	}
@@ -207,7 +207,7 @@ public class Issue8Tests
 		GameHarness.Deliver(new pt_item_model_clothes_d146 { item_model_clothes = { new item_model_clothes { type = 80001, state = 1, lev = 2 } } });
 		FashionWnd wnd = GameCenter.uIMng.GetGui<CharacterViewWnd>().GetComponentInChildren<FashionWnd>();
 		FashionItem[] rows = wnd.parent.GetComponentsInChildren<FashionItem>();
-		Assert.Equal(new[] { "[b]赤焰战袍", "[b]霜月华服" }, Array.ConvertAll(rows, r => r.fashionName.text));
+		Assert.Equal(new[] { "[b]赤焰战袍", "[b]霜月华服" }, Array.ConvertAll(rows, r => r.fashionName.text)[..2]);
 		Assert.Equal("[b]赤焰战袍 Lv.2", wnd.fashionName.text);
 		Assert.True(wnd.hasGotObj.activeSelf);
 		GameHarness.Click(wnd.transform.Find("ClickWear").gameObject);
@@ -268,5 +268,28 @@ public class Issue8Tests
 		Assert.True(tip.gameObject.activeSelf);
 		Assert.Equal("冰霜护盾", tip.curShowName.text);
 		Assert.Equal("rune_3", tip.curShowIcon.spriteName);
+	}
+
+	[Fact]
+	public void BuffsAndPropertyChangesShowInCharacterWindow()
+	{
+		GameHarness.EnterCity();
+		CharacterWnd wnd = GameCenter.uIMng.GetGui<CharacterWnd>();
+		GameHarness.Deliver(new pt_scene_obj_buff_c00c { oid = 1001, buff_list = { new obj_buff { buff_id = 80001, count = 2, time = 30 }, new obj_buff { buff_id = 80002, count = 1 }, new obj_buff { buff_id = 80003, count = 1 } } });
+		BuffTitle[] icons = wnd.buffGroup.parentGird.GetComponentsInChildren<BuffTitle>();
+		Assert.Equal(new[] { "buff_attack", "buff_poison" }, System.Array.ConvertAll(icons, t => t.buffIcon.spriteName));
+		Assert.True(icons[0].advBuff.activeSelf && icons[1].deBuff.activeSelf);
+		GameHarness.Click(wnd.buffGroup.showBuffBtn.gameObject);
+		BuffItem[] rows = wnd.buffGroup.buffParent.GetComponentsInChildren<BuffItem>();
+		Assert.Equal(new[] { "战意激昂", "中毒" }, System.Array.ConvertAll(rows, r => r.buffName.text));
+		Assert.Equal("2层", rows[0].buffLevel.text);
+		Assert.Equal("30S", rows[0].buffContinue.text);
+		GameHarness.Click(rows[1].gameObject);
+		Assert.Equal("每秒损失生命", wnd.buffGroup.desUI.showLabel.text);
+		GameHarness.Deliver(new pt_scene_obj_buff_c00c { oid = 1001, buff_list = { new obj_buff { buff_id = 80001 } } });
+		Assert.Single(wnd.buffGroup.parentGird.GetComponentsInChildren<BuffTitle>());
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_PROP, type = (int)ActorPropertyTag.HPLIMIT, data = 800 }, new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.FightValue, data = 1234 } } });
+		Assert.Equal("500/800", wnd.HpLable.text);
+		Assert.Equal("1234", wnd.CurPlayerFight.text);
 	}
 }

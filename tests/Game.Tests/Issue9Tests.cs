@@ -186,4 +186,40 @@ public class Issue9Tests
 		Assert.Equal((int)MountAction.CHANGEMOUNT, (int)pt.action);
 		Assert.Equal(1UL, pt.data);
 	}
+
+	[Fact]
+	public void HeroAwakeListsStarRewardsAndClaimsReachedOne()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_hero_equip_activity_time_d605 { time = 3600 });
+		GameCenter.uIMng.SwitchToUI(GUIType.HEROAWAKE);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1410, 7 }, new[] { (ulong)ask.action, ask.data });
+		GameHarness.Deliver(new pt_hero_equip_reward_info_d603 { rewards_type = 7, rewards = { new reward_state_info { id = 90001, state = 0 } } });
+		HeroAwakeWnd wnd = GameCenter.uIMng.GetGui<HeroAwakeWnd>();
+		Assert.True(wnd.timeLab.gameObject.activeSelf);
+		EquipHeroItem[] rows = wnd.grid.GetComponentsInChildren<EquipHeroItem>();
+		Assert.Equal(new[] { "[b]任意佣兵升到3星", "[b]任意佣兵升到5星" }, System.Array.ConvertAll(rows, r => r.des.text));
+		Assert.Equal(10001, rows[0].grid.GetComponentInChildren<ItemUI>().EQInfo.EID);
+		Assert.True(rows[0].receiveBtn.activeSelf && rows[1].waitBtn.activeSelf);
+		GameHarness.Click(rows[0].receiveBtn);
+		pt_action_two_int_d012 claim = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 1411, 7, 90001 }, new[] { (ulong)claim.action, claim.data_One, claim.data_Two });
+		GameHarness.Deliver(new pt_hero_equip_reward_succ_d604 { rewards_type = 7, id = 90001 });
+		Assert.True(rows[0].hasGot.activeSelf && !rows[0].receiveBtn.activeSelf);
+	}
+
+	[Fact]
+	public void PetOutAppearsBesideThePlayerAndFollowsHim()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_scene_add_pet_c007 { pet_list = { new pet_list { pet_id = 5001, pet_type = 90001, uid = 1001 } } });
+		Pet pet = GameCenter.curMainPet;
+		Assert.Equal(5001UL, pet.id);
+		Assert.Same(pet, GameCenter.curGameStage.GetObject(ObjectType.Pet, 5001));
+		MainPlayer player = GameCenter.curMainPlayer;
+		Assert.True(Vector3.Distance(pet.transform.position, player.transform.position) < 2f);
+		player.MoveTo(player.transform.position + new Vector3(12f, 0f, 0f));
+		Assert.True(GameHarness.RunUntil(() => Vector3.Distance(pet.transform.position, player.transform.position) < 3f && pet.transform.position.x > 18f, 5f));
+	}
 }
