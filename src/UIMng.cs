@@ -60,6 +60,12 @@ public class UIMng
 		{ GUIType.MYFRIENDS, "MyFriendsWnd" }, { GUIType.SHAREGAME, "IWantShareIt" },
 		{ GUIType.MAINMALL, "MainMallWnd" }, { GUIType.RECHARGEREWARD, "RechargeRewardMainWnd" }, { GUIType.GSREWARD, "GsRewardWnd" },
 		{ GUIType.ACHIEVEMENT, "AchievementWnd" }, { GUIType.OPENSERVICE, "OpenServiceWnd" },
+		{ GUIType.COMMONDREWARD, "CommonRewardWnd" }, { GUIType.RANDCHEST, "RandomChestWnd" },
+		{ GUIType.CHAT, "ChatWnd" }, { GUIType.ACHIEVESHOW, "AchieveShowWnd" },
+		{ GUIType.SWEEP, "TrialSweepWnd" },
+		{ GUIType.QUICKTEAM, "QuickTeamWnd" },
+		{ GUIType.TEAMMATEWND, "TeamMateWnd" },
+		{ GUIType.TOPPKSURE, "ToppkSureWnd" },
 	};
 	/// <summary>
 	/// SubGUIType → 子界面类名
@@ -85,6 +91,7 @@ public class UIMng
 		{ SubGUIType.OPENLEVELRANK, "LevelRankSubWnd" }, { SubGUIType.OPENHERORANK, "HeroRankSubWnd" }, { SubGUIType.OPENGUILDRANK, "GuildRankSubWnd" },
 		{ SubGUIType.ACHIEVEKIND, "AchieveKindSubWnd" },
 		{ SubGUIType.DRAGON, "CampHonorFightWnd" },
+		{ SubGUIType.TRIALSDIFFICULT, "TrialsDifficultWnd" },
 	};
 
 	protected Dictionary<GUIType, GUIBase> guiDic = new Dictionary<GUIType, GUIBase>();

@@ -102,6 +102,8 @@ public static class exResources
 		"RechargeRewardMainWnd.*",
 		"AchievementWnd.toggles", "OpenServiceWnd.toggles",
 		"MyFriendsWnd.*",
+		"CommonRewardWnd.toggles",
+		"ChatWnd.channels",
 	};
 	/// <summary>
 	/// 输入框的文字标签（"类名.字段名" → 预制体里的默认文字）：标签对象挂 UIInput，键入的内容即标签文字
@@ -127,6 +129,7 @@ public static class exResources
 		"DuringDigTreatureWnd.slider",
 		"EquipImpRewardWnd.prefab",
 		"HeroAwakeWnd.prefab",
+		"CommonRewardWnd.rewardItem", "CommonRewardWnd.checkItem",
 	};
 	/// <summary>
 	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页
@@ -152,6 +155,7 @@ public static class exResources
 		{ "LevelRankSubWnd.prefab.type", OpenServiceType.Level }, { "HeroRankSubWnd.prefab.type", OpenServiceType.Hero },
 		{ "EquipImpRewardWnd.rewardType", RewardSystemType.EquipImp }, { "EquipImpRewardWnd.prefab.type", RewardSystemType.EquipImp },
 		{ "HeroAwakeWnd.rewardType", RewardSystemType.HeroAwake }, { "HeroAwakeWnd.prefab.type", RewardSystemType.HeroAwake },
+		{ "RandomChestWnd.diamondTenChest.randomChestType", RandomChestType.DiamondTenSelect }, { "RandomChestWnd.runeChest.randomChestType", RandomChestType.Rune },
 	};
 	/// <summary>
 	/// 检视器里绑在某字段对象上的带 GameObject 参数的方法（"类名.字段名" → 方法名），点击该对象即调用
@@ -159,6 +163,7 @@ public static class exResources
 	static readonly Dictionary<string, string> fieldClicks = new Dictionary<string, string>()
 	{
 		{ "DuringDigTreatureWnd.digObj", "Dig" },
+		{ "MainFightWnd.dart", "Dart" },
 	};
 	const int defaultArrayCount = 4;
 	const int maxDepth = 2;
@@ -315,11 +320,12 @@ public static class exResources
 		foreach (KeyValuePair<string, string> pair in fieldClicks)
 		{
 			if (!pair.Key.StartsWith(cls)) continue;
-			GameObject go = _comp.GetType().GetField(pair.Key.Substring(cls.Length)).GetValue(_comp) as GameObject;
+			object field = _comp.GetType().GetField(pair.Key.Substring(cls.Length)).GetValue(_comp);
+			GameObject go = field as GameObject ?? ((Component)field).gameObject;
 			ClickRelay relay = go.AddComponent<ClickRelay>();
 			relay.target = (MonoBehaviour)_comp;
 			relay.method = pair.Value;
-			EventDelegate.Add(go.AddComponent<UIButton>().onClick, new EventDelegate(relay.Relay));
+			EventDelegate.Add((go.GetComponent<UIButton>() ?? go.AddComponent<UIButton>()).onClick, new EventDelegate(relay.Relay));
 		}
 	}
 

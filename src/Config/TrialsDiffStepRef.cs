@@ -7,4 +7,6 @@ using System.Collections.Generic;
 public class TrialsDiffStepRef
 {
 	public int diff;
+	/// <summary>该难度的副本（dungenConfig 的 id）</summary>
+	public int dungeonId;
 }

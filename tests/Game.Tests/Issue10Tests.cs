@@ -164,13 +164,22 @@ public class Issue10Tests
 	{
 		GameHarness.EnterCity();
 		GameHarness.Deliver(new pt_item_chg_d008 { item_list = { new item_des { id = 601, type = 10001, num = 3, pos = 1 }, new item_des { id = 602, type = 10002, num = 1, pos = 2 } } });
-		Assert.Equal(2, GameCenter.chatMng.chatList.Count);
-		ChatContentUI line = UnityEngine.Object.Instantiate(exResources.GetPrefab(typeof(ChatContentUI))).GetComponent<ChatContentUI>();
-		line.ShowContent(GameCenter.chatMng.chatList[0]);
-		Assert.Equal("[系统]", line.chatType.text);
-		Assert.Contains("深渊之石[-] x3", line.chatContent.text);
-		line.ShowContent(GameCenter.chatMng.chatList[1]);
-		Assert.Contains("强化石[-] x1", line.chatContent.text);
+		// private chat from an online friend's row opens the chat window on that friend
+		GameCenter.uIMng.SwitchToUI(GUIType.FRIEND);
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, friends_info = { new friends_info { uid = 7, name = "甲", lev = 20, state = 1, scene_id = 1001 } } });
+		NewFriendMainWnd friends = GameCenter.uIMng.GetGui<NewFriendMainWnd>();
+		GameHarness.Click(friends.friendsSubWnd.GetComponentsInChildren<MyFriendItem>()[0].friendsObj);
+		GameHarness.Click(friends.chatBtn);
+		ChatWnd chat = GameCenter.uIMng.GetGui<ChatWnd>();
+		Assert.Equal("甲", chat.privateNameLab.text);
+		Assert.Empty(chat.grid.GetComponentsInChildren<ChatContentUI>());
+		GameHarness.Click(chat.channels[(int)ChatInfo.Type.System - 1].gameObject);
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = { new item_des { id = 603, type = 10001, num = 2, pos = 3 } } });
+		ChatContentUI[] lines = chat.grid.GetComponentsInChildren<ChatContentUI>();
+		Assert.Equal(new[] { "[系统]", "[系统]", "[系统]" }, lines.Select(l => l.chatType.text));
+		Assert.Contains("深渊之石[-] x3", lines[0].chatContent.text);
+		Assert.Contains("强化石[-] x1", lines[1].chatContent.text);
+		Assert.Contains("深渊之石[-] x2", lines[2].chatContent.text);
 	}
 
 	[Fact]

@@ -375,4 +375,68 @@ public class Issue11Tests
 		Assert.Equal("10", exp.remainAddExpCountLabel.text);
 		Assert.False(exp.changeItem.isEnabled);
 	}
+
+	[Fact]
+	public void AcceptedEscortFollowsTheTruckAndTheDartButtonStopsAndResumesIt()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(1, 1), Task(111001, 0) } });
+		MainFightWnd main = GameCenter.uIMng.GetGui<MainFightWnd>();
+		GameHarness.AllSent();
+		GameHarness.Deliver(new pt_accept_task_response_d018 { tasks = { Task(111001, 1) } });
+		Assert.Equal(1450, (int)GameHarness.Sent<pt_action_d002>().action);
+		Assert.Equal("开始护送镖车，请跟随镖车前往目的地", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		Assert.True(main.dart.gameObject.activeSelf && main.dartProtectObj.activeSelf);
+		Assert.Equal(MainPlayer.EventType.ALONGDARK, GameCenter.curMainPlayer.CurFSMState);
+		GameHarness.Click(main.dart.gameObject);
+		Assert.True(main.dartStayObj.activeSelf && !main.dartProtectObj.activeSelf);
+		GameHarness.Click(main.dart.gameObject);
+		Assert.Equal(MainPlayer.EventType.ALONGDARK, GameCenter.curMainPlayer.CurFSMState);
+	}
+
+	[Fact]
+	public void TeamTabJoinsANearTeamThenListsTheMatesAndLeaves()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.TASK);
+		TaskTeamWnd wnd = GameCenter.uIMng.GetGui<TaskTeamWnd>();
+		GameHarness.Click(wnd.toggles[1].gameObject);
+		GameHarness.Click(wnd.teamBtn);
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.joinTeamBtn);
+		Assert.Equal(1133, (int)GameHarness.Sent<pt_action_d002>().action);
+		QuickTeamWnd quick = GameCenter.uIMng.GetGui<QuickTeamWnd>();
+		GameHarness.Deliver(new pt_near_team_list_d1a2 { team_info = {
+			new team_info { tid = 1, leader_id = 2002, max_plys = 5, fighting = 900, members = { new member_info { id = 2002, lev = 31, name = "甲" } } },
+			new team_info { tid = 2, leader_id = 3003, max_plys = 5, fighting = 1500, members = { new member_info { id = 3003, lev = 40, name = "乙" }, new member_info { id = 4004, lev = 35, name = "丙" } } } } });
+		Assert.Equal(new[] { "甲 Lv31  1/5  900", "乙 Lv40  2/5  1500" }, new[] { quick.teamLabs[0].text, quick.teamLabs[1].text });
+		Assert.False(quick.joinBtns[2].activeSelf);
+		GameHarness.Click(quick.joinBtns[1]);
+		pt_action_int_d003 join = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((1131, 3003UL), ((int)join.action, join.data));
+		GameHarness.Deliver(new pt_team_info_d1a1 { leader_id = 3003, team_member_list = { new team_member_list { uid = 3003, name = "乙", lev = 40 }, new team_member_list { uid = 1001, name = "我", lev = 30 } } });
+		Assert.Equal(new[] { "乙", "我" }, wnd.teamMemberList.FindAll(m => m.gameObject.activeSelf).ConvertAll(m => m.nameLabel.text));
+		GameHarness.Click(wnd.teamMemberList[1].gameObject);
+		TeamMateWnd mates = GameCenter.uIMng.GetGui<TeamMateWnd>();
+		Assert.True(mates.members[0].leaderSign.activeSelf && mates.members[1].gameObject.activeSelf && !mates.members[2].gameObject.activeSelf);
+		GameHarness.Click(mates.leaveBtn);
+		Assert.Equal(1132, (int)GameHarness.Sent<pt_action_d002>().action);
+	}
+
+	[Fact]
+	public void TopPkMatchOpensItsReadyCheckToReadyOrCancel()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_start_match_d217 { sort = 3 });
+		Assert.True(GameCenter.toppkMng.isMatchToppk);
+		GameHarness.Deliver(new pt_match_succ_d218 { sort = 3 });
+		ToppkSureWnd sure = GameCenter.uIMng.GetGui<ToppkSureWnd>();
+		Assert.False(GameCenter.toppkMng.isMatchToppk);
+		GameHarness.AllSent();
+		GameHarness.Click(sure.sureBtn);
+		Assert.Equal(1185, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Click(sure.quitBtn);
+		Assert.Equal(1184, (int)GameHarness.Sent<pt_action_d002>().action);
+		Assert.False(sure.IsOpen);
+	}
 }

@@ -415,4 +415,42 @@ public class Issue12Tests
 		Assert.Equal("[b]800", settle.coinTrial.text);
 		Assert.Equal("[b]2400", settle.coinTotalTrial.text);
 	}
+
+	[Fact]
+	public void TrialListsItsLevelsEntersSweepsAndShowsTheSweepReward()
+	{
+		GameHarness.EnterCity();
+		NewTrialMainWnd.OpenTrialsWndByType(TrialsOpenType.Exp);
+		Assert.Equal(8010L, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_ret_trials_info_e115 { trials = { new trial_nums { trialid = 1, num = 2 } }, copys = { new int32x4 { d1 = 121001, d2 = 500, d3 = 800 } } });
+		TrialsDifficultWnd wnd = GameCenter.uIMng.GetGui<DungeonWnd>().GetComponentInChildren<TrialsDifficultWnd>();
+		Assert.Equal("经验试炼", wnd.nameLab.text);
+		Assert.Equal("2/2", wnd.timesLab.text);
+		TrialsDiffItem[] rows = wnd.GetComponentsInChildren<TrialsDiffItem>();
+		Assert.Equal(new[] { "经验试炼·初级", "经验试炼·高级" }, rows.Select(r => r.nameLab.text));
+		Assert.Equal("500", rows[0].goldLab.text);
+		Assert.False(rows[1].sweepBtn.activeSelf);
+		GameHarness.Click(rows[0].enterBtn);
+		pt_action_two_int_d012 enter = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 8011, 121001, 1 }, new[] { (ulong)enter.action, enter.data_One, enter.data_Two });
+		GameHarness.Click(rows[0].sweepBtn);
+		Assert.Equal(2ul, GameHarness.Sent<pt_action_two_int_d012>().data_Two);
+		GameHarness.Deliver(new pt_ret_fast_trials_e119 { copy = 1, coin = 500, exp = 800, times = 1, items = { new item_list { item_id = 10001, item_num = 2 }, new item_list { item_id = 10003, item_num = 1 } } });
+		TrialSweepWnd sweep = GameCenter.uIMng.GetGui<TrialSweepWnd>();
+		Assert.Equal(new[] { "经验试炼", "500", "800" }, new[] { sweep.nameLab.text, sweep.coinLab.text, sweep.expLab.text });
+		Assert.Equal(2, sweep.items.GetComponentsInChildren<ItemUI>().Count(i => i.EQInfo != null));
+		Assert.Equal("1/2", wnd.timesLab.text);
+	}
+
+	[Fact]
+	public void TrialWithNoTimesLeftSaysSoAndSendsNothing()
+	{
+		GameHarness.EnterCity();
+		NewTrialMainWnd.OpenTrialsWndByType(TrialsOpenType.Gold);
+		GameHarness.Deliver(new pt_ret_trials_info_e115 { trials = { new trial_nums { trialid = 2, num = 0 } } });
+		GameHarness.AllSent();
+		GameHarness.Click(GameCenter.uIMng.GetGui<DungeonWnd>().GetComponentInChildren<TrialsDiffItem>().enterBtn);
+		Assert.Equal("今日次数已用完", GameCenter.messageMng.history.Last());
+		Assert.Empty(GameHarness.AllSent().OfType<pt_action_two_int_d012>());
+	}
 }

@@ -280,4 +280,87 @@ public class Issue13Tests
 		pt_action_int_d003 claim = GameHarness.Sent<pt_action_int_d003>();
 		Assert.Equal(new ulong[] { 61, 2 }, new[] { (ulong)claim.action, claim.data });
 	}
+
+	[Fact]
+	public void ClaimableAchievementsPopUpOneAfterAnother()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_ret_achieves_e11a { achieves = { new achieve { type = 130002, sort = 2, num = 3 } } });
+		Assert.Null(GameCenter.uIMng.GetGui<AchieveShowWnd>());
+		GameHarness.Deliver(new pt_ret_achieves_e11a { achieves = { new achieve { type = 130001, sort = 1, num = 1 }, new achieve { type = 130002, sort = 2, num = 10 } } });
+		AchieveShowWnd show = GameCenter.uIMng.GetGui<AchieveShowWnd>();
+		Assert.Equal("初试身手 完成1次挑战", show.nameLab.text + " " + show.desLab.text);
+		GameHarness.Click(show.getBtn);
+		pt_action_int_d003 claim = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1181, 130001 }, new[] { (ulong)claim.action, claim.data });
+		Assert.Equal("挑战达人 完成10次挑战", show.nameLab.text + " " + show.desLab.text);
+		GameHarness.Click(show.closeBtn);
+		Assert.Null(GameCenter.uIMng.GetGui<AchieveShowWnd>());
+	}
+
+	[Fact]
+	public void CheckInCalendarShowsServerDaysChecksInTodayAndRefusesAMakeUpWithoutDiamonds()
+	{
+		GameHarness.EnterCity();
+		GameCenter.commonRewardMng.RewardSystemTypeToggle = RewardSystemType.Sign;
+		GameCenter.uIMng.SwitchToUI(GUIType.COMMONDREWARD);
+		Assert.Equal(1043, (int)GameHarness.Sent<pt_action_d002>().action);
+		int today = GameCenter.dailyActivityMng.CurDay;
+		pt_return_sign_d105 signs = new pt_return_sign_d105();
+		for (int d = 1; d <= 28; d++) signs.sign_list.Add(d < today ? 1u : d == today ? 2u : 0u);
+		GameHarness.Deliver(signs);
+		CommonRewardWnd wnd = GameCenter.uIMng.GetGui<CommonRewardWnd>();
+		DailyCheckItemUI[] cells = wnd.grids[3].GetComponentsInChildren<DailyCheckItemUI>();
+		Assert.Equal(28, cells.Length);
+		DailyCheckItemUI cell = cells[today - 1];
+		Assert.Equal(today.ToString(), cell.dayLabel.text);
+		Assert.True(cell.curCanGetObj.activeSelf);
+		Assert.Equal((today - 1).ToString(), wnd.checkCountLab.text);
+		GameHarness.Click(wnd.checkBtn.gameObject);
+		pt_action_two_int_d012 ask = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 1025, (ulong)today, 0 }, new[] { (ulong)ask.action, ask.data_One, ask.data_Two });
+		GameHarness.Deliver(new pt_get_success_d110 { get_success_list = { new pt_get_success_d110__get_success_list { success_action = 1, success_data = (uint)today } } });
+		Assert.True(cell.gotSprite.gameObject.activeSelf);
+		Assert.False(cell.curCanGetObj.activeSelf);
+		Assert.Equal(today.ToString(), wnd.checkCountLab.text);
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.Diamond, data = 10 }, new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.BindDiamond, data = 0 } } });
+		GameHarness.Click(wnd.recheckBtn.gameObject);
+		Assert.Equal("钻石不足，是否前往充值？", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+	}
+
+	[Fact]
+	public void SevenDayRewardsListTheDaysAndClaimTheReachedOne()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.COMMONDREWARD);
+		GameHarness.Deliver(new pt_rewards_return_d122 { rewards_type = 1, rewards_state = 2 });
+		CommonRewardItem[] rows = GameCenter.uIMng.GetGui<CommonRewardWnd>().grids[0].GetComponentsInChildren<CommonRewardItem>();
+		Assert.Equal(new[] { "[b]登录第1天", "[b]登录第2天", "[b]登录第3天" }, System.Array.ConvertAll(rows, r => r.rewardDes.text));
+		Assert.Equal(10002, rows[1].container.girdDic[0].EQInfo.EID);
+		Assert.False(rows[1].stateObj[1].activeSelf);
+		Assert.True(rows[2].stateObj[1].activeSelf);
+		GameHarness.Click(rows[1].getBtn.gameObject);
+		pt_action_int_d003 claim = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1185, 2 }, new[] { (ulong)claim.action, claim.data });
+		GameHarness.Deliver(new pt_receive_rewards_succeed_d121 { get_success_list = { new pt_receive_rewards_succeed_d121__get_success_list { success_action = 1, success_data = 2 } } });
+		Assert.True(rows[1].stateObj[3].activeSelf);
+	}
+
+	[Fact]
+	public void RandomChestShowsCostsDrawsAChestAndRefusesRunesWithoutStones()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.RANDCHEST);
+		Assert.Equal(1081, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_draw_times_d128 { draw_astrict = 2, draw_times = { new pt_draw_times_d128__draw_times { draw_type = 0, draw_time = 13 }, new pt_draw_times_d128__draw_times { draw_type = 1 }, new pt_draw_times_d128__draw_times { draw_type = 2 } } });
+		RandomChestWnd wnd = GameCenter.uIMng.GetGui<RandomChestWnd>();
+		Assert.Equal(new[] { "[b]100", "[b]900", "[b]300", "[b]2700", "[b]0 / 1", "[b]0 / 10" }, new[] { wnd.diamondOneChest.needItemShow.text, wnd.diamondOneChest.needTenItemShow.text, wnd.diamondTenChest.needItemShow.text, wnd.diamondTenChest.needTenItemShow.text, wnd.runeChest.needItemShow.text, wnd.runeChest.needTenItemShow.text });
+		GameHarness.Click(wnd.diamondTenChest.getBtn.gameObject);
+		pt_action_two_int_d012 draw = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 1080, 1, 1 }, new[] { (ulong)draw.action, draw.data_One, draw.data_Two });
+		GameHarness.Deliver(new pt_draw_d127 { draw_item_list = { new pt_draw_d127__draw_item_list { draw_item_type = 70004, draw_item_num = 2 } } });
+		Assert.Equal(70004, System.Array.Find(GameCenter.uIMng.GetGui<ShowBoxRewardUI>().container.GetComponentsInChildren<ItemUI>(), i => i.EQInfo != null).EQInfo.EID);
+		GameHarness.Click(wnd.runeChest.getBtn.gameObject);
+		Assert.Equal("深渊之石不足", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+	}
 }

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// 随机宝箱界面：每种宝箱一个抽奖面板（RandomChestUI，单抽与十连、费用、免费倒计时、次数限制），打开时请求各宝箱的抽奖次数
+/// </summary>
+public class RandomChestWnd : GUIBase
+{
+	public RandomChestUI diamondOneChest;
+	public RandomChestUI diamondTenChest;
+	public RandomChestUI runeChest;
+	public GameObject closeBtn;
+
+	void Awake()
+	{
+		mutualExclusion = true;
+		UIEventListener.Get(closeBtn).onClick = delegate { GameCenter.uIMng.ReleaseGUI(GUIType.RANDCHEST); };
+	}
+
+	protected override void OnOpen()
+	{
+		base.OnOpen();
+		GameCenter.randomChestMng.C2S_AskAcumulativeNum();
+	}
+}
