@@ -38,6 +38,9 @@ static class GameHarness
 			}
 		}
 		File.Delete(Path.Combine(dataCopy, "PlayerPrefs.txt"));
+		// The hosts the code names reach this machine only, as in the player (a test's own mapping stays)
+		foreach (string line in File.ReadAllLines(Path.Combine(dataCopy, "hosts.txt")))
+			if (!line.StartsWith("#") && line.Contains("=")) WWW.HostMap.TryAdd(line.Split('=')[0], line.Split('=')[1]);
 		Application.persistentDataPath = dataCopy;
 		if (_beforeStart != null) _beforeStart();
 		new GameObject("GameCenter").AddComponent<GameCenter>();
