@@ -17,6 +17,11 @@ public class CommonRewardWnd : GUIBase
 	/// </summary>
 	public CommonRewardItem rewardItem;
 	public DailyCheckItemUI checkItem;
+	/// <summary>
+	/// 七日登录页的每日图标（模板与所在格子），点可领的一天即领取
+	/// </summary>
+	public NewSevenItem sevenItem;
+	public UIGrid sevenGrid;
 	public UIButton checkBtn;
 	public UIButton recheckBtn;
 	/// <summary>
@@ -26,6 +31,7 @@ public class CommonRewardWnd : GUIBase
 	public GameObject closeBtn;
 	protected List<CommonRewardItem> rewardItems = new List<CommonRewardItem>();
 	protected Dictionary<int, DailyCheckItemUI> checkItems = new Dictionary<int, DailyCheckItemUI>();
+	protected Dictionary<int, NewSevenItem> sevenItems = new Dictionary<int, NewSevenItem>();
 
 	void Awake()
 	{
@@ -34,7 +40,14 @@ public class CommonRewardWnd : GUIBase
 		UIEventListener.Get(checkBtn.gameObject).onClick = delegate { GameCenter.dailyActivityMng.C2S_AskCheckRewardNowDay(); };
 		UIEventListener.Get(recheckBtn.gameObject).onClick = delegate { GameCenter.dailyActivityMng.C2S_AskRecheck(); };
 		CommonRewardMng mng = GameCenter.commonRewardMng;
-		foreach (SevenDaysRewardInfo info in mng.sevenDaysInfoList) AddRewardItem(RewardSystemType.SevenDaysReward, info.Days);
+		foreach (SevenDaysRewardInfo info in mng.sevenDaysInfoList)
+		{
+			AddRewardItem(RewardSystemType.SevenDaysReward, info.Days);
+			NewSevenItem icon = Instantiate(sevenItem) as NewSevenItem;
+			icon.transform.parent = sevenGrid.transform;
+			icon.gameObject.SetActive(true);
+			sevenItems[info.Days] = icon;
+		}
 		foreach (PlayerLevelRewardInfo info in mng.playerLevelInfoList) AddRewardItem(RewardSystemType.PlayerLevelReward, info.Level);
 		foreach (OnlineRewardInfo info in mng.onlineInfoList) AddRewardItem(RewardSystemType.OnlineReward, info.id);
 	}
@@ -69,11 +82,13 @@ public class CommonRewardWnd : GUIBase
 		if (_bind)
 		{
 			GameCenter.commonRewardMng.OnGetSevenDaysDate += RefreshRewards;
+			GameCenter.commonRewardMng.GetSevenDaysSuccessEvent += RefreshSevenDay;
 			GameCenter.dailyActivityMng.IsHaveRewardCanGetListEvent += RefreshCheck;
 		}
 		else
 		{
 			GameCenter.commonRewardMng.OnGetSevenDaysDate -= RefreshRewards;
+			GameCenter.commonRewardMng.GetSevenDaysSuccessEvent -= RefreshSevenDay;
 			GameCenter.dailyActivityMng.IsHaveRewardCanGetListEvent -= RefreshCheck;
 		}
 	}
@@ -86,6 +101,7 @@ public class CommonRewardWnd : GUIBase
 		int index = Math.Max(Array.FindIndex(toggles, t => t.value), 0);
 		GameCenter.commonRewardMng.RewardSystemTypeToggle = (RewardSystemType)(index + 1);
 		for (int i = 0; i < grids.Length; i++) grids[i].gameObject.SetActive(i == index);
+		sevenGrid.gameObject.SetActive(index == 0);
 		bool sign = GameCenter.commonRewardMng.RewardSystemTypeToggle == RewardSystemType.Sign;
 		checkBtn.gameObject.SetActive(sign);
 		recheckBtn.gameObject.SetActive(sign);
@@ -106,6 +122,19 @@ public class CommonRewardWnd : GUIBase
 			else if (item.type == RewardSystemType.PlayerLevelReward) item.RefreshPlayerLevelReward();
 			else item.RefreshOnlineReward();
 		}
+		foreach (SevenDaysRewardInfo info in GameCenter.commonRewardMng.sevenDaysInfoList) RefreshSevenDay(info);
+	}
+
+	void RefreshSevenDay(SevenDaysRewardInfo _info)
+	{
+		NewSevenItem icon;
+		if (sevenGrid.gameObject.activeInHierarchy && sevenItems.TryGetValue(_info.Days, out icon)) icon.SetData(_info, OnClickSevenDay);
+	}
+
+	void OnClickSevenDay(GameObject _go)
+	{
+		SevenDaysRewardInfo info = UIEventListener.Get(_go).parameter as SevenDaysRewardInfo;
+		if (info.rewardState == RewardState.CanGet) GameCenter.commonRewardMng.C2S_AskGetSevenDaysReward(info.Days);
 	}
 
 	/// <summary>

@@ -264,6 +264,7 @@ public class RechargeRewardMainWnd : GUIBase
     private void OnCheckChange( GameObject _go)
     {
         SetCheckChange();
+        curSelectToggle = GameCenter.rechargeRewardMng.ChargeRewardWndType;
     }
 
     /// <summary>

@@ -66,6 +66,10 @@ public class UIMng
 		{ GUIType.QUICKTEAM, "QuickTeamWnd" },
 		{ GUIType.TEAMMATEWND, "TeamMateWnd" },
 		{ GUIType.TOPPKSURE, "ToppkSureWnd" },
+		{ GUIType.LOGINREDRECHARGE, "ChargeGetRewardWnd" }, { GUIType.GROWRECHARGE, "ChargeGetRewardWnd" },
+		{ GUIType.CHARGERANKWND, "GmRankWnd" }, { GUIType.CONSUMERANKWND, "GmRankWnd" },
+		{ GUIType.DAYCHARGEWND, "DayChargeWnd" },
+		{ GUIType.TASK_MAIN, "TaskMainWnd" },
 	};
 	/// <summary>
 	/// SubGUIType → 子界面类名
@@ -89,6 +93,7 @@ public class UIMng
 		{ SubGUIType.FRIENDS, "FriendsSubWnd" }, { SubGUIType.ENEMY, "EnemySubWnd" }, { SubGUIType.BLACKLIST, "BlackListSubWnd" }, { SubGUIType.UNION_RANK, "RankSubWnd" },
 		{ SubGUIType.GUILDINFO, "GuildBaseWnd" }, { SubGUIType.GUILDBUILDING, "GuildBuildingWnd" }, { SubGUIType.GUILDDUNGEON, "GuildDungeonWnd" }, { SubGUIType.GUILDEDAILY, "GuildNewFunctionWnd" },
 		{ SubGUIType.OPENLEVELRANK, "LevelRankSubWnd" }, { SubGUIType.OPENHERORANK, "HeroRankSubWnd" }, { SubGUIType.OPENGUILDRANK, "GuildRankSubWnd" },
+		{ SubGUIType.OPENGSRANK, "GsRankSubWnd" }, { SubGUIType.OPENWARFARE, "WarfareRankSubWnd" }, { SubGUIType.SEVENTARGET, "SevenTargetSubWnd" },
 		{ SubGUIType.ACHIEVEKIND, "AchieveKindSubWnd" },
 		{ SubGUIType.DRAGON, "CampHonorFightWnd" },
 		{ SubGUIType.TRIALSDIFFICULT, "TrialsDifficultWnd" },

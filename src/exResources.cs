@@ -49,6 +49,7 @@ public static class exResources
 		{ "WorldMapWnd.mapSpots", 3 },
 		{ "ChapterDungenWnd.chapter", 5 }, { "BoxingClubWnd.levelObjs", 5 }, { "HeroExpeditionMainWnd.toggles", 2 },
 		{ "TaskTeamWnd.taskList", 0 }, { "TaskTeamWnd.teamMemberList", 0 },
+		{ "TaskMainWnd.rows", 0 },
 		{ "MasterySingle.masteryDateSingle", 3 },
 		{ "PropertyWnd.equipItems", 9 }, { "OpcEquipWnd.equipItems", 9 }, { "RecycleSubWnd.items", 10 },
 		{ "MountWnd.toggles", 3 },
@@ -102,6 +103,7 @@ public static class exResources
 		"RechargeRewardMainWnd.*",
 		"AchievementWnd.toggles", "OpenServiceWnd.toggles",
 		"MyFriendsWnd.*",
+		"SevenTargetSubWnd.days",
 		"CommonRewardWnd.toggles",
 		"ChatWnd.channels",
 	};
@@ -130,6 +132,7 @@ public static class exResources
 		"EquipImpRewardWnd.prefab",
 		"HeroAwakeWnd.prefab",
 		"CommonRewardWnd.rewardItem", "CommonRewardWnd.checkItem",
+		"SevenTargetSubWnd.item", "CommonRewardWnd.sevenItem",
 	};
 	/// <summary>
 	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页
@@ -153,6 +156,7 @@ public static class exResources
 	{
 		{ "GsRewardWnd.rewardType", RewardSystemType.Gs }, { "GsRewardWnd.prefab.type", RewardSystemType.Gs },
 		{ "LevelRankSubWnd.prefab.type", OpenServiceType.Level }, { "HeroRankSubWnd.prefab.type", OpenServiceType.Hero },
+		{ "GsRankSubWnd.prefab.type", OpenServiceType.Gs }, { "WarfareRankSubWnd.prefab.type", OpenServiceType.Warfare },
 		{ "EquipImpRewardWnd.rewardType", RewardSystemType.EquipImp }, { "EquipImpRewardWnd.prefab.type", RewardSystemType.EquipImp },
 		{ "HeroAwakeWnd.rewardType", RewardSystemType.HeroAwake }, { "HeroAwakeWnd.prefab.type", RewardSystemType.HeroAwake },
 		{ "RandomChestWnd.diamondTenChest.randomChestType", RandomChestType.DiamondTenSelect }, { "RandomChestWnd.runeChest.randomChestType", RandomChestType.Rune },

@@ -8,6 +8,11 @@ public class TargetMainRef
 {
 	public int id;
 	public int valCount;
+	public string des = string.Empty;
+	/// <summary>
+	/// 奖励的掉落 id（DropContentConfig）
+	/// </summary>
+	public int reward;
 }
 
 /// <summary>

@@ -439,4 +439,30 @@ public class Issue11Tests
 		Assert.Equal(1184, (int)GameHarness.Sent<pt_action_d002>().action);
 		Assert.False(sure.IsOpen);
 	}
+
+	[Fact]
+	public void TaskTabClickedAgainOpensTaskMainToSubmitGiveUpAndTrace()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(1, 1), Task(110002, 1), Task(121001, 1) } });
+		TaskTeamWnd bar = GameCenter.uIMng.GetGui<TaskTeamWnd>();
+		GameHarness.Click(bar.toggles[0].gameObject);
+		GameHarness.Click(bar.taskBtn);
+		TaskMainWnd wnd = GameCenter.uIMng.GetGui<TaskMainWnd>();
+		Assert.Equal(new[] { "[b]初入王城", "[b]清剿荒野狼群", "[b]试炼之路" }, wnd.rows.ConvertAll(r => r.taskName.text));
+		GameHarness.Deliver(new pt_task_rewards_info_d165 { task_id = 110002, task_step = 1, rewards = { new item_list { item_id = 10002, item_num = 5 }, new item_list { item_id = 10001, item_num = 1 } } });
+		GameHarness.Deliver(new pt_update_task_d014 { tasks = { Task(110002, 2) } });
+		GameHarness.Click(wnd.rows[1].gameObject);
+		Assert.Equal("[53E238]可提交[-]", wnd.curTaskUI.taskDes.text);
+		Assert.Equal((10002, 10001), (wnd.rewardItems.girdDic[0].EQInfo.EID, wnd.rewardItems.girdDic[1].EQInfo.EID));
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.submitBtn.gameObject);
+		Assert.Equal(110002u, GameHarness.Sent<pt_finish_task_d016>().taskid);
+		GameHarness.Click(wnd.giveUpBtn);
+		pt_action_two_int_d012 giveUp = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal((1217, 110002UL), ((int)giveUp.action, giveUp.data_One));
+		GameHarness.Click(wnd.goBtn);
+		Assert.Null(GameCenter.uIMng.GetGui<TaskMainWnd>());
+		Assert.Equal(MainPlayer.EventType.TASK_PATH_FIND, GameCenter.curMainPlayer.CurFSMState);
+	}
 }

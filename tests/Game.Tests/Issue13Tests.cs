@@ -339,11 +339,13 @@ public class Issue13Tests
 		Assert.Equal(10002, rows[1].container.girdDic[0].EQInfo.EID);
 		Assert.False(rows[1].stateObj[1].activeSelf);
 		Assert.True(rows[2].stateObj[1].activeSelf);
-		GameHarness.Click(rows[1].getBtn.gameObject);
+		NewSevenItem[] icons = GameCenter.uIMng.GetGui<CommonRewardWnd>().sevenGrid.GetComponentsInChildren<NewSevenItem>();
+		Assert.Equal(new[] { true, false }, new[] { icons[1].effectObj.activeSelf, icons[2].effectObj.activeSelf });
+		GameHarness.Click(icons[1].newSevenItemObj);
 		pt_action_int_d003 claim = GameHarness.Sent<pt_action_int_d003>();
 		Assert.Equal(new ulong[] { 1185, 2 }, new[] { (ulong)claim.action, claim.data });
 		GameHarness.Deliver(new pt_receive_rewards_succeed_d121 { get_success_list = { new pt_receive_rewards_succeed_d121__get_success_list { success_action = 1, success_data = 2 } } });
-		Assert.True(rows[1].stateObj[3].activeSelf);
+		Assert.True(rows[1].stateObj[3].activeSelf && icons[1].stateObj[3].activeSelf);
 	}
 
 	[Fact]
@@ -362,5 +364,152 @@ public class Issue13Tests
 		Assert.Equal(70004, System.Array.Find(GameCenter.uIMng.GetGui<ShowBoxRewardUI>().container.GetComponentsInChildren<ItemUI>(), i => i.EQInfo != null).EQInfo.EID);
 		GameHarness.Click(wnd.runeChest.getBtn.gameObject);
 		Assert.Equal("深渊之石不足", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+	}
+
+	[Fact]
+	public void LoginAndGrowRewardTabsListTheTiersAndClaimTheReachedOne()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_ret_charge_active_e11c { rewards = { new charge_active { sort = 3, schedule = 2, reward = 0 }, new charge_active { sort = 4, schedule = 20, reward = 136101 } } });
+		OpenRechargeReward();
+		GameHarness.Click(GameCenter.uIMng.GetGui<RechargeRewardMainWnd>().loginRedToggle.gameObject);
+		ChargeGetRewardItem[] rows = GameCenter.uIMng.GetGui<ChargeGetRewardWnd>().grid.GetComponentsInChildren<ChargeGetRewardItem>();
+		Assert.Equal(new[] { "[b]登录1天", "[b]登录2天", "[b]登录3天" }, System.Array.ConvertAll(rows, r => r.des.text));
+		Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(rows, r => r.receiveBtn.activeSelf));
+		Assert.True(rows[1].waitBtn.activeSelf);
+		GameHarness.Click(rows[0].receiveBtn);
+		pt_action_two_int_d012 claim = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 1162, 3, 136001 }, new[] { (ulong)claim.action, claim.data_One, claim.data_Two });
+		GameHarness.Deliver(new pt_update_charge_active_e11d { sort = 3, reward = 136001 });
+		Assert.True(rows[0].hasGot.activeSelf && rows[1].receiveBtn.activeSelf);
+		GameHarness.Click(GameCenter.uIMng.GetGui<RechargeRewardMainWnd>().growToggle.gameObject);
+		rows = GameCenter.uIMng.GetGui<ChargeGetRewardWnd>().grid.GetComponentsInChildren<ChargeGetRewardItem>();
+		Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(rows, r => r.receiveBtn.activeSelf));
+		GameHarness.Click(rows[1].receiveBtn);
+		claim = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 4, 136102 }, new[] { claim.data_One, claim.data_Two });
+	}
+
+	[Fact]
+	public void ChargeAndConsumeRankTabsAskForTheRankingAndListItsBands()
+	{
+		GameHarness.EnterCity();
+		uint now = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		GameHarness.Deliver(new pt_rank_recharge_activity_time_d40c { start_time = now - 60, end_time = now + 86400 });
+		GameHarness.Deliver(new pt_rank_consume_activity_time_d40b { start_time = now - 60, end_time = now + 86400 });
+		OpenRechargeReward();
+		GameHarness.Click(GameCenter.uIMng.GetGui<RechargeRewardMainWnd>().rechargeRankToggle.gameObject);
+		Assert.Equal(1323, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_recharge_rank_info_d40a { rank = 2, recharge_rank_list = {
+			new recharge_rank_list { start_rank = 2, end_rank = 5, rank_name = "第2-5名", rank_recharge = 3000, treasure_rewards_info = { new treasure_rewards_info { treasure_rewards_type = 70003, treasure_rewards_num = 5 } } },
+			new recharge_rank_list { start_rank = 1, end_rank = 1, rank_name = "第1名", rank_recharge = 10000 } } });
+		GmRankWnd wnd = GameCenter.uIMng.GetGui<GmRankWnd>();
+		Assert.Equal("2", wnd.myRank.text);
+		GmRankUI[] rows = wnd.grid.GetComponentsInChildren<GmRankUI>();
+		Assert.Equal(new[] { "第1名 10000", "第2-5名 3000" }, System.Array.ConvertAll(rows, r => r.rankName.text + " " + r.rankValue.text));
+		Assert.Equal(70003, rows[1].itemGrid.GetComponentInChildren<ItemUI>().EQInfo.EID);
+		GameHarness.Click(GameCenter.uIMng.GetGui<RechargeRewardMainWnd>().consumeRankToggle.gameObject);
+		Assert.Equal(1321, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_consume_rank_info_d409 { rank = 7, consume_rank_list = { new consume_rank_list { start_rank = 1, end_rank = 3, rank_name = "前3名", rank_consume = 5000 } } });
+		Assert.Equal("7 前3名", GameCenter.uIMng.GetGui<GmRankWnd>().myRank.text + " " + GameCenter.uIMng.GetGui<GmRankWnd>().grid.GetComponentInChildren<GmRankUI>().rankName.text);
+	}
+
+	[Fact]
+	public void SevenTargetsShowServerProgressClaimTheReachedRewardAndGoToTheTargetsFeature()
+	{
+		GameHarness.EnterCity();
+		GameHarness.AllSent();
+		GameCenter.uIMng.SwitchToUI(GUIType.OPENSERVICE, SubGUIType.SEVENTARGET);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_int_d003 a && a.action == 1275 && a.data == 1);
+		GameHarness.Deliver(new pt_seven_day_target_rewards_info_d184 { day = 1, seven_day_target_rewards_list = { new seven_day_target_rewards_list { rewards_id = 134001, rewards_num = 3 }, new seven_day_target_rewards_list { rewards_id = 134002, rewards_num = 4 } } });
+		GameHarness.Deliver(new pt_seven_day_target_info_d183 { seven_day_target_info_list = { new seven_day_target_info_list { target_id = 134101 }, new seven_day_target_info_list { target_id = 134102, target_num = 3, target_state = 1 } } });
+		SevenTargetSubWnd wnd = GameCenter.uIMng.GetGui<OpenServiceWnd>().GetComponentInChildren<SevenTargetSubWnd>();
+		TargetItemSubUI[] rewards = wnd.rewardGrid.GetComponentsInChildren<TargetItemSubUI>();
+		TargetItemSubUI[] targets = wnd.targetGrid.GetComponentsInChildren<TargetItemSubUI>();
+		Assert.Equal(new[] { "完成3个每日目标 3/3", "完成6个每日目标 4/6", "整理一次背包 0/1", "强化装备3次 3/3" }, System.Array.ConvertAll(new[] { rewards[0], rewards[1], targets[0], targets[1] }, r => r.desLab.text + " " + r.numLab.text));
+		Assert.Equal(new[] { true, false, true, false }, new[] { rewards[0].getBtn.activeSelf, rewards[1].getBtn.activeSelf, targets[0].goBtn.activeSelf, targets[1].goBtn.activeSelf });
+		GameHarness.Click(rewards[0].getBtn);
+		pt_action_int_d003 claim = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1280, 134001 }, new[] { (ulong)claim.action, claim.data });
+		GameHarness.Click(wnd.days[1].gameObject);
+		claim = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1275, 2 }, new[] { (ulong)claim.action, claim.data });
+		Assert.Equal("挑战竞技场1次", targets[1].desLab.text);
+		GameHarness.Click(targets[1].goBtn);
+		Assert.Equal("该功能尚未开启", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		GameHarness.Click(wnd.days[0].gameObject);
+		GameHarness.Click(targets[0].goBtn);
+		Assert.NotNull(GameCenter.uIMng.GetGui<BackPackWnd>());
+	}
+
+	[Fact]
+	public void OpenServiceGsRankAndWarfarePagesListTheirRowsAndClaim()
+	{
+		GameHarness.EnterCity(60);
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.FightValue, data = 40000 } } });
+		GameHarness.Deliver(new pt_open_svr_five_day_time_d249 { time = 3600 });
+		GameHarness.Deliver(new pt_open_svr_five_day_data_d24a { sort = 0, prize_stat = 1, rank = 2, datas = { new pt_open_svr_five_day_data_d24a__datas { name = "甲", data = 90000 }, new pt_open_svr_five_day_data_d24a__datas { name = "乙", data = 40000 } } });
+		GameHarness.AllSent();
+		GameCenter.uIMng.SwitchToUI(GUIType.OPENSERVICE, SubGUIType.OPENGSRANK);
+		OpenServiceWnd wnd = GameCenter.uIMng.GetGui<OpenServiceWnd>();
+		GsRankSubWnd gs = wnd.GetComponentInChildren<GsRankSubWnd>();
+		Assert.Equal(new[] { "2", "甲 90000", "乙 40000" }, new[] { gs.rankLab.text, gs.prefab[1].playerName.text + " " + gs.prefab[1].dateLab.text, gs.prefab[2].playerName.text + " " + gs.prefab[2].dateLab.text });
+		GameHarness.Click(gs.prefab[0].canObj);
+		pt_action_int_d003 claim = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 61, 4 }, new[] { (ulong)claim.action, claim.data });
+		GameHarness.Click(wnd.toggles[1].gameObject);
+		WarfareRankSubWnd warfare = wnd.GetComponentInChildren<WarfareRankSubWnd>();
+		Assert.True(warfare.prefab[0].canNotObj.activeSelf);
+		GameHarness.Deliver(new pt_open_svr_five_day_camp_d24c());
+		Assert.True(warfare.prefab[0].canObj.activeSelf);
+		GameHarness.Click(warfare.prefab[0].canObj);
+		claim = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 61, 1 }, new[] { (ulong)claim.action, claim.data });
+	}
+
+	[Fact]
+	public void DailyChargeTabListsTheTiersAndClaimsTheDailyAndTheContinuedOne()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_hero_equip_activity_time_d605 { time = 3600 });
+		GameHarness.Deliver(new pt_ret_charge_active_e11c { rewards = { new charge_active { sort = 6, schedule = 300, reward = 0 }, new charge_active { sort = 5, schedule = 2, reward = 0 } } });
+		OpenRechargeReward();
+		GameHarness.Click(GameCenter.uIMng.GetGui<RechargeRewardMainWnd>().continueToggle.gameObject);
+		ContinueItemGetUI[] rows = GameCenter.uIMng.GetGui<DayChargeWnd>().grid.GetComponentsInChildren<ContinueItemGetUI>();
+		Assert.Equal(new[] { "每日充值300钻石", "连续充值2天", "连续充值3天", "连续充值5天" }, System.Array.ConvertAll(rows, r => r.des.text));
+		Assert.Equal(new[] { true, true, false, false }, System.Array.ConvertAll(rows, r => r.receiveBtn.activeSelf));
+		GameHarness.Click(rows[0].receiveBtn);
+		pt_action_two_int_d012 claim = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 6, 136201 }, new[] { claim.data_One, claim.data_Two });
+		GameHarness.Click(rows[1].receiveBtn);
+		claim = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 5, 136202 }, new[] { claim.data_One, claim.data_Two });
+		GameHarness.Deliver(new pt_update_charge_active_e11d { sort = 5, reward = 136202 });
+		Assert.False(rows[1].receiveBtn.activeSelf);
+	}
+
+	[Fact]
+	public void LoginRewardClaimIsRefusedWhenTheBagIsFull()
+	{
+		GameHarness.EnterCity();
+		pt_item_info_d007 bag = new pt_item_info_d007();
+		for (uint i = 1; i <= 30; i++) bag.item_list.Add(new item_des { id = 13600 + i, type = 70003, num = 1, pos = i });
+		GameHarness.Deliver(bag);
+		GameHarness.Deliver(new pt_ret_charge_active_e11c { rewards = { new charge_active { sort = 3, schedule = 1, reward = 0 } } });
+		OpenRechargeReward();
+		GameHarness.Click(GameCenter.uIMng.GetGui<RechargeRewardMainWnd>().loginRedToggle.gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<ChargeGetRewardWnd>().grid.GetComponentInChildren<ChargeGetRewardItem>().receiveBtn);
+		Assert.Equal("背包空间不足", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		Assert.DoesNotContain(GameHarness.AllSent(), p => p is pt_action_two_int_d012);
+	}
+
+	/// <summary>The main window reads the three operator activities, which the server answers with (here none running).</summary>
+	static void OpenRechargeReward()
+	{
+		GameHarness.Deliver(new pt_single_recharge_info_d302());
+		GameHarness.Deliver(new pt_repeat_recharge_info_d303());
+		GameHarness.Deliver(new pt_gift_recharge_info_d304());
+		GameCenter.uIMng.SwitchToUI(GUIType.RECHARGEREWARD);
+		GameHarness.AllSent();
 	}
 }
