@@ -10,7 +10,7 @@ using UnityEngine;
 public class AssetMng
 {
 	/// <summary>
-	/// 一次模型加载；取消后回调不再执行
+	/// 一次模型加载（此处加载立即完成，取消只作标记）
 	/// </summary>
 	public class DownloadID
 	{
@@ -63,7 +63,7 @@ public class AssetMng
 	}
 
 	/// <summary>
-	/// Stops a pending model load: its callback will not run.
+	/// Marks a model load cancelled; loads here finish at once, so no callback is left to stop.
 	/// </summary>
 	public void CancelDownload(DownloadID _id)
 	{
