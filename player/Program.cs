@@ -39,7 +39,7 @@ static class Program
 			}
 			else if (input.IsCompleted && Time.time >= waitUntil) break;
 			Engine.Frame(FrameTime);
-			Thread.Sleep(5);
+			Thread.Sleep((int)(FrameTime * 1000));
 		}
 	}
 

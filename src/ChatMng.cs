@@ -13,11 +13,15 @@ public class ChatMng
 	public List<ChatInfo> chatList = new List<ChatInfo>();
 	/// <summary>新加了一条消息</summary>
 	public Action<ChatInfo> OnNewChatEvent;
+	/// <summary>从别处改选了频道或私聊对象（聊天界面已开着时据此刷新）</summary>
+	public Action OnSelectChatEvent;
 
 	/// <summary>打开聊天界面时选中的频道</summary>
 	public ChatInfo.Type CurChatType = ChatInfo.Type.World;
 	/// <summary>私聊对象的名字</summary>
 	public string PrivateChatName = string.Empty;
+	/// <summary>最近私聊过的对象（新的在前）</summary>
+	public List<string> recentPrivateNames = new List<string>();
 	/// <summary>正在播放别人的语音（期间压低其他声音）</summary>
 	public bool InterruptVoiceSelfPlaying;
 
@@ -28,6 +32,7 @@ public class ChatMng
 		GameCenter.chatMng.chatList.Clear();
 		GameCenter.chatMng.CurChatType = ChatInfo.Type.World;
 		GameCenter.chatMng.PrivateChatName = string.Empty;
+		GameCenter.chatMng.recentPrivateNames.Clear();
 		GameCenter.chatMng.InterruptVoiceSelfPlaying = false;
 		return GameCenter.chatMng;
 	}
@@ -37,6 +42,12 @@ public class ChatMng
 	{
 		CurChatType = _type;
 		PrivateChatName = _name ?? string.Empty;
+		if (_type == ChatInfo.Type.Private && PrivateChatName.Length > 0)
+		{
+			recentPrivateNames.Remove(PrivateChatName);
+			recentPrivateNames.Insert(0, PrivateChatName);
+		}
+		if (OnSelectChatEvent != null) OnSelectChatEvent();
 		GameCenter.uIMng.SwitchToUI(GUIType.CHAT);
 	}
 

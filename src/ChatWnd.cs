@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 聊天界面：频道页签切换 chatMng.CurChatType，列表为该频道的消息（ChatContentUI），私聊频道显示私聊对象
+/// 聊天界面：频道页签切换 chatMng.CurChatType，列表为该频道的消息（ChatContentUI），私聊频道显示私聊对象，
+/// 以及最近私聊过的好友（MyFriendsLately），点一个即改为与他私聊
 /// </summary>
 public class ChatWnd : GUIBase
 {
@@ -12,8 +13,10 @@ public class ChatWnd : GUIBase
 	public UIToggle[] channels = new UIToggle[6];
 	public UIGrid grid;
 	public UILabel privateNameLab;
+	public UIGrid latelyGrid;
 	public GameObject closeBtn;
 	protected List<ChatContentUI> rows = new List<ChatContentUI>();
+	protected List<MyFriendsLately> latelyRows = new List<MyFriendsLately>();
 
 	void Awake()
 	{
@@ -24,6 +27,11 @@ public class ChatWnd : GUIBase
 	protected override void OnOpen()
 	{
 		base.OnOpen();
+		ShowSelected();
+	}
+
+	void ShowSelected()
+	{
 		channels[(int)GameCenter.chatMng.CurChatType - 1].value = true;
 		Refresh();
 	}
@@ -36,8 +44,8 @@ public class ChatWnd : GUIBase
 			if (_bind) EventDelegate.Add(channels[i].onChange, OnChannel);
 			else EventDelegate.Remove(channels[i].onChange, OnChannel);
 		}
-		if (_bind) GameCenter.chatMng.OnNewChatEvent += OnNewChat;
-		else GameCenter.chatMng.OnNewChatEvent -= OnNewChat;
+		if (_bind) { GameCenter.chatMng.OnNewChatEvent += OnNewChat; GameCenter.chatMng.OnSelectChatEvent += ShowSelected; }
+		else { GameCenter.chatMng.OnNewChatEvent -= OnNewChat; GameCenter.chatMng.OnSelectChatEvent -= ShowSelected; }
 	}
 
 	void OnChannel()
@@ -69,5 +77,33 @@ public class ChatWnd : GUIBase
 		}
 		grid.repositionNow = true;
 		privateNameLab.text = GameCenter.chatMng.CurChatType == ChatInfo.Type.Private ? GameCenter.chatMng.PrivateChatName : string.Empty;
+		RefreshLately();
+	}
+
+	void RefreshLately()
+	{
+		List<MyFriendsInfo> contacts = new List<MyFriendsInfo>();
+		if (GameCenter.chatMng.CurChatType == ChatInfo.Type.Private)
+			foreach (string name in GameCenter.chatMng.recentPrivateNames)
+			{
+				MyFriendsInfo info = GameCenter.myFriendMng.myFriendsList.Find(f => f.FriendsName == name);
+				if (info != null) contacts.Add(info);
+			}
+		for (int i = 0; i < Mathf.Max(contacts.Count, latelyRows.Count); i++)
+		{
+			if (i >= latelyRows.Count) latelyRows.Add(MyFriendsLately.CreateNewRecently(contacts[i], latelyGrid.transform, OnClickLately));
+			latelyRows[i].gameObject.SetActive(i < contacts.Count);
+			if (i >= contacts.Count) continue;
+			// 行用好友条的预制体，名字等由其 MyFriendItem 填
+			latelyRows[i].GetComponent<MyFriendItem>().FriendsSetData(contacts[i], OnClickLately);
+			latelyRows[i].RecentlySetData(contacts[i], OnClickLately);
+		}
+		latelyGrid.repositionNow = true;
+	}
+
+	void OnClickLately(GameObject _go)
+	{
+		MyFriendsInfo info = UIEventListener.Get(_go).parameter as MyFriendsInfo;
+		if (info != null) GameCenter.chatMng.SelectChatTypeByAnotherFun(ChatInfo.Type.Private, info.FriendsName);
 	}
 }

@@ -2,12 +2,14 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 随从界面的羁绊页：列出当前随从的全部羁绊（由 itemTemplate 复制），随从状态更新时刷新
+/// 随从界面的羁绊页：列出当前随从的全部羁绊（由 itemTemplate 复制），旁边的属性栏（EntouragePropWnd）
+/// 列出随从当前的生命与各项属性；随从状态更新时两者都刷新
 /// </summary>
 public class EntourageFettersWnd : SubWnd
 {
 	public UIGrid grid;
 	public EntourageFetterItem itemTemplate;
+	public EntouragePropWnd propWnd;
 
 	protected EntourageInfo curInfo;
 	protected List<EntourageFetterItem> items = new List<EntourageFetterItem>();
@@ -16,6 +18,7 @@ public class EntourageFettersWnd : SubWnd
 	{
 		base.HandEvent(_bind);
 		if (!_bind && curInfo != null) curInfo.OnStateUpdata -= Refresh;
+		if (!_bind && propWnd != null) propWnd.CloseUI();
 	}
 
 	public void UpdataInfo(EntourageInfo _info)
@@ -24,6 +27,12 @@ public class EntourageFettersWnd : SubWnd
 		curInfo = _info;
 		if (curInfo != null) curInfo.OnStateUpdata += Refresh;
 		Refresh();
+		if (propWnd != null && curInfo != null)
+		{
+			propWnd.CloseUI();
+			propWnd.UpdataInfo(curInfo);
+			propWnd.OpenUI();
+		}
 	}
 
 	void Refresh()

@@ -46,6 +46,7 @@ public class GUIBase : MonoBehaviour
 			IsOpen = true;
 			HandEvent(true);
 			OnOpen();
+			foreach (GUIBase part in Parts()) part.OpenUI(SubGUIType.NONE);
 		}
 		curSubGUIType = _subType != SubGUIType.NONE ? _subType : InitSubGUIType;
 		InitSubWndState();
@@ -59,9 +60,20 @@ public class GUIBase : MonoBehaviour
 		{
 			if (sub != null) sub.CloseUI();
 		}
+		foreach (GUIBase part in Parts()) part.CloseUI();
 		HandEvent(false);
 		OnClose();
 		if (this != null) gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// 预制体里嵌套的界面部件（如背景、货币栏），随本界面打开关闭
+	/// </summary>
+	List<GUIBase> Parts()
+	{
+		List<GUIBase> parts = new List<GUIBase>(GetComponentsInChildren<GUIBase>(true));
+		parts.Remove(this);
+		return parts;
 	}
 
 	protected virtual void OnOpen()

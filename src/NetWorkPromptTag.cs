@@ -3,6 +3,6 @@
 /// </summary>
 public enum NetWorkPromptTag
 {
-	_C2SAskRefresh = 0,		//打开界面
-	__C2SAskRefresh = 1,	//花费钻石刷新
+	_C2SAskRefresh = 2007,		//打开界面
+	__C2SAskRefresh = 2008,	//花费钻石刷新
 }

@@ -36,6 +36,8 @@ public class PlayGameStage : GameStage
 			warning.transform.parent = hud.transform;
 		}
 		GameCenter.uIMng.GenGUI(GUIType.MAINFIGHT, true);
+		// 主界面的出战伙伴头像栏（血量、等级、死亡读秒，点击打开伙伴界面）
+		GameCenter.uIMng.GenGUI(GUIType.ENTOURAGEFIGHT, true);
 		// 主界面的任务队伍栏与小地图（打开全屏界面时由各界面收起，回主界面时再打开）
 		GameCenter.uIMng.GenGUI(GUIType.TASK, true);
 		GameCenter.uIMng.GenGUI(GUIType.LITTLEMAP, true);

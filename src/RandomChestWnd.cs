@@ -9,11 +9,14 @@ public class RandomChestWnd : GUIBase
 	public RandomChestUI diamondTenChest;
 	public RandomChestUI runeChest;
 	public GameObject closeBtn;
+	/// <summary>聚宝商店（奖章兑换），关闭后回到宝箱界面</summary>
+	public GameObject mallBtn;
 
 	void Awake()
 	{
 		mutualExclusion = true;
 		UIEventListener.Get(closeBtn).onClick = delegate { GameCenter.uIMng.ReleaseGUI(GUIType.RANDCHEST); };
+		UIEventListener.Get(mallBtn).onClick = delegate { GameCenter.uIMng.SwitchToUI(GUIType.JACKETPOTMALL, GUIType.RANDCHEST); };
 	}
 
 	protected override void OnOpen()

@@ -39,6 +39,7 @@ public class UIMng
 		{ GUIType.FULLSERVICECHARE, "AllRechargeRankWnd" }, { GUIType.MAINPLAYER_EQUIPMENT, "BackPackWnd" },
 		{ GUIType.CAMPMAIN, "CampMainWnd" }, { GUIType.MILITARY, "MilitaryMainWnd" }, { GUIType.LARGEMAP, "LargeMapWnd" }, { GUIType.TASK, "TaskTeamWnd" },
 		{ GUIType.LITTLEMAP, "LittleMapWnd" },
+		{ GUIType.SKILLRELEASE, "SkillReleaseWnd" },
 		{ GUIType.CHARGEVIP, "VipRechargeMainWnd" }, { GUIType.HEROMALL, "HeroMallWnd" },
 		{ GUIType.TIMELIMITBAG, "TimeLimitBagWnd" }, { GUIType.SINGLERECHARGE, "ChargeSingleWnd" },
 		{ GUIType.WEEKRECHARGE, "ChargeWeekWnd" }, { GUIType.CHARGEGIFTWND, "ChargeGiftWnd" },
@@ -70,6 +71,10 @@ public class UIMng
 		{ GUIType.CHARGERANKWND, "GmRankWnd" }, { GUIType.CONSUMERANKWND, "GmRankWnd" },
 		{ GUIType.DAYCHARGEWND, "DayChargeWnd" },
 		{ GUIType.TASK_MAIN, "TaskMainWnd" },
+		{ GUIType.DIAMONDBUYGOLD, "DiamondBuyGoldWnd" },
+		{ GUIType.GUILDEDAILY, "GuildTaskWnd" },
+		{ GUIType.JACKETPOTMALL, "JacketPotMallWnd" }, { GUIType.LIMITGIFT, "LimitGiftWnd" },
+		{ GUIType.ENTOURAGEFIGHT, "EntourageFightWnd" },
 	};
 	/// <summary>
 	/// SubGUIType → 子界面类名
@@ -90,13 +95,15 @@ public class UIMng
 		{ SubGUIType.PREVIEWINFORMATION, "OpcInfoSub" }, { SubGUIType.PREVIEWENTOURAGE, "OPCEntourageSub" }, { SubGUIType.PREVIEWRELIC, "OPCRelicSub" },
 		{ SubGUIType.HEROEXPEDITIONDOINGTASK, "HeroDoingTaskWnd" }, { SubGUIType.BATTLERECORD, "BattleRecordSubWnd" },
 		{ SubGUIType.PREVIEWPET, "OpcPetSub" }, { SubGUIType.PREVIEWMOUNT, "OpcMountSub" }, { SubGUIType.PREVIEWSKILL, "OpcSkillSub" },
-		{ SubGUIType.FRIENDS, "FriendsSubWnd" }, { SubGUIType.ENEMY, "EnemySubWnd" }, { SubGUIType.BLACKLIST, "BlackListSubWnd" }, { SubGUIType.UNION_RANK, "RankSubWnd" },
+		{ SubGUIType.FRIENDS, "FriendsSubWnd" }, { SubGUIType.ENEMY, "EnemySubWnd" }, { SubGUIType.BLACKLIST, "BlackListSubWnd" }, { SubGUIType.UNION_RANK, "RankingUnionWnd" },
 		{ SubGUIType.GUILDINFO, "GuildBaseWnd" }, { SubGUIType.GUILDBUILDING, "GuildBuildingWnd" }, { SubGUIType.GUILDDUNGEON, "GuildDungeonWnd" }, { SubGUIType.GUILDEDAILY, "GuildNewFunctionWnd" },
 		{ SubGUIType.OPENLEVELRANK, "LevelRankSubWnd" }, { SubGUIType.OPENHERORANK, "HeroRankSubWnd" }, { SubGUIType.OPENGUILDRANK, "GuildRankSubWnd" },
 		{ SubGUIType.OPENGSRANK, "GsRankSubWnd" }, { SubGUIType.OPENWARFARE, "WarfareRankSubWnd" }, { SubGUIType.SEVENTARGET, "SevenTargetSubWnd" },
 		{ SubGUIType.ACHIEVEKIND, "AchieveKindSubWnd" },
 		{ SubGUIType.DRAGON, "CampHonorFightWnd" },
 		{ SubGUIType.TRIALSDIFFICULT, "TrialsDifficultWnd" },
+		{ SubGUIType.COSMETIC, "CosmeticWnd" },
+		{ SubGUIType.PETSKill, "PetSkillWnd" },
 	};
 
 	protected Dictionary<GUIType, GUIBase> guiDic = new Dictionary<GUIType, GUIBase>();
@@ -258,6 +265,8 @@ public class UIMng
 		GUIBase gui;
 		if (guiDic.TryGetValue(_type, out gui) && gui != null) return gui;
 		Type t = ClassOf(guiClass, _type);
+		// 公会副本（raid 表的场景）里的击杀结算是公会的结算界面，它关闭时同样释放 WILDBOSSWIN
+		if (_type == GUIType.WILDBOSSWIN && GameCenter.curGameStage != null && ConfigMng.Instance.GetRaidRefByDungeonID(GameCenter.curGameStage.SceneID) != null) t = typeof(GuildKillBossRewardWnd);
 		if (t == null)
 		{
 			Debug.LogError("界面 " + _type + " 没有对应的界面类");

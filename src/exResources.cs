@@ -33,6 +33,7 @@ public static class exResources
 		{ "Skill_Wnd/Single_sealbox", "RuneUI" },
 		{ "Artifact/kits", "Artifact" }, { "Artifact/class", "ArtifactClassify" },
 		{ "Fitting_room/Single_Fation", "FashionItem" },
+		{ "Hero_infors/Single_titlebar", "CosmeticItem" },
 		{ "Hero_expedition/Single_expedition", "HeroSingleTask" }, { "Boxing_club/Single_firstreward", "BoxingClubFRwardSingle" },
 		{ "BattleField/Single_Battlefield", "BattleItemUI" }, { "WildBoss/Single_Wildboss", "WildBossUI" }, { "Mission_pane/Single_Privacyboss", "PrivateBossItem" },
 		{ "Dungeon/Single_Dungen", "DungeonSingle" }, { "Dungeon/dungenReadyMate", "DGMatchPlayerUI" },
@@ -40,6 +41,14 @@ public static class exResources
 		{ "mainUI/TeamInstance", "TeamMemberListSingle" }, { "mainUI/TaskInstance", "TaskListSingle" }, { "mainUI/SearchInstance", "AdventureSingleUI" },
 		{ "Scene_map/Single_channel", "ChangeLineUI" }, { "Scene_map/Single_sceneObj", "LargeMapRightUI" }, { "Force/Single_forceBar", "CampCongressItem" }, { "Force/Single_Rankbar", "MilitarySingle" },
 		{ "FortGameplay/Single_fhire", "CountryEnItem" }, { "FortGameplay/Single_frecord", "CountryRecordItem" }, { "FortGameplay/Single_fbonus", "CountryWelfareItem" },
+	};
+	/// <summary>
+	/// 预制体里嵌套的公共部件（界面类名 → 部件类，各为以类名命名的子对象，随界面打开关闭）：全屏背景（关闭回到 InventoryUtility 记下的界面）与货币体力栏
+	/// </summary>
+	static readonly Dictionary<string, Type[]> nestedParts = new Dictionary<string, Type[]>()
+	{
+		{ "VipRechargeMainWnd", new Type[] { typeof(BackgruandWnd), typeof(CommonWnd) } },
+		{ "DungeonWnd", new Type[] { typeof(BackgruandWnd), typeof(CommonWnd) } },
 	};
 	/// <summary>
 	/// 数组与列表字段生成的元素个数（类名.字段名），未列出的按 defaultArrayCount
@@ -68,11 +77,14 @@ public static class exResources
 		{ "TitleSingle", new Type[] { typeof(UIToggle) } },
 		{ "RuneUI", new Type[] { typeof(UIToggle), typeof(BoxCollider) } },
 		{ "CreateCharWnd.createManBtn", new Type[] { typeof(UIToggle) } },
+		{ "RankingWnd.unionWnd", new Type[] { typeof(RankingUnionWnd) } },
+		{ "MyFriendItem", new Type[] { typeof(MyFriendsLately) } },
 		{ "CreateCharWnd.createWomanBtn", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.createOtherBtn", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.campRed", new Type[] { typeof(UIToggle) } },
 		{ "CreateCharWnd.campBlue", new Type[] { typeof(UIToggle) } },
 		{ "IWantShareIt.GetRewardBtn", new Type[] { typeof(UISpriteEx) } },
+		{ "CampNewBaseWnd.militaryObj", new Type[] { typeof(CampMilitaryView) } },
 	};
 	/// <summary>
 	/// 指向预制体根对象自身的 GameObject 字段（"类名.字段名"），不另建子对象
@@ -133,6 +145,8 @@ public static class exResources
 		"HeroAwakeWnd.prefab",
 		"CommonRewardWnd.rewardItem", "CommonRewardWnd.checkItem",
 		"SevenTargetSubWnd.item", "CommonRewardWnd.sevenItem",
+		"CampNewBaseWnd.militaryObj", "CampMilitaryView.militaryItem", "TreatmentItem.CoolingMask", "TreatmentItem.TimeLable",
+		"EquipmentTooltipWnd.obtainBox", "ObtainTipBox.obtainSingle",
 	};
 	/// <summary>
 	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页
@@ -168,6 +182,8 @@ public static class exResources
 	{
 		{ "DuringDigTreatureWnd.digObj", "Dig" },
 		{ "MainFightWnd.dart", "Dart" },
+		{ "CommonWnd.GoldCount", "OpenDimaondBuyGoldWnd" },
+		{ "CampNewBaseWnd.militaryNameLab", "CheckMilitary" }, { "CampMilitaryView.closeBtn", "CloseThisObj" },
 	};
 	const int defaultArrayCount = 4;
 	const int maxDepth = 2;
@@ -225,6 +241,16 @@ public static class exResources
 		Component comp = go.AddComponent(_component);
 		AddExtra(go, _component.Name);
 		Fill(comp, 0);
+		// 根上另挂的本项目组件与组件类共用同名字段的子对象（如同一预制体上的两个脚本）
+		foreach (MonoBehaviour part in go.GetComponents<MonoBehaviour>())
+			if (part != comp && part.GetType().Assembly == typeof(exResources).Assembly && !IsNgui(part.GetType()))
+				foreach (FieldInfo f in part.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				{
+					FieldInfo same = _component.GetField(f.Name);
+					if (same != null && same.FieldType == f.FieldType) f.SetValue(part, same.GetValue(comp));
+				}
+		Type[] parts;
+		if (nestedParts.TryGetValue(_component.Name, out parts)) foreach (Type part in parts) AddFieldClicks((Component)Build(part, part.Name, go.transform, 0, part.Name));
 		SetValues(comp, _component.Name);
 		AddClickButtons(comp);
 		AddFieldClicks(comp);
@@ -370,7 +396,8 @@ public static class exResources
 		{
 			go.AddComponent<BoxCollider>();
 			foreach (MonoBehaviour own in go.GetComponents<MonoBehaviour>())
-				if (own.GetType().Assembly == typeof(exResources).Assembly && !IsNgui(own.GetType()) && _depth < maxDepth) Fill(own, _depth + 1);
+				if (own.GetType().Assembly == typeof(exResources).Assembly && !IsNgui(own.GetType()) && _depth < maxDepth) { Fill(own, _depth + 1); AddFieldClicks(own); }
+			if (startHidden.Contains(_key)) go.SetActive(false);
 			return go;
 		}
 		if (_type == typeof(Transform)) return go.transform;

@@ -45,6 +45,8 @@ public class EquipmentRef
 	/// <summary>基础属性</summary>
 	public List<AttributePair> attrs = new List<AttributePair>();
 	public List<BoneEffectRef> boneEffectList = new List<BoneEffectRef>();
+	/// <summary>获取途径（来源表 sourceConfig 的编号）</summary>
+	public List<int> source = new List<int>();
 }
 
 /// <summary>

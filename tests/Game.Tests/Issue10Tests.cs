@@ -67,11 +67,12 @@ public class Issue10Tests
 		GameHarness.Deliver(new pt_guild_commonality_d114 { guild_id = 77, guild_name = "青龙会", president_name = "会长甲", lev = 1, guild_exp = 250, member_amount = 2, guild_ranking = 3 });
 		GameCenter.uIMng.SwitchToUI(GUIType.GUILDMAIN);
 		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == (int)GuildAction.MEMBER);
-		GameHarness.Deliver(new pt_guild_member_info_d112 { guild_member_list = { new guild_member_list { member_id = 1001, member_name = "测试者", memberlevel = 30, online_state = 1 }, new guild_member_list { member_id = 5, member_name = "会长甲", member_post = 1, memberlevel = 50 } } });
+		GameHarness.Deliver(new pt_guild_member_info_d112 { guild_member_list = { new guild_member_list { member_id = 1001, member_name = "测试者", member_post = 4, memberlevel = 30, online_state = 1 },
+			new guild_member_list { member_id = 5, member_name = "会长甲", member_post = 1, memberlevel = 50 }, new guild_member_list { member_id = 6, member_name = "副会长乙", member_post = 2, memberlevel = 40, online_state = 1 } } });
 		GuildMainWnd wnd = GameCenter.uIMng.GetGui<GuildMainWnd>();
 		Assert.Equal("[b]青龙会", wnd.baseWnd.guildName.text);
-		Assert.Contains("测试者", Labels(wnd.baseWnd));
-		Assert.Contains("会长甲", Labels(wnd.baseWnd));
+		// online members first, then by post (GuildMemberCompare)
+		Assert.Equal(new[] { "[b]副会长乙", "[b]测试者", "[b]会长甲" }, wnd.baseWnd.uiFather.GetComponentsInChildren<GuildMemberItem>().Select(r => r.memberName.text));
 		GameHarness.Click(wnd.toggles[3].gameObject);
 		Assert.True(GameCenter.uIMng.GetGui<GuildMainWnd>().GetComponentInChildren<GuildNewFunctionWnd>().IsOpen);
 	}
@@ -327,5 +328,73 @@ public class Issue10Tests
 		pt_req_guild_call_upon_d193 call = GameHarness.Sent<pt_req_guild_call_upon_d193>();
 		Assert.Equal(new uint[] { 1, 25, 800, 3 }, new[] { call.call_upon_id, call.min_lev, call.min_gs, call.min_post });
 		Assert.Null(GameCenter.uIMng.GetGui<GuildDungeonCallWnd>());
+	}
+
+	[Fact]
+	public void GuildBossKilledInTheGuildDungeonShowsTheGuildRewardWindow()
+	{
+		JoinGuild();
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 100001, x = 10, z = 10 });
+		Assert.True(GameHarness.RunUntil(() => GameCenter.curGameStage != null && GameCenter.curGameStage.SceneID == 100001));
+		GameHarness.Deliver(new pt_wild_boss_win_d60a { boss_id = 10701, rank = 1, items = { new item_list { item_id = 10001, item_num = 3 }, new item_list { item_id = 10002, item_num = 1 } } });
+		GuildKillBossRewardWnd wnd = GameCenter.uIMng.GetGui<GuildKillBossRewardWnd>();
+		Assert.Equal("[b]熔岩领主", wnd.bossName.text);
+		Assert.Equal(2, wnd.itemGrid.GetComponentsInChildren<ItemUI>().Length);
+		Assert.Null(GameCenter.uIMng.GetGui<BossRewardWnd>());
+		GameHarness.Click(wnd.sureBtn.gameObject);
+		Assert.Null(GameCenter.uIMng.GetGui<GuildKillBossRewardWnd>());
+	}
+
+	[Fact]
+	public void RankBoardPagesThroughTheUnionRankWindow()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.RANKING);
+		pt_ranklist_d1a0 board = new pt_ranklist_d1a0 { type = (uint)RankingDataType.Lev, my_rank = 8 };
+		for (uint i = 1; i <= 8; i++) board.ranklist.Add(new ranklist { rank = i, uid = i, name = "玩家" + i, lev = 60 - i, camp = 2 });
+		GameHarness.Deliver(board);
+		RankingUnionWnd union = Assert.IsType<RankingUnionWnd>(GameCenter.uIMng.GetGui<RankingWnd>().unionWnd);
+		Assert.Equal(7, union.GetComponentsInChildren<RankingSingle>().Length);
+		Assert.DoesNotContain("玩家8", Labels(union));
+		GameHarness.Click(union.nextPage);
+		Assert.Contains("玩家8", Labels(union));
+		Assert.Single(union.GetComponentsInChildren<RankingSingle>());
+	}
+
+	[Fact]
+	public void ChatListsRecentContactsAndClickingOneSwitchesThePrivateChat()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.FRIEND);
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, friends_info = { new friends_info { uid = 7, name = "甲", lev = 20, state = 1, scene_id = 1001 }, new friends_info { uid = 8, name = "乙", lev = 25, state = 1, scene_id = 1001 } } });
+		NewFriendMainWnd friends = GameCenter.uIMng.GetGui<NewFriendMainWnd>();
+		foreach (string name in new[] { "[b]甲", "[b]乙" })
+		{
+			GameHarness.Click(friends.friendsSubWnd.GetComponentsInChildren<MyFriendItem>().First(i => i.personname.text == name).friendsObj);
+			GameHarness.Click(friends.chatBtn);
+		}
+		ChatWnd chat = GameCenter.uIMng.GetGui<ChatWnd>();
+		MyFriendsLately[] recent = chat.latelyGrid.GetComponentsInChildren<MyFriendsLately>();
+		Assert.Equal(new[] { "[b]乙", "[b]甲" }, recent.Select(r => r.personname.text));
+		Assert.Equal("乙", chat.privateNameLab.text);
+		GameHarness.Click(recent[1].friendsObj);
+		Assert.Equal("甲", chat.privateNameLab.text);
+	}
+
+	[Fact]
+	public void GuildTaskWindowShowsTheTenCountAndClaimsTheReward()
+	{
+		JoinGuild();
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { new task_list_info { taskid = 10701, taskstep = 1, state = 1 } } });
+		GameHarness.Deliver(new pt_guild_task_d166 { guild_task_loop = 4, guild_task_reset_num = 1 });
+		GameCenter.uIMng.SwitchToUI(GUIType.GUILDEDAILY);
+		Assert.Equal(1243, (int)GameHarness.Sent<pt_action_d002>().action);
+		GuildeTaskTenCount ten = GameCenter.uIMng.GetGui<GuildTaskWnd>().tenCountTask;
+		Assert.Equal("[b]3/10", ten.taskCount.text);
+		Assert.True(ten.finishAllBtn.gameObject.activeSelf);
+		GameHarness.Deliver(new pt_guild_task_d166 { guild_task_loop = 11 });
+		Assert.Equal(("[b]10/10", true, false), (ten.taskCount.text, ten.getTenCountBtn.gameObject.activeSelf, ten.finishAllBtn.gameObject.activeSelf));
+		GameHarness.Click(ten.getTenCountBtn.gameObject);
+		Assert.Equal(1242, (int)GameHarness.Sent<pt_action_d002>().action);
 	}
 }

@@ -465,4 +465,50 @@ public class Issue11Tests
 		Assert.Null(GameCenter.uIMng.GetGui<TaskMainWnd>());
 		Assert.Equal(MainPlayer.EventType.TASK_PATH_FIND, GameCenter.curMainPlayer.CurFSMState);
 	}
+
+	[Fact]
+	public void GuideStepsPlaceTheArrowTheTextTipAndTheArrowWithTextBesideTheirWidgets()
+	{
+		GameHarness.EnterCity();
+		foreach (int id in new int[] { 113001, 113002, 113003 })
+			new GameObject("guideTarget" + id).AddComponent<UIInstanceCtrl>().instanceID = id;
+		GameHarness.Frames(2);
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(1, 0) } });
+		GameHarness.Deliver(new pt_update_task_d014 { tasks = { Task(1, 2) } });
+		NewBieWnd wnd = GameCenter.uIMng.GetGui<NewBieWnd>();
+		Assert.Equal(113001, GameCenter.newbieGuideMng.CurGuildInstanceID);
+		Vector3 at = wnd.clickObj.transform.localPosition;
+		Assert.True(wnd.onlyArrow.gameObject.activeSelf && wnd.onlyArrow.vertical.gameObject.activeSelf && wnd.circular.gameObject.activeSelf);
+		Assert.Equal((UIBasicSprite.Flip.Both, at.x + 80, at.y - 100), (wnd.onlyArrow.vertical.flip, wnd.onlyArrow.transform.localPosition.x, wnd.onlyArrow.transform.localPosition.y));
+		GameHarness.Click(wnd.clickObj);
+		GameHarness.Frames(2);
+		Assert.False(wnd.onlyArrow.gameObject.activeSelf);
+		Assert.True(wnd.onlyText.gameObject.activeSelf && wnd.onlyText.horizontal.gameObject.activeSelf);
+		Assert.Equal(("任务完成了，点这里领奖", at.x - 100, at.y - 20), (wnd.onlyText.showText.text, wnd.onlyText.transform.localPosition.x, wnd.onlyText.transform.localPosition.y));
+		GameHarness.Click(wnd.clickObj);
+		GameHarness.Frames(2);
+		Assert.True(wnd.arrowAndText.gameObject.activeSelf && wnd.arrowAndText.down.activeSelf && wnd.rect.gameObject.activeSelf);
+		Assert.False(wnd.arrowAndText.up.activeSelf || wnd.arrowAndText.left.activeSelf);
+		Assert.Equal(("最后看看这里", at.x - 120, at.y + 140), (wnd.arrowAndText.showText.text, wnd.arrowAndText.transform.localPosition.x, wnd.arrowAndText.transform.localPosition.y));
+		GameHarness.Click(wnd.clickObj);
+		Assert.Equal(0, GameCenter.newbieGuideMng.CurGuildInstanceID);
+		Assert.False(wnd.lockObj.activeSelf || wnd.arrowAndText.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void CampRankLabelOpensTheCampsMilitaryListAndItsCloseButtonHidesIt()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 3 });
+		CampNewBaseWnd camp = GameCenter.uIMng.GetGui<CampMainWnd>().GetComponentInChildren<CampNewBaseWnd>();
+		Assert.False(camp.militaryObj.activeSelf);
+		GameHarness.Click(camp.militaryNameLab.gameObject);
+		CampMilitaryView view = camp.militaryObj.GetComponent<CampMilitaryView>();
+		MilitaryItem[] rows = view.uiFather.GetComponentsInChildren<MilitaryItem>();
+		Assert.Equal(new[] { "[b]新兵", "[b]伍长", "[b]士官" }, System.Array.ConvertAll(rows, r => r.nameLab.text));
+		Assert.Equal(new[] { true, false, false }, System.Array.ConvertAll(rows, r => r.curSign.activeSelf));
+		Assert.Equal("Icon_rank2", rows[2].icon.spriteName);
+		GameHarness.Click(view.closeBtn.gameObject);
+		Assert.False(camp.militaryObj.activeSelf);
+	}
 }

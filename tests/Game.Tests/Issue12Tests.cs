@@ -453,4 +453,22 @@ public class Issue12Tests
 		Assert.Equal("今日次数已用完", GameCenter.messageMng.history.Last());
 		Assert.Empty(GameHarness.AllSent().OfType<pt_action_two_int_d012>());
 	}
+
+	[Fact]
+	public void SkillBarShowsLearnedSkillsTheWornBadgeAndTheMilitarySkillInUse()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_usr_skill_list_d01d { skill_list = { new other_usr_skill { skill_id = 80001, skill_lev = 3, rune_id = 80012, rune_list = { 80011, 80012 } }, new other_usr_skill { skill_id = 80002, skill_lev = 0 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.SKILLRELEASE, GUIType.NONE);
+		SkillReleaseWnd wnd = GameCenter.uIMng.GetGui<SkillReleaseWnd>();
+		Assert.Equal(("rune_2", 5f), (wnd.skillItems[0].SkillIcon.spriteName, wnd.skillItems[0].CoolingTime));
+		Assert.False(wnd.skillItems[1].gameObject.activeSelf || wnd.militaryItem.gameObject.activeSelf);
+		GameHarness.Deliver(new pt_usr_skill_list_d01d { skill_list = { new other_usr_skill { skill_id = 80002, skill_lev = 1, rune_id = 80021 } } });
+		Assert.Equal("rune_3", wnd.skillItems[1].SkillIcon.spriteName);
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = { new item_des { id = 901, type = 123001, num = 1, pos = 10009 } } });
+		Assert.Equal(new[] { "Item_Badge", "Item_Badge" }, new[] { wnd.skillItems[0].SkillIcon.spriteName, wnd.skillItems[1].SkillIcon.spriteName });
+		GameHarness.Deliver(new pt_military_skill_d410 { military_skill_list = { new military_skill_info { military_skill_id = 123001, military_skill_lev = 1 } }, use_skill_id = 123001 });
+		Assert.True(wnd.militaryItem.gameObject.activeSelf);
+		Assert.Equal("skill_military_1", wnd.militaryItem.SkillIcon.spriteName);
+	}
 }

@@ -503,6 +503,49 @@ public class Issue13Tests
 		Assert.DoesNotContain(GameHarness.AllSent(), p => p is pt_action_two_int_d012);
 	}
 
+	[Fact]
+	public void JackpotMallOpensFromTheChestWindowAndSpendsEmblems()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.RANDCHEST);
+		GameHarness.Click(GameCenter.uIMng.GetGui<RandomChestWnd>().mallBtn);
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 2007, 13 }, new[] { (ulong)ask.action, ask.data });
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.Emblem, data = 100 } } });
+		GameHarness.Deliver(new pt_store_info_d033 { store_id = 13, cell_list = { new store_cell_info { cell_id = 1, config_id = 139001 }, new store_cell_info { cell_id = 2, config_id = 139002 } } });
+		JacketPotMallWnd mall = GameCenter.uIMng.GetGui<JacketPotMallWnd>();
+		Assert.Equal(2, mall.uiFather.GetComponentsInChildren<NormalMallItem>().Length);
+		Assert.Equal("[b]100", mall.jackpotLabel.text);
+		GameHarness.Click(mall.confirmBtn.gameObject);
+		Assert.Equal("确定花费[b]30奖章购买吗？", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		pt_store_buy_d034 buy = GameHarness.Sent<pt_store_buy_d034>();
+		Assert.Equal(new uint[] { 13, 1, 1 }, new[] { buy.store_id, buy.cell_id, buy.buy_num });
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = { new item_des { id = 501, type = 70003, num = 1, pos = 1 } } });
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.Emblem, data = 70 } } });
+		Assert.Equal(new[] { "[b]70", "1" }, new[] { mall.jackpotLabel.text, GameCenter.inventoryMng.GetNumberByID(70003).ToString() });
+		GameHarness.Click(mall.uiFather.GetComponentsInChildren<NormalMallItem>()[1].gameObject);
+		GameHarness.Click(mall.confirmBtn.gameObject);
+		Assert.Equal("奖章不足", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		Assert.DoesNotContain(GameHarness.AllSent(), p => p is pt_store_buy_d034);
+	}
+
+	[Fact]
+	public void LimitGiftShowsItsPackBuysItOnceAndRefusesASecondBuy()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.LIMITGIFT);
+		LimitGiftWnd wnd = GameCenter.uIMng.GetGui<LimitGiftWnd>();
+		Assert.Equal(new[] { 70003, 10002 }, System.Array.ConvertAll(wnd.itemGrid.GetComponentsInChildren<ItemUI>(), i => i.EQInfo.EID));
+		GameHarness.Click(wnd.rechargeBtn);
+		pt_action_int_d003 buy = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1421, 101 }, new[] { (ulong)buy.action, buy.data });
+		GameHarness.Deliver(new pt_recharge_succ_d232 { recharge_id = 101 });
+		GameHarness.Click(wnd.rechargeBtn);
+		Assert.Equal("限时礼包已购买", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		Assert.DoesNotContain(GameHarness.AllSent(), p => p is pt_action_int_d003);
+	}
+
 	/// <summary>The main window reads the three operator activities, which the server answers with (here none running).</summary>
 	static void OpenRechargeReward()
 	{

@@ -312,4 +312,33 @@ public class Issue7Tests
 		GameHarness.Deliver(new pt_hero_equip_reward_succ_d604 { rewards_type = 6, id = 70401 });
 		Assert.Equal(new[] { "[b]全身装备强化到+10", "[b]全身装备强化到+15" }, wnd.grid.GetComponentsInChildren<EquipHeroItem>().Select(r => r.des.text).ToArray());
 	}
+	[Fact]
+	public void ItemTipListsWhereToObtainStonesAndOpensIt()
+	{
+		EnterWithBag();
+		GameCenter.uIMng.SwitchToUI(GUIType.BACKPACK);
+		GameHarness.Click(BagSlot(70005).gameObject);
+		EquipmentTooltipWnd tip = GameCenter.uIMng.GetGui<EquipmentTooltipWnd>();
+		GameHarness.Click(tip.obtainBtn);
+		ObtainObject[] rows = tip.obtainBox.grid.GetComponentsInChildren<ObtainObject>();
+		Assert.Equal(new[] { "宝石镶嵌", "背包合成" }, rows.Select(r => r.obtainName.text).ToArray());
+		Assert.Equal("背包", rows[1].obtainSysName.text);
+		GameHarness.Click(rows[0].obtainBtn);
+		Assert.Null(GameCenter.uIMng.GetGui<EquipmentTooltipWnd>());
+		Assert.NotNull(GameCenter.uIMng.GetGui<StrengWnd>());
+	}
+
+	[Fact]
+	public void EquipTipShowsOpenGemAndLocksTheNext()
+	{
+		EnterWithBag(Item(5, 70001, 1, 5));
+		GameHarness.Deliver(new pt_return_gem_update_d103 { gem_list = { new gem_list { gem_id = 70101, gem_lev = 1 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.BACKPACK);
+		GameHarness.Click(BagSlot(70001).gameObject);
+		MiniGem[] gems = GameCenter.uIMng.GetGui<EquipmentTooltipWnd>().gems;
+		Assert.Equal("Lv1红宝石\n攻击：24", gems[0].des.text);
+		Assert.Equal(("gem_1", false), (gems[0].icon.spriteName, gems[0].lockicon.activeSelf));
+		Assert.True(gems[1].lockicon.activeSelf);
+		Assert.False(gems[2].gameObject.activeSelf);
+	}
 }

@@ -292,4 +292,27 @@ public class Issue8Tests
 		Assert.Equal("500/800", wnd.HpLable.text);
 		Assert.Equal("1234", wnd.CurPlayerFight.text);
 	}
+
+	[Fact]
+	public void CosmeticPageListsOwnedDressesAndWearsOne()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.MENU, SubGUIType.COSMETIC);
+		Assert.Equal(1203, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_item_model_clothes_d146 { item_model_clothes = { new item_model_clothes { type = 80001, state = 2, lev = 3 }, new item_model_clothes { type = 80002, state = 1, lev = 1 } } });
+		CosmeticWnd wnd = GameCenter.uIMng.GetGui<PropertyWnd>().GetComponentInChildren<CosmeticWnd>();
+		CosmeticItem[] rows = wnd.grid.GetComponentsInChildren<CosmeticItem>();
+		Assert.Equal(new[] { "[b]赤焰战袍", "[b]霜月华服", "[b]烈焰战衣", "[b]寒霜战衣" }, Array.ConvertAll(rows, r => r.nameLab.text));
+		Assert.Equal("[b]3", rows[0].levelLab.text);
+		Assert.True(rows[0].activeObj.activeSelf && !rows[1].activeObj.activeSelf && rows[2].lockIcon.activeSelf);
+		Assert.Equal(80001, GameCenter.cosmeticMng.CurWearCosInfo.ConfigID);
+		Assert.Equal(80001, GameCenter.fashionMng.CurWearCosInfo.ConfigID);
+		GameHarness.Click(rows[1].gameObject);
+		Assert.Equal("[b]霜月华服 Lv.1", wnd.nameLab.text);
+		GameHarness.Click(wnd.wearBtn);
+		pt_action_int_d003 wear = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1204, 80002 }, new[] { (ulong)wear.action, wear.data });
+		GameHarness.Click(wnd.upBtn);
+		Assert.Equal("技能书不足", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+	}
 }

@@ -222,4 +222,72 @@ public class Issue9Tests
 		player.MoveTo(player.transform.position + new Vector3(12f, 0f, 0f));
 		Assert.True(GameHarness.RunUntil(() => Vector3.Distance(pet.transform.position, player.transform.position) < 3f && pet.transform.position.x > 18f, 5f));
 	}
+
+	[Fact]
+	public void EntourageFightBarShowsHeroSentOutAndOpensEntourages()
+	{
+		GameHarness.EnterCity();
+		EntourageFightWnd bar = GameCenter.uIMng.GetGui<EntourageFightWnd>();
+		Assert.Equal("[b]0", bar.lvLab.text);
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> {
+			new pt_entourage_info_d011 { eType = 1, eLev = 10, eState = 1 }, new pt_entourage_info_d011 { eType = 2, eLev = 5, eState = 1 } } });
+		GameHarness.Deliver(new pt_entourage_info_d011 { eType = 2, eLev = 5, eState = 2, fightType = (int)FightType.FIGHTING,
+			property_list = { new pt_entourage_info_d011__property_list { propertyId = (int)ActorPropertyTag.HPLIMIT, propertyVal = 800 } } });
+		Assert.Equal("[b]5", bar.lvLab.text);
+		Assert.Equal(1f, bar.hpSpr.fillAmount);
+		Assert.False(bar.clickFightIcon.activeSelf);
+		GameHarness.Click(bar.entourageBtn);
+		Assert.True(GameCenter.uIMng.GetGui<EntourageMainWnd>().IsOpen);
+	}
+
+	[Fact]
+	public void EntourageListPutsStrongerOwnedHeroFirst()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.ENTOURAGE, SubGUIType.ENTOURAGE_BRIEF);
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> {
+			new pt_entourage_info_d011 { eType = 1, eLev = 10, eGs = 600, eState = 1 }, new pt_entourage_info_d011 { eType = 2, eLev = 5, eGs = 900, eState = 1 } } });
+		NewEntourageItem[] items = GameCenter.uIMng.GetGui<NewEntourageWnd>().uiFather.GetComponentsInChildren<NewEntourageItem>(true);
+		Assert.Equal(new[] { "[b]5", "[b]10" }, System.Array.ConvertAll(items, x => x.lvLab.text));
+	}
+
+	[Fact]
+	public void PetSkillPageListsPetsAndShowsChosenPetsBooks()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_info_d007 { item_list = new List<item_des> { new item_des { id = 503, type = 70312, num = 1, pos = 3 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.PET, SubGUIType.PETSKill);
+		Assert.Equal(11u, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_pet_d201 { pets = {
+			new pet_info { config_id = 70301, state = 2, books = { new pet_skill_books { id = 1, book = 92001 }, new pet_skill_books { id = 2, book = 92002 }, new pet_skill_books { id = 3 } } },
+			new pet_info { config_id = 70302, state = 0 } } });
+		PetSkillWnd wnd = GameCenter.uIMng.GetGui<NPetWnd>().GetComponentInChildren<PetSkillWnd>();
+		PetItemUI[] pets = wnd.petGrid.GetComponentsInChildren<PetItemUI>();
+		Assert.True(pets[0].isUsing.activeSelf && pets[1].canGetThisPet.activeSelf);
+		Assert.Equal(new[] { "[b]护主兽魂书", "[b]嗜血兽魂书" }, new[] { wnd.skills[0].skillName.text, wnd.skills[1].skillName.text });
+		Assert.Equal(1f, wnd.skills[1].petSkillRim.color.r, 0.2f);
+		Assert.True(wnd.skills[2].skillLock.activeSelf && !wnd.skills[2].petSkillIcon.gameObject.activeSelf);
+		GameHarness.Click(pets[1].petObj);
+		Assert.Equal(70302, GameCenter.petMng.CurChosePet.ConfigID);
+		Assert.True(wnd.skills[0].skillLock.activeSelf);
+		GameHarness.Click(pets[1].canGetThisPet);
+		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 31, 70312 }, new[] { (ulong)pt.action, pt.data });
+	}
+
+	[Fact]
+	public void EntourageFettersPageShowsHeroPropertiesAndFollowsUpdates()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.ENTOURAGE, SubGUIType.ENTOURAGE_FETTERS);
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> {
+			new pt_entourage_info_d011 { eType = 1, eLev = 10, eGs = 800, eState = 1, property_list = { new pt_entourage_info_d011__property_list { propertyId = (int)ActorPropertyTag.HPLIMIT, propertyVal = 900 }, new pt_entourage_info_d011__property_list { propertyId = (int)ActorPropertyTag.ATK, propertyVal = 120 } } },
+			new pt_entourage_info_d011 { eType = 2, eLev = 5, eGs = 600, eState = 1 } } });
+		EntouragePropWnd prop = GameCenter.uIMng.GetGui<NewEntourageWnd>().GetComponentInChildren<EntourageFettersWnd>().propWnd;
+		Assert.True(prop.IsOpen);
+		Assert.Equal("[b]900", prop.HPLabel.text);
+		Assert.Equal("[b]900\n120\n", prop.propValueList.text);
+		GameHarness.Deliver(new pt_entourage_info_d011 { eType = 1, eLev = 10, eGs = 800, eState = 1, property_list = { new pt_entourage_info_d011__property_list { propertyId = (int)ActorPropertyTag.HPLIMIT, propertyVal = 900 }, new pt_entourage_info_d011__property_list { propertyId = (int)ActorPropertyTag.ATK, propertyVal = 150 } } });
+		Assert.Equal("[b]900\n150\n", prop.propValueList.text);
+	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using st.net.NetBase;
@@ -43,5 +44,61 @@ public class StartTests
 		}
 		NetMsgMng.Close();
 		server.Stop();
+	}
+
+	[Fact]
+	public void DungeonWindowHeaderShowsMoneyAndBuysStamina()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.ChapterDungen);
+		GameHarness.Click(GameCenter.uIMng.GetGui<ChapterDungenWnd>().chapter[0].gameObject);
+		CommonWnd bar = GameCenter.uIMng.GetGui<DungeonWnd>().GetComponentInChildren<CommonWnd>();
+		GameHarness.Frames(1);
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.Physical, data = 80 } } });
+		Assert.Equal(new[] { "100000", "1000", "500", "80/150" }, new[] { bar.GoldCount.text, bar.DiamondCount.text, bar.TDiamondCount.text, bar.PhysicalLabel.text });
+		GameHarness.AllSent();
+		GameHarness.Click(bar.PhysicalBtn.gameObject);
+		Assert.Equal((uint)MSG_DUNGEON.GET_PHYSICALTIMES, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_stamina_time_d412 { stamina_data = 1 });
+		Assert.Equal("今日还可购买1次，花费60钻石购买50点体力？", GameCenter.messageMng.history.Last());
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		Assert.Equal((uint)MSG_DUNGEON.BUY_PHYSICALTIMES, GameHarness.Sent<pt_action_d002>().action);
+	}
+
+	[Fact]
+	public void BackdropGoesToTheStoredWindowAndHeaderOpensRecharge()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.ChapterDungen);
+		GameHarness.Click(GameCenter.uIMng.GetGui<ChapterDungenWnd>().chapter[0].gameObject);
+		GameHarness.RunUntil(() => false, 0.3f);
+		GameHarness.Click(GameCenter.uIMng.GetGui<DungeonWnd>().GetComponentInChildren<BackgruandWnd>().CloseButton.gameObject);
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<DungeonWnd>() == null && GameCenter.uIMng.GetGui<ChapterDungenWnd>() != null));
+		GameHarness.Click(GameCenter.uIMng.GetGui<ChapterDungenWnd>().chapter[0].gameObject);
+		GameHarness.Frames(1);
+		GameHarness.Click(GameCenter.uIMng.GetGui<DungeonWnd>().GetComponentInChildren<CommonWnd>().diamondBtn.gameObject);
+		VipRechargeMainWnd recharge = GameCenter.uIMng.GetGui<VipRechargeMainWnd>();
+		Assert.True(recharge.IsOpen);
+		Assert.Null(GameCenter.uIMng.GetGui<DungeonWnd>());
+		GameHarness.Click(recharge.GetComponentInChildren<BackgruandWnd>().CloseButton.gameObject);
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<VipRechargeMainWnd>() == null));
+		Assert.Equal(GUIType.NONE, GameCenter.uIMng.CurOpenType);
+	}
+
+	[Fact]
+	public void HeaderGoldOpensDiamondBuyGoldAndBuysUntilNoTimesLeft()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.ChapterDungen);
+		GameHarness.Click(GameCenter.uIMng.GetGui<ChapterDungenWnd>().chapter[0].gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<DungeonWnd>().GetComponentInChildren<CommonWnd>().GoldCount.gameObject);
+		DiamondBuyGoldWnd wnd = GameCenter.uIMng.GetGui<DiamondBuyGoldWnd>();
+		Assert.Equal("3", wnd.timesLabel.text);
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.buyBtn.gameObject);
+		Assert.Equal(1233u, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_buy_coin_d163 { buy_coin_time = 3 });
+		Assert.Equal("0", wnd.timesLabel.text);
+		Assert.False(wnd.buyBtn.isEnabled);
 	}
 }
