@@ -75,6 +75,7 @@ public class UIMng
 		{ GUIType.GUILDEDAILY, "GuildTaskWnd" },
 		{ GUIType.JACKETPOTMALL, "JacketPotMallWnd" }, { GUIType.LIMITGIFT, "LimitGiftWnd" },
 		{ GUIType.ENTOURAGEFIGHT, "EntourageFightWnd" },
+		{ GUIType.MAILBOX, "MailBoxWnd" },
 	};
 	/// <summary>
 	/// SubGUIType → 子界面类名

@@ -85,6 +85,8 @@ public static class exResources
 		{ "CreateCharWnd.campBlue", new Type[] { typeof(UIToggle) } },
 		{ "IWantShareIt.GetRewardBtn", new Type[] { typeof(UISpriteEx) } },
 		{ "CampNewBaseWnd.militaryObj", new Type[] { typeof(CampMilitaryView) } },
+		{ "TaskTeamWnd.taskBtn", new Type[] { typeof(UIInstanceCtrl) } }, { "TaskListSingle", new Type[] { typeof(UIInstanceCtrl) } },
+		{ "MainFightWnd.bagBut", new Type[] { typeof(UIInstanceCtrl) } },
 	};
 	/// <summary>
 	/// 指向预制体根对象自身的 GameObject 字段（"类名.字段名"），不另建子对象
@@ -164,7 +166,7 @@ public static class exResources
 		"StarUp.EquipmentStarPro", "PowerPot.powePotUIArray",
 	};
 	/// <summary>
-	/// 预制体里设好的枚举等取值（"类名.字段名"为根组件，"类名.字段名.字段名"为该字段生成的子组件）
+	/// 预制体里设好的枚举等取值（"类名.字段名"为根组件，"类名.字段名.字段名"为该字段生成的子组件；字段也可在同一对象另挂的组件上，如新手引导控件编号 UIInstanceCtrl.instanceID）
 	/// </summary>
 	static readonly Dictionary<string, object> fieldValues = new Dictionary<string, object>()
 	{
@@ -174,6 +176,7 @@ public static class exResources
 		{ "EquipImpRewardWnd.rewardType", RewardSystemType.EquipImp }, { "EquipImpRewardWnd.prefab.type", RewardSystemType.EquipImp },
 		{ "HeroAwakeWnd.rewardType", RewardSystemType.HeroAwake }, { "HeroAwakeWnd.prefab.type", RewardSystemType.HeroAwake },
 		{ "RandomChestWnd.diamondTenChest.randomChestType", RandomChestType.DiamondTenSelect }, { "RandomChestWnd.runeChest.randomChestType", RandomChestType.Rune },
+		{ "TaskTeamWnd.taskBtn.instanceID", 1 }, { "TaskListSingle.instanceID", 113002 }, { "MainFightWnd.bagBut.instanceID", 110002 },
 	};
 	/// <summary>
 	/// 检视器里绑在某字段对象上的带 GameObject 参数的方法（"类名.字段名" → 方法名），点击该对象即调用
@@ -398,6 +401,7 @@ public static class exResources
 			foreach (MonoBehaviour own in go.GetComponents<MonoBehaviour>())
 				if (own.GetType().Assembly == typeof(exResources).Assembly && !IsNgui(own.GetType()) && _depth < maxDepth) { Fill(own, _depth + 1); AddFieldClicks(own); }
 			if (startHidden.Contains(_key)) go.SetActive(false);
+			SetValues(go.transform, _key);
 			return go;
 		}
 		if (_type == typeof(Transform)) return go.transform;
@@ -419,8 +423,10 @@ public static class exResources
 	{
 		foreach (KeyValuePair<string, object> pair in fieldValues)
 		{
-			if (pair.Key.StartsWith(_key + ".") && pair.Key.IndexOf('.', _key.Length + 1) < 0)
-				_comp.GetType().GetField(pair.Key.Substring(_key.Length + 1)).SetValue(_comp, pair.Value);
+			if (!pair.Key.StartsWith(_key + ".") || pair.Key.IndexOf('.', _key.Length + 1) >= 0) continue;
+			string name = pair.Key.Substring(_key.Length + 1);
+			Component owner = Array.Find(_comp.GetComponents<Component>(), c => c.GetType().GetField(name) != null);
+			owner.GetType().GetField(name).SetValue(owner, pair.Value);
 		}
 	}
 

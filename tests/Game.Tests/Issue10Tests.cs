@@ -141,23 +141,22 @@ public class Issue10Tests
 	}
 
 	[Fact]
-	public void MailRowsShowMailsAndReadingOneTellsTheServer()
+	public void MailBoxListsMailsAndReadingOneShowsItAndTellsTheServer()
 	{
 		GameHarness.EnterCity();
-		GameHarness.Deliver(new pt_mail_list_d1a3 { mail_info = { new mail_info { id = 1, title = "系统补偿", readed = 1 }, new mail_info { id = 2, title = "公会奖励", item_list = { new item_list { item_id = 1, item_num = 2 } } } } });
-		List<MailItem> rows = new List<MailItem>();
-		foreach (MailBoxInfo info in GameCenter.mailBoxMng.MailDic.Values)
-		{
-			MailItem row = UnityEngine.Object.Instantiate(exResources.GetPrefab(typeof(MailItem))).GetComponent<MailItem>();
-			row.FillInfo(info);
-			rows.Add(row);
-		}
-		Assert.Equal(new[] { "系统补偿", "公会奖励" }, rows.Select(r => r.titleLable.text));
-		Assert.True(rows[1].containerAttachmentTip.gameObject.activeSelf);
-		GameHarness.Click(rows[1].toggle.gameObject);
+		GameCenter.uIMng.SwitchToUI(GUIType.MAILBOX);
+		GameHarness.Deliver(new pt_mail_list_d1a3 { mail_info = { new mail_info { id = 1, title = "系统补偿", readed = 1 },
+			new mail_info { id = 2, title = "公会奖励", content = "本周贡献奖励", item_list = { new item_list { item_id = 10001, item_num = 2 } } } } });
+		MailBoxWnd wnd = GameCenter.uIMng.GetGui<MailBoxWnd>();
+		MailItem[] rows = wnd.grid.GetComponentsInChildren<MailItem>();
+		Assert.Equal(new[] { "公会奖励", "系统补偿" }, rows.Select(r => r.titleLable.text));
+		Assert.True(rows[0].containerAttachmentTip.gameObject.activeSelf);
+		GameHarness.Click(rows[0].toggle.gameObject);
 		pt_action_int_d003 read = GameHarness.Sent<pt_action_int_d003>();
 		Assert.Equal((MailBoxMng.ActionReadMail, 2UL), ((int)read.action, read.data));
-		Assert.True(rows[1].tipSprite[1].gameObject.activeSelf);
+		Assert.True(rows[0].tipSprite[1].gameObject.activeSelf);
+		Assert.Equal("本周贡献奖励", wnd.contentLab.text);
+		Assert.Equal(10001, wnd.attachments.girdDic[0].EQInfo.EID);
 	}
 
 	[Fact]

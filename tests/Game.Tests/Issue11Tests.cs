@@ -52,14 +52,6 @@ public class Issue11Tests
 	public void NewbieGuidePointsAtWidgetAndClicksItThenGoesOn()
 	{
 		GameHarness.EnterCity();
-		int clicked = 0;
-		foreach (int id in new int[] { 110001, 110002 })
-		{
-			GameObject target = new GameObject("guideTarget" + id);
-			target.AddComponent<UIInstanceCtrl>().instanceID = id;
-			UIEventListener.Get(target).onClick = delegate { clicked++; };
-		}
-		GameHarness.Frames(2);
 		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(1, 0) } });
 		GameHarness.Deliver(new pt_update_task_d014 { tasks = { Task(1, 1) } });
 		NewBieWnd wnd = GameCenter.uIMng.GetGui<NewBieWnd>();
@@ -67,10 +59,14 @@ public class Issue11Tests
 		GameHarness.Frames(2);
 		Assert.Equal("点击这里查看任务", wnd.arrowAndText.showText.text);
 		Assert.True(wnd.arrowAndText.gameObject.activeSelf && wnd.rect.gameObject.activeSelf);
+		Assert.Equal(GameCenter.uIMng.GetGui<TaskTeamWnd>().taskBtn.transform.position, wnd.clickObj.transform.position);
 		GameHarness.Click(wnd.clickObj);
-		Assert.Equal(1, clicked);
+		Assert.NotNull(GameCenter.uIMng.GetGui<TaskMainWnd>());
+		GameHarness.Frames(2);
 		Assert.Equal("再点这里打开背包", wnd.arrowAndText.showText.text);
-		GameHarness.Click(wnd.skipObj);
+		Assert.Equal(GameCenter.uIMng.GetGui<MainFightWnd>().bagBut.transform.position, wnd.clickObj.transform.position);
+		GameHarness.Click(wnd.clickObj);
+		Assert.NotNull(GameCenter.uIMng.GetGui<BackPackWnd>());
 		Assert.Equal(0, GameCenter.newbieGuideMng.CurGuildInstanceID);
 		Assert.False(wnd.lockObj.activeSelf);
 	}
@@ -470,18 +466,18 @@ public class Issue11Tests
 	public void GuideStepsPlaceTheArrowTheTextTipAndTheArrowWithTextBesideTheirWidgets()
 	{
 		GameHarness.EnterCity();
-		foreach (int id in new int[] { 113001, 113002, 113003 })
-			new GameObject("guideTarget" + id).AddComponent<UIInstanceCtrl>().instanceID = id;
-		GameHarness.Frames(2);
 		GameHarness.Deliver(new pt_task_list_d013 { tasks = { Task(1, 0) } });
 		GameHarness.Deliver(new pt_update_task_d014 { tasks = { Task(1, 2) } });
 		NewBieWnd wnd = GameCenter.uIMng.GetGui<NewBieWnd>();
 		Assert.Equal(113001, GameCenter.newbieGuideMng.CurGuildInstanceID);
+		GameObject row = GameCenter.uIMng.GetGui<TaskTeamWnd>().taskList[0];
+		Assert.Equal(row.transform.position, wnd.clickObj.transform.position);
 		Vector3 at = wnd.clickObj.transform.localPosition;
 		Assert.True(wnd.onlyArrow.gameObject.activeSelf && wnd.onlyArrow.vertical.gameObject.activeSelf && wnd.circular.gameObject.activeSelf);
 		Assert.Equal((UIBasicSprite.Flip.Both, at.x + 80, at.y - 100), (wnd.onlyArrow.vertical.flip, wnd.onlyArrow.transform.localPosition.x, wnd.onlyArrow.transform.localPosition.y));
 		GameHarness.Click(wnd.clickObj);
-		GameHarness.Frames(2);
+		GameHarness.Frames(5);
+		Assert.Null(GameCenter.taskMng.CurfocusTask);
 		Assert.False(wnd.onlyArrow.gameObject.activeSelf);
 		Assert.True(wnd.onlyText.gameObject.activeSelf && wnd.onlyText.horizontal.gameObject.activeSelf);
 		Assert.Equal(("任务完成了，点这里领奖", at.x - 100, at.y - 20), (wnd.onlyText.showText.text, wnd.onlyText.transform.localPosition.x, wnd.onlyText.transform.localPosition.y));
@@ -489,8 +485,12 @@ public class Issue11Tests
 		GameHarness.Frames(2);
 		Assert.True(wnd.arrowAndText.gameObject.activeSelf && wnd.arrowAndText.down.activeSelf && wnd.rect.gameObject.activeSelf);
 		Assert.False(wnd.arrowAndText.up.activeSelf || wnd.arrowAndText.left.activeSelf);
+		Assert.Equal(GameCenter.uIMng.GetGui<MainFightWnd>().bagBut.transform.position, wnd.clickObj.transform.position);
+		at = wnd.clickObj.transform.localPosition;
 		Assert.Equal(("最后看看这里", at.x - 120, at.y + 140), (wnd.arrowAndText.showText.text, wnd.arrowAndText.transform.localPosition.x, wnd.arrowAndText.transform.localPosition.y));
-		GameHarness.Click(wnd.clickObj);
+		GameHarness.Frames(5);
+		Assert.Equal(1, GameCenter.taskMng.CurfocusTask.ID);
+		GameHarness.Click(wnd.skipObj);
 		Assert.Equal(0, GameCenter.newbieGuideMng.CurGuildInstanceID);
 		Assert.False(wnd.lockObj.activeSelf || wnd.arrowAndText.gameObject.activeSelf);
 	}
