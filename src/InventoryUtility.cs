@@ -24,7 +24,7 @@ public static class InventoryUtility
 	}
 
 	/// <summary>
-	/// 使用一个物品：装备类穿戴，背包卡扩充背包，其他发使用请求
+	/// 使用一个物品：装备类穿戴，公会召集令开召集窗口，背包卡扩充背包，其他发使用请求
 	/// </summary>
 	public static void TryToUse(EquipmentInfo _info)
 	{
@@ -38,6 +38,13 @@ public static class InventoryUtility
 				return;
 			}
 			mng.C2S_ReplaceItem(_info);
+			return;
+		}
+		// 公会召集令先开召集窗口确认，窗口把标签里的道具号发给服务器
+		if (_info.Family == EquipmentFamily.GUILDCALLED)
+		{
+			GameCenter.uIMng.SwitchToUI(GUIType.CALLEDGUILD);
+			GameCenter.uIMng.GetGui<CalledGuildWnd>().inputLabel.text = _info.EID.ToString();
 			return;
 		}
 		if (mng.UseBagCardAddBag(_info)) return;

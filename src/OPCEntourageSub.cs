@@ -23,6 +23,7 @@ public class OPCEntourageSub : SubWnd
         if (_bind)
         {
             GameCenter.previewManager.OnGotCurAskOpcInfo += Refresh;
+            Refresh();
         }
         else
         {

@@ -33,6 +33,7 @@ public class OPCRelicSub : SubWnd
         if (_bind)
         {
           GameCenter.previewManager.OnGotCurAskOpcInfo += Refresh;
+          Refresh();
         }
         else
         {

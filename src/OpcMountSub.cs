@@ -40,6 +40,7 @@ public class OpcMountSub : SubWnd
         if (_bind)
         {
             GameCenter.previewManager.OnGotCurAskOpcInfo += Refresh;
+            if (GameCenter.previewManager.CurOpcMountInfo != null) Refresh();
         }
         else
         {

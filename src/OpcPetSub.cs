@@ -36,6 +36,7 @@ public class OpcPetSub : SubWnd
         if (_bind)
         {
             GameCenter.previewManager.OnGotCurAskOpcInfo += Refresh;
+            Refresh();
         }
         else
         {

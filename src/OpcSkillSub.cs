@@ -32,6 +32,7 @@ public class OpcSkillSub : SubWnd
         if (_bind)
         {
             GameCenter.previewManager.OnGotCurAskOpcInfo += Refresh;
+            Refresh();
         }
         else
         {

@@ -155,6 +155,7 @@ public class PetGrowWnd : SubWnd
         if (_bind)
         {
             GameCenter.petMng.OnBackCallImpro += InitFoundation;
+            GameCenter.petMng.C2S_AskPetList();
             GameCenter.inventoryMng.OnBackpackUpdate += RefreshByItem;
 
         }

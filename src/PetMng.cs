@@ -256,6 +256,7 @@ public class PetMng
                 OnUsingPetChangeEvent(-1);
             }
 
+            if (OnBackCallImpro != null && (CurChosePet ?? curPetInfo) != null) OnBackCallImpro(CurChosePet ?? curPetInfo);
             if (OnGetPetEvent != null)
             {
                 OnGetPetEvent();

@@ -36,6 +36,10 @@ public class PlayGameStage : GameStage
 			warning.transform.parent = hud.transform;
 		}
 		GameCenter.uIMng.GenGUI(GUIType.MAINFIGHT, true);
+		// 进场景时弹出场景名与区域类型（安全区、野外……），几秒后收起
+		GameCenter.uIMng.ReleaseGUI(GUIType.SCENETIP);
+		GameCenter.uIMng.GenGUI(GUIType.SCENETIP, true);
+		Invoke("CloseSceneTip", 3f);
 		// 主界面的出战伙伴头像栏（血量、等级、死亡读秒，点击打开伙伴界面）
 		GameCenter.uIMng.GenGUI(GUIType.ENTOURAGEFIGHT, true);
 		// 主界面的任务队伍栏与小地图（打开全屏界面时由各界面收起，回主界面时再打开）
@@ -56,6 +60,12 @@ public class PlayGameStage : GameStage
 		{
 			player.GoTrace();
 		}
+	}
+
+	void CloseSceneTip()
+	{
+		SceneTipWnd tip = GameCenter.uIMng.GetGui<SceneTipWnd>();
+		if (tip != null) tip.CloseThis();
 	}
 
 	/// <summary>

@@ -88,7 +88,7 @@ public class PreviewManager
 	{
 		pt_usr_info_pet_d177 msg = _pt as pt_usr_info_pet_d177;
 		if (msg == null) return;
-		curOpcPetInfo = new PetInfo(new PetMngData(msg));
+		curOpcPetInfo = new PetInfo(new PetMngData(msg), (int)msg.use_pet);
 		if (OnGotCurAskOpcInfo != null) OnGotCurAskOpcInfo();
 	}
 

@@ -18,11 +18,11 @@ public class StarUpUI : GUIBase
 	}
 
 	/// <summary>
-	/// _curStar 为当前星级，_maxStar 为最高星级，_isUp 为真时表示这次升了星
+	/// _oldStar 为升星前的星级，_newStar 为升星后的星级（伙伴信息回包时传入），_isUp 为真时表示这次升了星
 	/// </summary>
-	public void ShowStarUpWnd(List<ProperSinger> _props, int _curStar, int _maxStar, bool _isUp)
+	public void ShowStarUpWnd(List<ProperSinger> _props, int _oldStar, int _newStar, bool _isUp)
 	{
-		starLab.text = _curStar + "/" + _maxStar + (_isUp ? " ↑" : string.Empty);
+		starLab.text = _oldStar + "星 → " + _newStar + "星" + (_isUp ? " ↑" : string.Empty);
 		List<string> lines = new List<string>();
 		foreach (ProperSinger prop in _props)
 		{

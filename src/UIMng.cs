@@ -105,6 +105,16 @@ public class UIMng
 		{ SubGUIType.TRIALSDIFFICULT, "TrialsDifficultWnd" },
 		{ SubGUIType.COSMETIC, "CosmeticWnd" },
 		{ SubGUIType.PETSKill, "PetSkillWnd" },
+		{ SubGUIType.PLAYERCIRCLE, "PlayCircleSubWnd" }, { SubGUIType.LUCKYCIRCLE, "LuckyCircleSubWnd" },
+	};
+
+	/// <summary>
+	/// 充值奖励主界面（RECHARGEREWARD）页签所开的界面：与主界面并排显示，打开时不互斥关闭主界面
+	/// </summary>
+	static readonly HashSet<GUIType> rechargeRewardPages = new HashSet<GUIType>()
+	{
+		GUIType.CHARGEREWARD, GUIType.WEEKRECHARGE, GUIType.LOGINREDRECHARGE, GUIType.GROWRECHARGE, GUIType.DAYCHARGEWND, GUIType.REPEATRECHARGE, GUIType.SINGLERECHARGE,
+		GUIType.CHARGEGIFTWND, GUIType.CONTINUERECHARGE, GUIType.CHARGERANKWND, GUIType.CONSUMERANKWND, GUIType.FULLSERVICECHARE, GUIType.TIMELIMITBAG,
 	};
 
 	protected Dictionary<GUIType, GUIBase> guiDic = new Dictionary<GUIType, GUIBase>();
@@ -194,6 +204,7 @@ public class UIMng
 			{
 				GUIBase wnd = guiDic[other];
 				// 从某界面打开的界面（_backType 为它）与它并排显示，如背包旁的回收
+				if (other == GUIType.RECHARGEREWARD && rechargeRewardPages.Contains(_type)) continue;
 				if (other != _type && other != _backType && wnd != null && wnd.mutualExclusion) Release(other, false);
 			}
 			curOpenType = _type;

@@ -71,6 +71,8 @@ public static class exResources
 		{ "ServerPageItem", new Type[] { typeof(UIToggle) } },
 		{ "ItemUI", new Type[] { typeof(BoxCollider) } },
 		{ "MountEqItem.item", new Type[] { typeof(BoxCollider) } },
+		{ "EntourageSkillBtn.effect", new Type[] { typeof(UISortBehavior) } },
+		{ "PetGrowWnd.exOne", new Type[] { typeof(UISpriteEx) } }, { "PetGrowWnd.exTwo", new Type[] { typeof(UISpriteEx) } }, { "PetGrowWnd.exThree", new Type[] { typeof(UISpriteEx) } },
 		{ "BoxingClubWnd.resetBtn", new Type[] { typeof(UIButton) } }, { "BoxingClubWnd.sweepBtn", new Type[] { typeof(UIButton) } },
 		{ "BoxingClubWnd.levelObjs", new Type[] { typeof(BoxingClubLevel) } }, { "BattleItemUI.grayFatherObj", new Type[] { typeof(SetGray) } },
 		{ "BuffGroup.parentGird", new Type[] { typeof(UIGrid) } },
@@ -87,6 +89,8 @@ public static class exResources
 		{ "CampNewBaseWnd.militaryObj", new Type[] { typeof(CampMilitaryView) } },
 		{ "TaskTeamWnd.taskBtn", new Type[] { typeof(UIInstanceCtrl) } }, { "TaskListSingle", new Type[] { typeof(UIInstanceCtrl) } },
 		{ "MainFightWnd.bagBut", new Type[] { typeof(UIInstanceCtrl) } },
+		{ "HeroRankSubWnd.timerLab", new Type[] { typeof(UILabel) } }, { "GuildRankSubWnd.timerLab", new Type[] { typeof(UILabel) } },
+		{ "ChargeGiftWnd.popups", new Type[] { typeof(TweenScale), typeof(TweenPosition) } }, { "ChargeGiftWnd.buttons", new Type[] { typeof(TweenPosition) } },
 	};
 	/// <summary>
 	/// 指向预制体根对象自身的 GameObject 字段（"类名.字段名"），不另建子对象
@@ -149,6 +153,7 @@ public static class exResources
 		"SevenTargetSubWnd.item", "CommonRewardWnd.sevenItem",
 		"CampNewBaseWnd.militaryObj", "CampMilitaryView.militaryItem", "TreatmentItem.CoolingMask", "TreatmentItem.TimeLable",
 		"EquipmentTooltipWnd.obtainBox", "ObtainTipBox.obtainSingle",
+		"MainFightWnd.friendHistory",
 	};
 	/// <summary>
 	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页

@@ -70,6 +70,7 @@ public static class StandInServer
 		string act = q["Act"] ?? string.Empty;
 		Console.WriteLine("web <- " + ctx.Request.Url.PathAndQuery);
 		if (ctx.Request.Url.AbsolutePath == "/aut/getRechargeTopByMe") { Reply(ctx, RechargeTop(q["UserId"] ?? string.Empty)); return; }
+		if (ctx.Request.Url.AbsolutePath == "/aut/getRechargeTop") { Reply(ctx, RechargeRanks(q["ActId"] ?? "0")); return; }
 		if (ctx.Request.Url.AbsolutePath.StartsWith("/aut/codeMsg/")) { Reply(ctx, Mobile(ctx.Request.Url.AbsolutePath.Substring(13), q)); return; }
 		if (act == "FiveStar") { Reply(ctx, "{\"items\":[{\"id\":80001,\"num\":2},{\"id\":80002,\"num\":5}],\"url\":\"http://127.0.0.1:" + webPort + "/star\"}"); return; }
 		var w = new JsonWriter();
@@ -120,6 +121,33 @@ public static class StandInServer
 		Prop(w, "ErrorCode", 0);
 		w.WritePropertyName("Data"); w.WriteObjectStart();
 		Prop(w, "RowNo", "0"); Prop(w, "UserId", userId); Prop(w, "Money", "0");
+		w.WriteObjectEnd();
+		w.WriteObjectEnd();
+		return w.ToString();
+	}
+
+	/// <summary>The server-wide recharge event asked for (a week from yesterday) and its ranking places with their rewards; nobody holds a place yet.</summary>
+	static string RechargeRanks(string actId)
+	{
+		long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		var w = new JsonWriter();
+		w.WriteObjectStart();
+		Prop(w, "ErrorCode", 0);
+		w.WritePropertyName("Data"); w.WriteObjectStart();
+		Prop(w, "act_id", actId); Prop(w, "state", "1"); Prop(w, "starttime", now - 86400); Prop(w, "endtime", now + 6 * 86400);
+		Prop(w, "name", "全服充值排行"); Prop(w, "description", "活动期间累计充值钻石，按全服排名领取奖励。"); Prop(w, "award_time", "活动结束后由邮件发放");
+		w.WritePropertyName("data"); w.WriteArrayStart();
+		foreach (var (index, ranking, item) in new[] { (1, "1", 10001), (11, "11-50", 10002) })
+		{
+			w.WriteObjectStart();
+			Prop(w, "indexId", index); Prop(w, "ranking", ranking); Prop(w, "money", 0); Prop(w, "rolename", string.Empty);
+			w.WritePropertyName("items"); w.WriteArrayStart();
+			w.WriteObjectStart(); Prop(w, "id", item); Prop(w, "num", 12 - index); w.WriteObjectEnd();
+			w.WriteArrayEnd();
+			w.WritePropertyName("itemsAll"); w.Write(null);
+			w.WriteObjectEnd();
+		}
+		w.WriteArrayEnd();
 		w.WriteObjectEnd();
 		w.WriteObjectEnd();
 		return w.ToString();

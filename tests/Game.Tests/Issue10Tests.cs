@@ -61,6 +61,25 @@ public class Issue10Tests
 	}
 
 	[Fact]
+	public void OpenServiceHeroRankListsLeadersAndGuildRankCountsDown()
+	{
+		GameHarness.EnterCity(60);
+		GameHarness.Deliver(new pt_open_svr_time_limit_d257 { time = 7200 });
+		GameHarness.Deliver(new pt_open_svr_five_day_time_d249 { time = 3600 });
+		GameHarness.Deliver(new pt_open_svr_five_day_data_d24a { sort = 1, prize_stat = 1, rank = 0, datas = { new pt_open_svr_five_day_data_d24a__datas { name = "甲", ent_name = "龙骑", data = 9000 }, new pt_open_svr_five_day_data_d24a__datas { name = "乙", ent_name = "弓手", data = 8000 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.OPENSERVICE, SubGUIType.OPENHERORANK);
+		OpenServiceWnd wnd = GameCenter.uIMng.GetGui<OpenServiceWnd>();
+		HeroRankSubWnd hero = wnd.GetComponentInChildren<HeroRankSubWnd>();
+		Assert.Equal(new[] { "甲 龙骑 9000", "乙 弓手 8000" }, hero.prefab.Skip(1).Take(2).Select(p => p.playerName.text + " " + p.heroName.text + " " + p.dateLab.text));
+		Assert.True(hero.norankObj.activeSelf && !hero.rankLab.gameObject.activeSelf);
+		Assert.True(hero.prefab[0].canNotObj.activeSelf && !hero.prefab[0].canObj.activeSelf);
+		GameHarness.Click(wnd.toggles[5].gameObject);
+		GuildRankSubWnd guild = wnd.GetComponentInChildren<GuildRankSubWnd>();
+		Assert.False(hero.gameObject.activeSelf);
+		Assert.Matches("^(02:00:00|01:59:..)$", guild.timerLab.GetComponentInChildren<UILabel>().text);
+	}
+
+	[Fact]
 	public void GuildMainWindowShowsInfoMembersAndFunctions()
 	{
 		GameHarness.EnterCity();
@@ -395,5 +414,87 @@ public class Issue10Tests
 		Assert.Equal(("[b]10/10", true, false), (ten.taskCount.text, ten.getTenCountBtn.gameObject.activeSelf, ten.finishAllBtn.gameObject.activeSelf));
 		GameHarness.Click(ten.getTenCountBtn.gameObject);
 		Assert.Equal(1242, (int)GameHarness.Sent<pt_action_d002>().action);
+	}
+	[Fact]
+	public void FastAddListsRecommendedPlayersAndAddsOne()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.FRIEND);
+		GameHarness.AllSent();
+		GameHarness.Click(GameCenter.uIMng.GetGui<NewFriendMainWnd>().fastAddBtn.gameObject);
+		Assert.Equal((int)MyFriendActionType.AskForRecommend, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_recommend_friends_list_d109 { relation_info = { new relation_info { uid = 31, name = "推荐甲", lev = 22, prof = 6 }, new relation_info { uid = 32, name = "推荐乙", lev = 26, prof = 3 } } });
+		RecommendWnd wnd = GameCenter.uIMng.GetGui<RecommendWnd>();
+		MyFriendSingle[] rows = wnd.recomFriendgrid.GetComponentsInChildren<MyFriendSingle>();
+		Assert.Equal(new[] { "[b]推荐甲", "[b]推荐乙" }, rows.Select(r => r.personname.text));
+		GameHarness.Click(rows[1].addBtn.gameObject);
+		pt_action_int_d003 add = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(((int)MyFriendActionType.PlayerIsMyFriends, 32UL), ((int)add.action, add.data));
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 3, friends_info = { new friends_info { uid = 32, name = "推荐乙", lev = 26 } } });
+		Assert.Equal(new[] { "[b]推荐甲" }, wnd.recomFriendgrid.GetComponentsInChildren<MyFriendSingle>().Select(r => r.personname.text));
+	}
+	static int webPort;
+
+	[Fact]
+	public void FullServerRechargeRankShowsPlacesFromTheWebAndNoPlaceOfMine()
+	{
+		if (webPort == 0)
+		{
+			webPort = GameHarness.FreePort();
+			StandInServer.Start(webPort, GameHarness.FreePort());
+		}
+		WWW.HostMap["rank.example"] = WWW.HostMap["rank-service.example"] = "127.0.0.1:" + webPort;
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_all_server_activity_state_d486 { activity_id = 5 });
+		GameHarness.Deliver(new pt_single_recharge_info_d302());
+		GameHarness.Deliver(new pt_repeat_recharge_info_d303());
+		GameHarness.Deliver(new pt_gift_recharge_info_d304());
+		GameCenter.uIMng.SwitchToUI(GUIType.RECHARGEREWARD);
+		Assert.True(GameHarness.RunUntil(() => GameCenter.gmActivityMng.allRechargeRankDic.Count == 2));
+		RechargeRewardMainWnd main = GameCenter.uIMng.GetGui<RechargeRewardMainWnd>();
+		GameHarness.Click(main.fullChargeToggle.gameObject);
+		AllRechargeRankWnd wnd = GameCenter.uIMng.GetGui<AllRechargeRankWnd>();
+		Assert.True(GameHarness.RunUntil(() => wnd.grid.GetComponentsInChildren<AllRechargeRankUI>().Length == 2));
+		AllRechargeRankUI[] rows = wnd.grid.GetComponentsInChildren<AllRechargeRankUI>();
+		Assert.Equal(new[] { "1", "11-50" }, rows.Select(r => r.rankLab.text));
+		Assert.Equal(new[] { 10001, 10002 }, rows.Select(r => r.itemGrid.GetComponentInChildren<ItemUI>().EQInfo.EID));
+		Assert.Equal(("活动期间累计充值钻石，按全服排名领取奖励。", "0", true), (wnd.desLab.text, wnd.myMoney.text, wnd.noMyrank.activeSelf));
+	}
+	[Fact]
+	public void GuildDungeonTeamShowsAMemberThePlayerWindowUntilHeLeaves()
+	{
+		JoinGuild();
+		GameHarness.Deliver(new pt_guild_member_info_d112 { guild_member_list = { new guild_member_list { member_id = 1001, member_name = "测试者", member_post = 4, memberlevel = 30 } } });
+		GameHarness.Deliver(new pt_guild_team_info_d192 { guild_team_list = { new guild_team_list { uid = 5, name = "会长甲", lev = 50, gs = 2000, crud_state = 1, post = 1 }, new guild_team_list { uid = 1001, name = "测试者", lev = 30, gs = 900, crud_state = 1, post = 4 } } });
+		Assert.Null(GameCenter.uIMng.GetGui<GuildDungeonApplyWnd>());
+		GuildDungeonPlayerWnd wnd = GameCenter.uIMng.GetGui<GuildDungeonPlayerWnd>();
+		Assert.Equal("2", wnd.playerNumLab.text);
+		Assert.Equal(new[] { "会长甲", "测试者" }, wnd.grid.GetComponentsInChildren<GuildDungeonPartPlayerUI>().Select(r => r.playerName.text));
+		GameHarness.Deliver(new pt_guild_team_info_d192 { guild_team_list = { new guild_team_list { uid = 5, crud_state = 2 } } });
+		Assert.Equal(("1", "测试者"), (wnd.playerNumLab.text, wnd.grid.GetComponentInChildren<GuildDungeonPartPlayerUI>().playerName.text));
+		GameHarness.Deliver(new pt_guild_team_info_d192 { guild_team_list = { new guild_team_list { uid = 1001, crud_state = 2 } } });
+		Assert.Null(GameCenter.uIMng.GetGui<GuildDungeonPlayerWnd>());
+	}
+	[Fact]
+	public void GuildCallTokenIsUsedOnceThenCoolsDown()
+	{
+		JoinGuild();
+		GameHarness.Deliver(new pt_system_time_d236 { time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
+		GameHarness.Deliver(new pt_item_info_d007 { bag_lev = 1, item_list = new List<item_des> { new item_des { type = 100501, id = 41, num = 2, pos = 1 } } });
+		Action useToken = () =>
+		{
+			GameCenter.uIMng.SwitchToUI(GUIType.BACKPACK);
+			GameHarness.Click(GameCenter.uIMng.GetGui<BackPackWnd>().itemUIContainer.girdDic.Values.First(x => x.EQInfo != null && x.EQInfo.EID == 100501).gameObject);
+			GameHarness.Click(GameCenter.uIMng.GetGui<EquipmentTooltipWnd>().actionLabs[0].gameObject);
+			Assert.Equal("100501", GameCenter.uIMng.GetGui<CalledGuildWnd>().inputLabel.text);
+			GameHarness.Click(GameCenter.uIMng.GetGui<CalledGuildWnd>().sureBtn);
+		};
+		useToken();
+		pt_action_int_d003 use = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal((ChangeNameMng.ActionUseCallItem, 100501UL), ((int)use.action, use.data));
+		Assert.Null(GameCenter.uIMng.GetGui<CalledGuildWnd>());
+		useToken();
+		Assert.Equal("召集令冷却中，请稍后再用", GameCenter.messageMng.history.Last());
+		Assert.DoesNotContain(GameHarness.AllSent(), p => p is pt_action_int_d003);
 	}
 }

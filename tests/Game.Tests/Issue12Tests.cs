@@ -471,4 +471,17 @@ public class Issue12Tests
 		Assert.True(wnd.militaryItem.gameObject.activeSelf);
 		Assert.Equal("skill_military_1", wnd.militaryItem.SkillIcon.spriteName);
 	}
+
+	[Fact]
+	public void BattlefieldRecordButtonOpensTheRecordPanelAndItsCloseButtonShutsIt()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.BATTLEFIELD);
+		BattleFieldWnd wnd = GameCenter.uIMng.GetGui<BattleFieldWnd>();
+		Assert.False(wnd.recordWnd.gameObject.activeSelf);
+		GameHarness.Click(wnd.recordBtn.gameObject);
+		Assert.True(wnd.recordWnd.gameObject.activeSelf);
+		GameHarness.Click(wnd.recordWnd.closeBtn.gameObject);
+		Assert.False(wnd.recordWnd.gameObject.activeSelf);
+	}
 }

@@ -113,6 +113,87 @@ public class Issue13Tests
 		Assert.DoesNotContain(GameHarness.AllSent(), p => p is pt_store_buy_d034);
 	}
 
+	/// <summary>The mall asks for its cells; a buy paid with the mall's token item is confirmed, and the bag answer updates the token count and the bag; the dearer cell is refused.</summary>
+	static void BuyInMall(uint _storeId, uint _cell, UIGrid _cells, UIButton _confirm, UILabel _money, string _tokenName)
+	{
+		pt_action_int_d003 ask = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 2007, _storeId }, new[] { (ulong)ask.action, ask.data });
+		GameHarness.Deliver(new pt_store_info_d033 { store_id = _storeId, cell_list = { new store_cell_info { cell_id = 1, config_id = _cell }, new store_cell_info { cell_id = 2, config_id = _cell + 1 } } });
+		Assert.Equal(2, _cells.GetComponentsInChildren<NormalMallItem>().Length);
+		Assert.Equal("100", _money.text);
+		GameHarness.Click(_confirm.gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		pt_store_buy_d034 buy = GameHarness.Sent<pt_store_buy_d034>();
+		Assert.Equal(new uint[] { _storeId, 1, 1 }, new[] { buy.store_id, buy.cell_id, buy.buy_num });
+		int had = GameCenter.inventoryMng.GetNumberByID(70003);
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = { new item_des { id = 600 + _storeId, type = 70003, num = 1, pos = 20 + _storeId }, new item_des { id = 700 + _storeId, type = _cell == 137501 ? 15u : 5980u, num = 90, pos = 30 + _storeId } } });
+		GameHarness.Deliver(Money(1000));
+		Assert.Equal(had + 1, GameCenter.inventoryMng.GetNumberByID(70003));
+		Assert.Equal("90", _money.text);
+		GameHarness.Click(_cells.GetComponentsInChildren<NormalMallItem>()[1].gameObject);
+		GameHarness.Click(_confirm.gameObject);
+		Assert.Contains(_tokenName, GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+	}
+
+	[Fact]
+	public void HeroAndDungeonMallsOpenFromTheirWindowsAndABuyUpdatesMoneyAndBag()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = { new item_des { id = 710, type = 15, num = 100, pos = 40 }, new item_des { id = 709, type = 5980, num = 100, pos = 39 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.HEROKILLER);
+		GameHarness.Deliver(new pt_hero_challenge_info_d415 { hero_challenge_wave = 1, hero_challenge_difficulty = 1 });
+		GameHarness.Click(GameCenter.uIMng.GetGui<NHeroChanllengeWnd>().storeBtn);
+		HeroMallWnd hero = GameCenter.uIMng.GetGui<HeroMallWnd>();
+		BuyInMall((uint)MallType.HEROMALL, 137501, hero.uiFather, hero.confirmBtn, hero.moneyNum, "英雄之魂");
+		GameCenter.uIMng.SwitchToUI(GUIType.ChapterDungen);
+		GameHarness.Click(GameCenter.uIMng.GetGui<ChapterDungenWnd>().shopGo);
+		DungeonMallWnd dungeon = GameCenter.uIMng.GetGui<DungeonMallWnd>();
+		BuyInMall((uint)MallType.DUNGEONMALL, 137511, dungeon.uiFather, dungeon.confirmBtn, dungeon.moneyNum, "副本币");
+	}
+
+	[Fact]
+	public void FirstChargeTipAfterRebornWeekCardAndChargeGiftPagesClaimTheirRewards()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.CurHP, data = 0 } } });
+		GameHarness.Frames(2);
+		GameHarness.Click(GameCenter.uIMng.GetGui<RebornWnd>().rebornCurMap.gameObject);
+		GameHarness.Deliver(new pt_reborn_succ_d60f { reborn_type = 2 });
+		FirstChargeTipWnd tip = GameCenter.uIMng.GetGui<FirstChargeTipWnd>();
+		Assert.Equal(2, tip.grid.GetComponentsInChildren<ItemUI>().Length);
+		GameHarness.AllSent();
+		GameHarness.Click(tip.chargeBtn.gameObject);
+		Assert.Null(GameCenter.uIMng.GetGui<FirstChargeTipWnd>());
+		Assert.Equal(1420, (int)GameHarness.Sent<pt_action_d002>().action);
+		uint now = (uint)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		GameHarness.Deliver(new pt_ret_charge_active_e11c { rewards = { new charge_active { sort = 1, schedule = 5, reward = 0 } } });
+		GameHarness.Deliver(new pt_single_recharge_info_d302());
+		GameHarness.Deliver(new pt_repeat_recharge_info_d303());
+		GameHarness.Deliver(new pt_gift_recharge_info_d304 { startTime = now - 60, endTime = now + 86400, dayRecharge = 100, gifts = {
+			new gift_des { type = 0, starNum = 60, products = { new gift_des__products { item_id = 70003, item_num = 2 } } }, new gift_des { type = 0, starNum = 300 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.RECHARGEREWARD);
+		RechargeRewardMainWnd main = GameCenter.uIMng.GetGui<RechargeRewardMainWnd>();
+		GameHarness.Click(main.weekToggle.gameObject);
+		ChargeWeekWnd week = GameCenter.uIMng.GetGui<ChargeWeekWnd>();
+		Assert.Equal("[b]5", week.weekTime.text);
+		Assert.True(week.receiveWeek.activeSelf && week.buyMonthBtn.activeSelf);
+		GameHarness.Click(week.receiveWeek);
+		Assert.Equal(1UL, GameHarness.Sent<pt_action_two_int_d012>().data_One);
+		GameHarness.Click(week.buyMonthBtn);
+		pt_action_int_d003 buy = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 1421, (ulong)GmRechargeType.Month }, new[] { (ulong)buy.action, buy.data });
+		GameHarness.Click(main.giftToggle.gameObject);
+		ChargeGiftWnd gift = GameCenter.uIMng.GetGui<ChargeGiftWnd>();
+		GameHarness.Frames(1);
+		GameHarness.Click(gift.buttons[0].gameObject);
+		ChargeGiftItemUI[] rows = gift.dayChargeGrid.GetComponentsInChildren<ChargeGiftItemUI>();
+		Assert.Equal(new[] { true, false }, System.Array.ConvertAll(rows, r => r.receiveBtn.activeSelf));
+		Assert.True(rows[1].goBtn.activeSelf);
+		GameHarness.Click(rows[0].receiveBtn);
+		pt_action_two_int_d012 claim = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 0, 60 }, new[] { claim.data_One, claim.data_Two });
+	}
+
 	[Fact]
 	public void FirstChargeShowsPackAndClaimsItOnceCharged()
 	{
@@ -554,5 +635,58 @@ public class Issue13Tests
 		GameHarness.Deliver(new pt_gift_recharge_info_d304());
 		GameCenter.uIMng.SwitchToUI(GUIType.RECHARGEREWARD);
 		GameHarness.AllSent();
+	}
+
+	[Fact]
+	public void PlayCircleShowsWheelAndPoolSpinsAndShowsTheWinTheBagAndTheRecords()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_turning_wheel_config_d25f { data = { new pt_turning_wheel_config_d25f__data { config_id = 2, item = 70004, num = 2, wheelType = 1 }, new pt_turning_wheel_config_d25f__data { config_id = 1, item = 70003, num = 5, wheelType = 1 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.RANDCHEST);
+		GameHarness.AllSent();
+		GameHarness.Click(GameCenter.uIMng.GetGui<RandomChestWnd>().playCircleBtn);
+		Assert.Equal(8032, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_ret_wheel_info_e128 { pool = 5000 });
+		PlayCircleSubWnd page = GameCenter.uIMng.GetGui<RandomChestWnd>().GetComponentInChildren<PlayCircleSubWnd>();
+		Assert.Equal(new[] { 70003, 70004 }, Ids(page.wheelItems));
+		Assert.Equal(new[] { "5000", "0", "100", "900" }, new[] { page.poolLabel.text, page.itemCountLabel.text, page.oneCostLabel.text, page.tenCostLabel.text });
+		GameHarness.Click(page.itemBtn);
+		Assert.Equal("火把不足", GameCenter.messageMng.history[GameCenter.messageMng.history.Count - 1]);
+		GameHarness.Click(page.oneBtn);
+		pt_action_int_d003 spin = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 8033, 1 }, new[] { (ulong)spin.action, spin.data });
+		GameHarness.Deliver(new pt_ret_gamble_price_e125 { sort = 1, diamo = 300, ids = { new id_list { id = 2 } } });
+		Assert.Equal(new[] { 70004 }, Ids(page.resultItems));
+		Assert.Equal("4700", page.poolLabel.text);
+		GameHarness.Deliver(new pt_ret_items_buffer_e126 { items = { new pt_ret_items_buffer_e126__items { item_id = 70003, item_num = 3 } } });
+		Assert.Equal(new[] { 70003 }, Ids(page.bagItems));
+		GameHarness.Click(page.recordBtn);
+		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == 8039);
+		GameHarness.Deliver(new pt_ret_gamble_record_e12a { gamble_records = { new gamble_record(), new gamble_record() } });
+		Assert.Equal("2", page.recordLabel.text);
+	}
+
+	[Fact]
+	public void LuckyCircleShowsTheTurnsTurnsOnceAndShowsTheWin()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.RANDCHEST);
+		GameHarness.AllSent();
+		GameHarness.Click(GameCenter.uIMng.GetGui<RandomChestWnd>().luckyCircleBtn);
+		Assert.Equal(8030, (int)GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_ret_gamble_info_e124 { times = 2 });
+		LuckyCircleSubWnd page = GameCenter.uIMng.GetGui<RandomChestWnd>().GetComponentInChildren<LuckyCircleSubWnd>();
+		Assert.Equal("2", page.timesLabel.text);
+		GameHarness.Click(page.turnBtn);
+		pt_action_int_d003 turn = GameHarness.Sent<pt_action_int_d003>();
+		Assert.Equal(new ulong[] { 8031, 3 }, new[] { (ulong)turn.action, turn.data });
+		GameHarness.Deliver(new pt_ret_gamble_price_e125 { diamo = 50, ids = { new id_list { id = 70003 }, new id_list { id = 10002 } } });
+		Assert.Equal(new[] { 70003, 10002 }, Ids(page.rewardItems));
+		Assert.Equal("50", page.diamondLabel.text);
+	}
+
+	static int[] Ids(ItemUIContainer _items)
+	{
+		return System.Array.ConvertAll(System.Array.FindAll(_items.GetComponentsInChildren<ItemUI>(), i => i.EQInfo != null), i => i.EQInfo.EID);
 	}
 }

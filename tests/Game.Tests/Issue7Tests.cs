@@ -341,4 +341,48 @@ public class Issue7Tests
 		Assert.True(gems[1].lockicon.activeSelf);
 		Assert.False(gems[2].gameObject.activeSelf);
 	}
+
+	[Fact]
+	public void FriendHistoryButtonListsRecentPlayersAndAddsOne()
+	{
+		EnterWithBag();
+		MainFightWnd main = GameCenter.uIMng.GetGui<MainFightWnd>();
+		Assert.False(main.friendHistory.activeSelf);
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 3, history_info_list = { new history_info_list { history_sort = 0, object_name = "路人甲", time = 1000 }, new history_info_list { history_sort = 1, object_name = "仇家乙", time = 2000 } } });
+		Assert.True(main.friendHistory.activeSelf);
+		GameHarness.Click(main.friendHistory);
+		Assert.NotNull(GameCenter.uIMng.GetGui<NewFriendMainWnd>());
+		HistorySingle[] rows = GameCenter.uIMng.GetGui<HistoryItemsWnd>().historygrid.GetComponentsInChildren<HistorySingle>();
+		Assert.Equal(new[] { "[b]仇家乙", "[b]路人甲" }, rows.Select(r => r.personName.text).ToArray());
+		Assert.Equal((true, false), (rows[0].enemyObj.activeSelf, rows[1].enemyObj.activeSelf));
+		GameHarness.Click(rows[1].addBtn.gameObject);
+		Assert.Equal("路人甲", GameHarness.Sent<pt_action_string_d004>().data);
+	}
+
+	[Fact]
+	public void NewPetPreviewShowsItThenCloses()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_model_d136 { item_id = 73001 });
+		GetThingsPreview wnd = GameCenter.uIMng.GetGui<GetThingsPreview>();
+		Assert.Equal(("[b]宠物", "[b]啸月狼"), (wnd.typeLab.text, wnd.nameLab.text));
+		Assert.False(wnd.closeBtn.gameObject.activeSelf);
+		Assert.True(GameHarness.RunUntil(() => wnd.closeBtn.gameObject.activeSelf, 3f));
+		Assert.False(wnd.entourageFightBtn.gameObject.activeSelf);
+		GameHarness.Click(wnd.closeBtn.gameObject);
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<GetThingsPreview>() == null, 2f));
+	}
+
+	[Fact]
+	public void CompanionStarUpShowsResultAndClosesBackToCompanions()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> { new pt_entourage_info_d011 { eType = 1, eLev = 10, eState = 1, eStar = 2 } } });
+		GameHarness.Deliver(new pt_entourage_info_d011 { eType = 1, eLev = 10, eState = 1, eStar = 3 });
+		StarUpUI wnd = GameCenter.uIMng.GetGui<StarUpUI>();
+		Assert.Equal("2星 → 3星 ↑", wnd.starLab.text);
+		GameHarness.Click(wnd.closeBtn);
+		Assert.Null(GameCenter.uIMng.GetGui<StarUpUI>());
+		Assert.NotNull(GameCenter.uIMng.GetGui<EntourageMainWnd>());
+	}
 }

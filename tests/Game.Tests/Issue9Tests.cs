@@ -290,4 +290,87 @@ public class Issue9Tests
 		GameHarness.Deliver(new pt_entourage_info_d011 { eType = 1, eLev = 10, eGs = 800, eState = 1, property_list = { new pt_entourage_info_d011__property_list { propertyId = (int)ActorPropertyTag.HPLIMIT, propertyVal = 900 }, new pt_entourage_info_d011__property_list { propertyId = (int)ActorPropertyTag.ATK, propertyVal = 150 } } });
 		Assert.Equal("[b]900\n150\n", prop.propValueList.text);
 	}
+
+	[Fact]
+	public void EntourageSkillAndMasteryTabsShowSkillsAndSendMasteryUp()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_info_d007 { item_list = new List<item_des> { new item_des { id = 601, type = 93001, num = 3, pos = 1 }, new item_des { id = 602, type = 93002, num = 5, pos = 2 } } });
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { new task_list_info { taskid = 1, taskstep = 1, state = 1 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.ENTOURAGE, SubGUIType.ENTOURAGE_BRIEF);
+		pt_entourage_info_d011 hero = new pt_entourage_info_d011 { eType = 93001, eLev = 30, eGs = 800, eState = 1, skill_list = { new skill_list { skillId = 80001, skillLev = 2 } } };
+		foreach (ActorPropertyTag tag in new[] { ActorPropertyTag.HPLIMIT, ActorPropertyTag.ATK, ActorPropertyTag.DEF, ActorPropertyTag.CRI, ActorPropertyTag.TOUGH, ActorPropertyTag.DEFIGNORE })
+			hero.property_list.Add(new pt_entourage_info_d011__property_list { propertyId = (int)tag, propertyVal = 100 });
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = { hero } });
+		GameHarness.Deliver(new pt_entourage_mastery_grow_d199 { entourage_mastery_info = { new entourage_mastery_info { entourage_type = 93001, entourage_mastery_list = { new entourage_mastery_list { mastery_id = 1, mastery_lev = 1 } } } } });
+		NewEntourageWnd wnd = GameCenter.uIMng.GetGui<NewEntourageWnd>();
+		GameHarness.Click(wnd.toggleArray[1].gameObject);
+		EntourageSkillBtn[] skills = wnd.skillWnd.uiFather.GetComponentsInChildren<EntourageSkillBtn>();
+		Assert.Equal(new[] { "[b]烈焰斩[b]2", "[b]冰霜护盾[b]0" }, System.Array.ConvertAll(skills, x => x.skillNameLab.text + x.skillLv.text));
+		Assert.True(skills[1].skillLockObj.activeSelf && !skills[0].skillLockObj.activeSelf);
+		GameHarness.Click(wnd.toggleArray[3].gameObject);
+		EntourageMasteryWnd m = wnd.masteryWnd;
+		Assert.Equal(new[] { "1", "[b]生命上限+2%", "[b]攻击+0%", "[b][B3EE3A]5[-]/2" }, new[] { m.totalLev.text, m.prefab[0].propLab.text, m.prefab[1].propLab.text, m.reqItemOneNum.text });
+		GameHarness.Click(m.prefab[0].selfBtn);
+		Assert.Equal("[b]生命上限+4%", m.upNextValue[0].text);
+		GameHarness.AllSent();
+		GameHarness.Click(m.upBtn);
+		pt_action_two_int_d012 up = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { (ulong)EntourageActionType.CLIENT_ENTOURAGE_MASTERY_UP, 93001, 1 }, new[] { (ulong)up.action, up.data_One, up.data_Two });
+	}
+
+	[Fact]
+	public void OtherPlayerViewTabsShowMountPetSkillsEntouragesAndRelics()
+	{
+		GameHarness.EnterCity();
+		CheckMenuWnd.OpenMenuByChatWnd(2002, "路人甲", 1, Vector3.zero);
+		GameHarness.Click(GameCenter.uIMng.GetGui<CheckMenuWnd>().checkData);
+		GameHarness.Deliver(new pt_usr_info_equi_d123 { pid = 2002, name = "路人甲", prof = 1, camp = 1, fighting = 4321 });
+		GameHarness.Deliver(new pt_usr_info_mount_d176 { mount_id = 3, illusion_id = 1, illusion = { new illusion_list { illusion_id = 1 } }, equip = { new mount_equip_list { equip_id = 101 }, new mount_equip_list { equip_id = 102 } } });
+		GameHarness.Deliver(new pt_usr_info_pet_d177 { use_pet = 70301, other_pet_list = { new other_pet_list { pet_id = 70301 }, new other_pet_list { pet_id = 70302 } }, pet_property_list = { new pet_property_list { property_id = 13, property_val = 300 }, new pet_property_list { property_id = 1, property_val = 40 }, new pet_property_list { property_id = 7, property_val = 30 }, new pet_property_list { property_id = 5, property_val = 20 } } });
+		GameHarness.Deliver(new pt_usr_info_other_d17e { pid = 2002, prof = 1, atk = 50, furnace = 7, skill_list = { new other_usr_skill { skill_id = 80001, skill_lev = 3 }, new other_usr_skill { skill_id = 80002, skill_lev = 1 } },
+			lost_item_list = { new lost_item_info { lost_item_type = 1, lost_item_lev = 2, lost_item_state = 2 }, new lost_item_info { lost_item_type = 2, lost_item_lev = 1, lost_item_state = 1 } },
+			entourage_list = { new entourage_info_list { etype = 1, lev = 10, egs = 800 }, new entourage_info_list { etype = 2, lev = 5, egs = 600 } } });
+		OpcEquipWnd wnd = GameCenter.uIMng.GetGui<OpcEquipWnd>();
+		GameCenter.uIMng.SwitchToUI(GUIType.PREVIEWOTHERS, SubGUIType.PREVIEWMOUNT);
+		OpcMountSub mount = wnd.GetComponentInChildren<OpcMountSub>();
+		Assert.Contains(mount.grid.GetComponentsInChildren<MountItemSingle>(), x => x.nameLab.text.EndsWith("赤焰") && x.usingObj.activeSelf);
+		Assert.Equal(new[] { "3", "攻击", "300", "10%" }, new[] { mount.mountLev.text, mount.propName[0].text, mount.upAddProp[0].text, mount.equipProp[0].text });
+		GameCenter.uIMng.SwitchToUI(GUIType.PREVIEWOTHERS, SubGUIType.PREVIEWPET);
+		OpcPetSub pet = wnd.GetComponentInChildren<OpcPetSub>();
+		Assert.False(mount.IsOpen);
+		Assert.Contains(pet.grid.GetComponentsInChildren<PetItemSingle>(), x => x.petName.text == "火灵" && x.hasActing.activeSelf);
+		Assert.Equal("生命上限 300/3000", pet.propName[0].text + " " + pet.valueLab[0].text);
+		GameCenter.uIMng.SwitchToUI(GUIType.PREVIEWOTHERS, SubGUIType.PREVIEWSKILL);
+		OpcSkillSub skill = wnd.GetComponentInChildren<OpcSkillSub>();
+		Assert.Equal(new[] { "基础烈焰3", "基础冰霜1" }, System.Array.ConvertAll(skill.grid.GetComponentsInChildren<SkillItemSingle>(), x => x.skillName.text + x.skillLv.text));
+		Assert.Equal("7", skill.furnaceLab.text);
+		GameCenter.uIMng.SwitchToUI(GUIType.PREVIEWOTHERS, SubGUIType.PREVIEWENTOURAGE);
+		Assert.Equal(new[] { "青衣剑客10", "紫霞仙子5" }, System.Array.ConvertAll(wnd.GetComponentInChildren<OPCEntourageSub>().grid.GetComponentsInChildren<EntourageSingle>(), x => x.nameLab.text + x.levLab.text));
+		GameCenter.uIMng.SwitchToUI(GUIType.PREVIEWOTHERS, SubGUIType.PREVIEWRELIC);
+		OPCRelicSub relic = wnd.GetComponentInChildren<OPCRelicSub>();
+		Assert.Equal(new[] { "轩辕剑2True", "昊天塔1False" }, System.Array.ConvertAll(relic.grid.GetComponentsInChildren<RelicItemSingle>(), x => x.relicName.text + x.relicLv.text + x.activeObj.activeSelf));
+		Assert.Equal("[b]轩辕剑", relic.nameLab.text);
+	}
+
+	[Fact]
+	public void PetGrowthPageShowsChosenPetsGrowthAndFeedsIt()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_info_d007 { item_list = new List<item_des> { new item_des { id = 611, type = 93003, num = 4, pos = 1 }, new item_des { id = 612, type = 93005, num = 2, pos = 2 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.PET, SubGUIType.PETFOUDATION);
+		Assert.Equal(11u, GameHarness.Sent<pt_action_d002>().action);
+		GameHarness.Deliver(new pt_pet_d201 { pets = {
+			new pet_info { config_id = 70301, state = 2, fighting = 900, prop1 = 13, value1 = 300, prop2 = 1, value2 = 250, prop3 = 7, value3 = 150, prop4 = 5, value4 = 100 },
+			new pet_info { config_id = 70302, state = 0 } } });
+		PetGrowWnd grow = GameCenter.uIMng.GetGui<NPetWnd>().GetComponentInChildren<PetGrowWnd>();
+		Assert.Equal(new[] { "生命上限", "300/1000", "200/200", "4", "0", "2", "900" }, new[] { grow.PropLabel1.text, grow.PropValue1.text, grow.PropValue2.text, grow.metiresNumOne.text, grow.metiresNumTwo.text, grow.metiresNumThree.text, grow.fightShow.text });
+		Assert.False(grow.exTwo.GetComponent<BoxCollider>().enabled);
+		grow.exOne.SendMessage("OnPress", true);
+		grow.exOne.SendMessage("OnPress", false);
+		pt_action_two_int_d012 feed = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal(new ulong[] { 51, 70301, 1 }, new[] { (ulong)feed.action, feed.data_One, feed.data_Two });
+		GameHarness.Deliver(new pt_pet_d201 { pets = { new pet_info { config_id = 70301, state = 2, fighting = 950, prop1 = 13, value1 = 340, prop2 = 1, value2 = 250, prop3 = 7, value3 = 150, prop4 = 5, value4 = 100 } } });
+		Assert.Equal("340/1000 950", grow.PropValue1.text + " " + grow.fightShow.text);
+	}
 }

@@ -101,4 +101,13 @@ public class StartTests
 		Assert.Equal("0", wnd.timesLabel.text);
 		Assert.False(wnd.buyBtn.isEnabled);
 	}
+
+	[Fact]
+	public void EnteringTheCityShowsItsNameAndZoneThenHidesTheTip()
+	{
+		GameHarness.EnterCity();
+		SceneTipWnd tip = GameCenter.uIMng.GetGui<SceneTipWnd>();
+		Assert.Equal(("[b]王城", "[b]安全区"), (tip.senceName.text, tip.senceType.text));
+		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<SceneTipWnd>() == null, 5f));
+	}
 }
