@@ -27,14 +27,6 @@ public class PlayGameStage : GameStage
 		}
 		GameCenter.uIMng.SwitchToUI();
 		GameCenter.uIMng.GenGUI(GUIType.CHARACTER, true);
-		// 主角头像栏带低血量警示（城外血量不到三成时显示）
-		CharacterWnd hud = GameCenter.uIMng.GetGui<CharacterWnd>();
-		if (hud != null && hud.GetComponentInChildren<HpWarning>(true) == null)
-		{
-			GameObject warning = Instantiate(exResources.GetPrefab(typeof(HpWarning))) as GameObject;
-			warning.name = "HpWarning";
-			warning.transform.parent = hud.transform;
-		}
 		GameCenter.uIMng.GenGUI(GUIType.MAINFIGHT, true);
 		// 进场景时弹出场景名与区域类型（安全区、野外……），几秒后收起
 		GameCenter.uIMng.ReleaseGUI(GUIType.SCENETIP);
@@ -46,20 +38,25 @@ public class PlayGameStage : GameStage
 		GameCenter.uIMng.GenGUI(GUIType.TASK, true);
 		GameCenter.uIMng.GenGUI(GUIType.LITTLEMAP, true);
 		// 国战场景与国王广场场景各有一条战况顶栏，主城有挂机栏，离开即关
-		if (sceneType == SceneType.COUNTRYWARFIELD) GameCenter.uIMng.GenGUI(GUIType.COUNTRYTOP, true);
-		else GameCenter.uIMng.ReleaseGUI(GUIType.COUNTRYTOP);
-		if (GameCenter.kingSquareMng.kingSquareInfoList.Exists(x => x.SceneId == sceneID)) GameCenter.uIMng.GenGUI(GUIType.KINGSCORETOP, true);
-		else GameCenter.uIMng.ReleaseGUI(GUIType.KINGSCORETOP);
-		if (sceneType == SceneType.CITY) GameCenter.uIMng.GenGUI(GUIType.CITYEXP, true);
-		else GameCenter.uIMng.ReleaseGUI(GUIType.CITYEXP);
+		ShowInScene(GUIType.COUNTRYTOP, sceneType == SceneType.COUNTRYWARFIELD);
+		ShowInScene(GUIType.KINGSCORETOP, GameCenter.kingSquareMng.kingSquareInfoList.Exists(x => x.SceneId == sceneID));
+		ShowInScene(GUIType.CITYEXP, sceneType == SceneType.CITY);
 		// 战场里显示战况（非互斥界面，离开战场时关掉）
-		if (sceneType == SceneType.BATTLEFIELD) GameCenter.uIMng.GenGUI(GUIType.BATTLEFIGHTINFO, true);
-		else GameCenter.uIMng.ReleaseGUI(GUIType.BATTLEFIGHTINFO);
+		ShowInScene(GUIType.BATTLEFIGHTINFO, sceneType == SceneType.BATTLEFIELD);
 		GameCenter.searchTreasureMng.GetChestEvent += SearchTreasureReward;
 		if (PathFindUtility.RestPathCount > 0)
 		{
 			player.GoTrace();
 		}
+	}
+
+	/// <summary>
+	/// 只属于某类场景的界面：本场景需要就打开，否则关掉
+	/// </summary>
+	static void ShowInScene(GUIType _type, bool _here)
+	{
+		if (_here) GameCenter.uIMng.GenGUI(_type, true);
+		else GameCenter.uIMng.ReleaseGUI(_type);
 	}
 
 	void CloseSceneTip()

@@ -43,12 +43,13 @@ public static class exResources
 		{ "FortGameplay/Single_fhire", "CountryEnItem" }, { "FortGameplay/Single_frecord", "CountryRecordItem" }, { "FortGameplay/Single_fbonus", "CountryWelfareItem" },
 	};
 	/// <summary>
-	/// 预制体里嵌套的公共部件（界面类名 → 部件类，各为以类名命名的子对象，随界面打开关闭）：全屏背景（关闭回到 InventoryUtility 记下的界面）与货币体力栏
+	/// 预制体里嵌套的公共部件（界面类名 → 部件类，各为以类名命名的子对象，界面类的部件随界面打开关闭）：全屏背景（关闭回到 InventoryUtility 记下的界面）、货币体力栏、头像栏的低血量警示
 	/// </summary>
 	static readonly Dictionary<string, Type[]> nestedParts = new Dictionary<string, Type[]>()
 	{
 		{ "VipRechargeMainWnd", new Type[] { typeof(BackgruandWnd), typeof(CommonWnd) } },
 		{ "DungeonWnd", new Type[] { typeof(BackgruandWnd), typeof(CommonWnd) } },
+		{ "CharacterWnd", new Type[] { typeof(HpWarning) } },
 	};
 	/// <summary>
 	/// 数组与列表字段生成的元素个数（类名.字段名），未列出的按 defaultArrayCount
@@ -339,16 +340,12 @@ public static class exResources
 			GameObject go = new GameObject(m.Name);
 			go.transform.parent = _comp.transform;
 			go.AddComponent<BoxCollider>();
-			UIButton button = go.AddComponent<UIButton>();
 			if (withObject)
 			{
-				ClickRelay relay = go.AddComponent<ClickRelay>();
-				relay.target = (MonoBehaviour)_comp;
-				relay.method = m.Name;
-				EventDelegate.Add(button.onClick, new EventDelegate(relay.Relay));
+				AddRelay(go, (MonoBehaviour)_comp, m.Name);
 				continue;
 			}
-			EventDelegate.Add(button.onClick, new EventDelegate((EventDelegate.Callback)Delegate.CreateDelegate(typeof(EventDelegate.Callback), _comp, m)));
+			EventDelegate.Add(go.AddComponent<UIButton>().onClick, new EventDelegate((EventDelegate.Callback)Delegate.CreateDelegate(typeof(EventDelegate.Callback), _comp, m)));
 		}
 	}
 
@@ -359,12 +356,19 @@ public static class exResources
 		{
 			if (!pair.Key.StartsWith(cls)) continue;
 			object field = _comp.GetType().GetField(pair.Key.Substring(cls.Length)).GetValue(_comp);
-			GameObject go = field as GameObject ?? ((Component)field).gameObject;
-			ClickRelay relay = go.AddComponent<ClickRelay>();
-			relay.target = (MonoBehaviour)_comp;
-			relay.method = pair.Value;
-			EventDelegate.Add((go.GetComponent<UIButton>() ?? go.AddComponent<UIButton>()).onClick, new EventDelegate(relay.Relay));
+			AddRelay(field as GameObject ?? ((Component)field).gameObject, (MonoBehaviour)_comp, pair.Value);
 		}
+	}
+
+	/// <summary>
+	/// 按钮对象（没有 UIButton 的补上）点击时调用 _target 的 _method
+	/// </summary>
+	static void AddRelay(GameObject _go, MonoBehaviour _target, string _method)
+	{
+		ClickRelay relay = _go.AddComponent<ClickRelay>();
+		relay.target = _target;
+		relay.method = _method;
+		EventDelegate.Add((_go.GetComponent<UIButton>() ?? _go.AddComponent<UIButton>()).onClick, new EventDelegate(relay.Relay));
 	}
 
 	static int Count(Component _comp, FieldInfo _field)
