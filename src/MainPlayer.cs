@@ -58,9 +58,7 @@ public class MainPlayer : PlayerBase
 			curTarget = value;
 			if (OnTargetChange != null) OnTargetChange();
 			// 选中目标时显示目标头像（界面自己随目标刷新，目标清空时自己关闭）
-			if (value == null || GameCenter.uIMng == null) return;
-			MonsterHeadWnd head = GameCenter.uIMng.GetGui<MonsterHeadWnd>();
-			if (head == null || !head.IsOpen) GameCenter.uIMng.GenGUI(GUIType.MONSTERHEAD);
+			if (value != null && GameCenter.uIMng != null) GameCenter.uIMng.GenGUI(GUIType.MONSTERHEAD);
 		}
 	}
 
