@@ -38,6 +38,12 @@ public class CommonHeroEquipMng
 		get { return Mathf.Max(0, activitiesTimes - (int)(Time.realtimeSinceStartup - activitiesTimesAt)); }
 	}
 
+	/// <summary>收到的口令红包（服务端下发的顺序）</summary>
+	public List<PasswordRedBagInfo> PasswordRedList
+	{
+		get { return passwordRedList; }
+	}
+
 	/// <summary>有可以抢的口令红包</summary>
 	public bool HasNewPasswordRedBag
 	{

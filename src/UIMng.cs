@@ -76,6 +76,7 @@ public class UIMng
 		{ GUIType.JACKETPOTMALL, "JacketPotMallWnd" }, { GUIType.LIMITGIFT, "LimitGiftWnd" },
 		{ GUIType.ENTOURAGEFIGHT, "EntourageFightWnd" },
 		{ GUIType.MAILBOX, "MailBoxWnd" },
+		{ GUIType.POWERSAVING, "PowerSavingWnd" }, { GUIType.PASSWORDRED, "PasswordRedBagWnd" }, { GUIType.GUILDEINVITED, "GuildeInvitedWnd" }, { GUIType.GROWBOOK, "GrowBookWnd" },
 	};
 	/// <summary>
 	/// SubGUIType → 子界面类名

@@ -125,6 +125,7 @@ public static class exResources
 		"SevenTargetSubWnd.days",
 		"CommonRewardWnd.toggles",
 		"ChatWnd.channels",
+		"GrowBookWnd.toggles",
 	};
 	/// <summary>
 	/// 输入框的文字标签（"类名.字段名" → 预制体里的默认文字）：标签对象挂 UIInput，键入的内容即标签文字
@@ -155,6 +156,7 @@ public static class exResources
 		"CampNewBaseWnd.militaryObj", "CampMilitaryView.militaryItem", "TreatmentItem.CoolingMask", "TreatmentItem.TimeLable",
 		"EquipmentTooltipWnd.obtainBox", "ObtainTipBox.obtainSingle",
 		"MainFightWnd.friendHistory",
+		"PasswordRedBagWnd.item", "GuildeInvitedWnd.item", "GrowBookWnd.bookItem", "GrowBookWnd.activityItem",
 	};
 	/// <summary>
 	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页
