@@ -80,7 +80,7 @@ public class Issue19WindowTests
 	{
 		GrowBookWnd book = OpenGrowBook();
 		GameHarness.AllSent();
-		book.toggles[1].value = true;
+		GameHarness.Click(book.toggles[1].gameObject);
 		Assert.Equal(1046, (int)GameHarness.Sent<pt_action_d002>().action);
 		GameHarness.Deliver(new pt_activity_info_d106 { activity_val = 30, activity_info = { new pt_activity_info_d106__activity_info { activity_id = 1, activity_time = 2 } } });
 		ActivityEveryDaysSingleUI[] rows = book.grids[1].GetComponentsInChildren<ActivityEveryDaysSingleUI>();
@@ -100,7 +100,13 @@ public class Issue19WindowTests
 	static GrowBookWnd OpenGrowBook()
 	{
 		GameHarness.EnterCity();
-		GameCenter.uIMng.SwitchToUI(GUIType.GROWCANONGUIDE, GUIType.NONE);
+		// One who has charged gets the growth guide on reviving in the field
+		GameHarness.Deliver(new pt_first_recharge_d14b { recharge_time = 1 });
+		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.CurHP, data = 0 } } });
+		GameHarness.Frames(2);
+		GameHarness.Click(GameCenter.uIMng.GetGui<RebornWnd>().rebornCurMap.gameObject);
+		GameHarness.Deliver(new pt_reborn_succ_d60f { reborn_type = 2 });
+		GameHarness.AllSent();
 		GameHarness.Click(GameCenter.uIMng.GetGui<GrowCanonWnd>().growBtn.gameObject);
 		Assert.Null(GameCenter.uIMng.GetGui<GrowCanonWnd>());
 		return GameCenter.uIMng.GetGui<GrowBookWnd>();
