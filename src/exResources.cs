@@ -77,6 +77,7 @@ public static class exResources
 		{ "BoxingClubWnd.resetBtn", new Type[] { typeof(UIButton) } }, { "BoxingClubWnd.sweepBtn", new Type[] { typeof(UIButton) } },
 		{ "BoxingClubWnd.levelObjs", new Type[] { typeof(BoxingClubLevel) } }, { "BattleItemUI.grayFatherObj", new Type[] { typeof(SetGray) } },
 		{ "BuffGroup.parentGird", new Type[] { typeof(UIGrid) } },
+		{ "ChapterDungenWnd.rewardGo", new Type[] { typeof(DungenRewardItem) } },
 		{ "TitleSingle", new Type[] { typeof(UIToggle) } },
 		{ "RuneUI", new Type[] { typeof(UIToggle), typeof(BoxCollider) } },
 		{ "CreateCharWnd.createManBtn", new Type[] { typeof(UIToggle) } },
@@ -193,6 +194,7 @@ public static class exResources
 		{ "MainFightWnd.dart", "Dart" },
 		{ "CommonWnd.GoldCount", "OpenDimaondBuyGoldWnd" },
 		{ "CampNewBaseWnd.militaryNameLab", "CheckMilitary" }, { "CampMilitaryView.closeBtn", "CloseThisObj" },
+		{ "CountryBaseWnd.welfareBtn", "CheckWelfare" }, { "CountryBaseWnd.goToSceneBtn", "WalkToScene" },
 	};
 	const int defaultArrayCount = 4;
 	const int maxDepth = 2;

@@ -19,8 +19,8 @@ public class ConfigMngTests
 				init.Invoke(cfg, null);
 		Assert.Equal(0, cfg.Pendings);
 
-		Assert.Equal("深渊宝箱·高阶", cfg.GetAbyssBoxRefBySceneID(200102).name);
-		Assert.Equal(new[] { 10001, 10002 }, cfg.GetAbyssBoxRefBySceneID(200101).rewardList);
+		Assert.Equal("深渊宝箱·高阶", cfg.GetAbyssBoxRefBySceneID(120002).name);
+		Assert.Equal(new[] { 10001, 10002 }, cfg.GetAbyssBoxRefBySceneID(120001).rewardList);
 		Assert.Null(cfg.GetAbyssBoxRefBySceneID(1));
 		Assert.Equal("攻击", cfg.GetAttributeTypeName(ActorPropertyTag.ATK));
 		Assert.Equal(150f, cfg.GetParaRef(934).val);

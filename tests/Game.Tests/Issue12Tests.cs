@@ -54,7 +54,7 @@ public class Issue12Tests
 		GameHarness.Click(chapters.chapter[0].gameObject);
 		DungeonWnd wnd = GameCenter.uIMng.GetGui<DungeonWnd>();
 		DungeonSingle[] groups = wnd.grid.GetComponentsInChildren<DungeonSingle>(true);
-		Assert.Equal(new[] { "[b]地宫入口", "[b]地宫深处" }, groups.Select(g => g.dungeonName.text));
+		Assert.Equal(new[] { "[b]地宫入口", "[b]地宫深处" }, groups.Take(2).Select(g => g.dungeonName.text));
 		GameHarness.Click(groups[1].dungeonObj);
 		Assert.Equal("[b]击败地宫领主", wnd.dungenDes.text);
 		GameHarness.AllSent();

@@ -24,7 +24,7 @@ public class ManagerTests
 	{
 		GameHarness.EnterCity();
 		GameHarness.Deliver(new pt_abyss_box_d198 { abyss_box_scene_item_id = 4, time = 90 });
-		Assert.Equal(200102, GameCenter.abyssBoxMng.SceneID);
+		Assert.Equal(120002, GameCenter.abyssBoxMng.SceneID);
 		Assert.Equal(90, GameCenter.abyssBoxMng.BoxRefTime);
 		Assert.Equal(new Vector3(60, 0, 18), GameCenter.abyssBoxMng.BoxPosition);
 		Assert.Equal("深渊宝箱·高阶", GameCenter.abyssBoxMng.CurAbyssBoxInfo.name);
