@@ -117,4 +117,82 @@ public class Issue20BTests
 		GameHarness.Frames(3);
 		Assert.Equal(1, GameHarness.Sent<pt_scene_fly_by_fly_point_c004>().fly_point_id);
 	}
+
+	[Fact]
+	public void WildBossGoButtonFliesTowardsTheBossScene()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.WILDBOSS);
+		GameHarness.Deliver(new pt_wild_boss_info_d608 { bosses = { new boss_ex_info { boss_id = 120001, stat = 1 }, new boss_ex_info { boss_id = 120002, stat = 1 } } });
+		GameHarness.AllSent();
+		GameHarness.Click(GameCenter.uIMng.GetGui<WildBossWnd>().goBtn.gameObject);
+		GameHarness.Frames(3);
+		Assert.Equal(2, GameHarness.Sent<pt_scene_fly_by_fly_point_c004>().fly_point_id);
+	}
+
+	[Fact]
+	public void PatrolWithTheCityNpcIsReachedFromThePlain()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 2 });
+		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 1002, x = 10, z = 10 });
+		GameCenter.uIMng.SwitchToUI(GUIType.COUNTRYFIGHTWND, SubGUIType.COUNTRYFIGHTBASE);
+		GameHarness.Deliver(new pt_national_war_data_d237 { stat = 3, time = 3600 });
+		CountryBaseWnd wnd = GameCenter.uIMng.GetGui<CountryFightMainWnd>().GetComponentInChildren<CountryBaseWnd>();
+		GameHarness.Click(wnd.welfareBtn.gameObject);
+		GameHarness.AllSent();
+		GameHarness.Click(wnd.uiFather.GetComponentsInChildren<CountryWelfareItem>()[2].gameObject);
+		GameHarness.Frames(3);
+		Assert.Equal(3, GameHarness.Sent<pt_scene_fly_by_fly_point_c004>().fly_point_id);
+	}
+
+	[Fact]
+	public void RelicUpgradeShowsTheSkillOfItsLevel()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_lost_list_d610 { losts = { new lost_list { lost_id = 1, can_get = 1, lev = 6, debris_num = 30 }, new lost_list { lost_id = 2 }, new lost_list { lost_id = 3 }, new lost_list { lost_id = 4 } } });
+		GameCenter.uIMng.SwitchToUI(GUIType.ANCIENTRELIC);
+		GameHarness.Click(GameCenter.uIMng.GetGui<NRelicWnd>().relics[0].gameObject);
+		Assert.Equal("[b]轩辕剑之魂：攻击提高6%", GameCenter.uIMng.GetGui<NRelicUpWnd>().relicSkill.text);
+	}
+
+	[Fact]
+	public void MilitarySkillPanelShowsTheUpgradeCost()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_join_camp_d21c { campid = 3 });
+		GameHarness.Deliver(new pt_military_skill_d410 { military_skill_list = { new military_skill_info { military_skill_id = 123001, military_skill_lev = 1 } }, use_skill_id = 123001 });
+		GameCenter.uIMng.SwitchToUI(GUIType.MILITARY);
+		MilitaryBaseWnd wnd = GameCenter.uIMng.GetGui<MilitaryMainWnd>().GetComponentInChildren<MilitaryBaseWnd>();
+		GameHarness.Click(wnd.addLevBtn[0].gameObject);
+		Assert.Equal(new[] { "0/5", "1000" }, new[] { wnd.consumeLabel.text, wnd.goldLabel.text });
+		Assert.True(wnd.addlevBtnTrue.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void SignInMilestonesMarkTheClaimedOnes()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_return_sign_d105 { sign_list = { 1, 1, 1, 1, 1, 1, 1 }, sign_rewards_list = { 5 } });
+		Assert.True(GameCenter.dailyActivityMng.checkStageRewardInfoDic[1].IsGotReward);
+		Assert.False(GameCenter.dailyActivityMng.checkStageRewardInfoDic[2].IsGotReward);
+	}
+
+	[Fact]
+	public void MailRowShowsTheIconOfItsKind()
+	{
+		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.MAILBOX);
+		GameHarness.Deliver(new pt_mail_list_d1a3 { mail_info = { new mail_info { id = 1, title = "系统补偿", icon = 2 } } });
+		Assert.Equal("mail_reward", GameCenter.uIMng.GetGui<MailBoxWnd>().grid.GetComponentInChildren<MailItem>().sprite.spriteName);
+	}
+
+	[Fact]
+	public void FinishedEscortOffersAnotherRun()
+	{
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { new task_list_info { taskid = 111001, taskstep = 1, state = 1 } } });
+		GameHarness.Deliver(new pt_update_task_d014 { tasks = { new task_list_info { taskid = 111001, taskstep = 1, state = 3 } } });
+		Assert.StartsWith("今日还可搬沙2", GameCenter.messageMng.history.Last());
+	}
 }
