@@ -9,10 +9,11 @@ using Xunit;
 /// </summary>
 public class Issue20ATests
 {
-	/// <summary>In the city, in a guild, holding the given post.</summary>
+	/// <summary>In the city (the main task's list opens the functions of the level), in a guild, holding the given post.</summary>
 	static void JoinGuildAs(int _post)
 	{
 		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { new task_list_info { taskid = 1, taskstep = 1, state = 1 } } });
 		GameHarness.Deliver(new pt_guild_commonality_d114 { guild_id = 77, guild_name = "青龙会", president_name = "会长甲", lev = 1, member_amount = 1 });
 		GameHarness.Deliver(new pt_guild_member_info_d112 { guild_member_list = { new guild_member_list { member_id = 1001, member_name = "测试者", member_post = _post, memberlevel = 30 } } });
 	}
@@ -35,13 +36,14 @@ public class Issue20ATests
 	}
 
 	[Fact]
-	public void GuildFunctionPageOpensTheGuildStore()
+	public void GuildFunctionPageOffersHeroRentAndOpensTheGuildStore()
 	{
 		JoinGuildAs(1);
 		GameCenter.uIMng.SwitchToUI(GUIType.GUILDMAIN, SubGUIType.GUILDEDAILY);
 		GuildNewFunctionUI[] cards = GameCenter.uIMng.GetGui<GuildMainWnd>().GetComponentInChildren<GuildNewFunctionWnd>().grid.GetComponentsInChildren<GuildNewFunctionUI>();
 		Assert.Equal(new[] { "公会工资", "公会副本", "英雄租借", "公会红包", "公会商店", "公会任务" }, cards.Select(c => c.functionName.text));
-		GameHarness.Click(cards.First(c => c.functionName.text == "公会商店").openBtn);
+		Assert.True(cards[2].openBtn.activeSelf);
+		GameHarness.Click(cards[4].openBtn);
 		Assert.NotNull(GameCenter.uIMng.GetGui<GuildMallWnd>());
 	}
 
@@ -49,7 +51,6 @@ public class Issue20ATests
 	public void HudShowsGuildApplicantsAndGuildTaskToAnOfficer()
 	{
 		JoinGuildAs(2);
-		GameHarness.Deliver(new pt_task_list_d013 { tasks = { new task_list_info { taskid = 1, taskstep = 1, state = 1 } } });
 		MainFightWnd hud = GameCenter.uIMng.GetGui<MainFightWnd>();
 		Assert.False(hud.guildApplyBtn.gameObject.activeSelf);
 		GameHarness.Deliver(new pt_guild_member_verify_d141());

@@ -377,7 +377,8 @@ public class Issue7Tests
 	public void CompanionStarUpShowsResultAndClosesBackToCompanions()
 	{
 		GameHarness.EnterCity();
-		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> { new pt_entourage_info_d011 { eType = 1, eLev = 10, eState = 1, eStar = 2 } } });
+		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> { new pt_entourage_info_d011 { eType = 1, eLev = 10, eState = 1, eStar = 2,
+			property_list = new[] { 13, 1, 7, 5, 23, 8 }.Select(t => new pt_entourage_info_d011__property_list { propertyId = t, propertyVal = 10 }).ToList() } } });
 		GameHarness.Deliver(new pt_entourage_info_d011 { eType = 1, eLev = 10, eState = 1, eStar = 3 });
 		StarUpUI wnd = GameCenter.uIMng.GetGui<StarUpUI>();
 		Assert.Equal("2星 → 3星 ↑", wnd.starLab.text);
