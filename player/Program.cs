@@ -1,6 +1,7 @@
 // The start: does Unity's part. Sets the data path and the host map, creates the "GameCenter"
 // object and runs the frame loop. Stands in for the screen and touch input with commands read
-// from standard input: show, click <path>, type <path> <text>, wait <seconds>, quit.
+// from standard input: show, click <path>, type <path> <text>, wait <seconds>, quit, and
+// open <GUIType> [<SubGUIType>], which stands in for the function menu the first commit lacks.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -56,7 +57,20 @@ static class Program
 				break;
 			case "click":
 				GameObject target = Find(p.Length > 1 ? p[1] : "");
-				if (target != null) target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				if (target == null) break;
+				// A tap as NGUI sends it: press, release, then click
+				target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+				target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+				target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				break;
+			case "open":
+				SubGUIType sub = SubGUIType.NONE;
+				if (p.Length > 1 && Named(p[1], out GUIType type) && (p.Length < 3 || Named(p[2], out sub)))
+				{
+					// As in a button's handler, an exception is logged and the game goes on
+					try { GameCenter.uIMng.SwitchToUI(type, sub); } catch (Exception e) { Debug.LogException(e); }
+				}
+				else Console.WriteLine("usage: open <GUIType> [<SubGUIType>]");
 				break;
 			case "type":
 				GameObject field = Find(p.Length > 1 ? p[1] : "");
@@ -64,9 +78,15 @@ static class Program
 				if (uiInput != null) uiInput.value = p.Length > 2 ? p[2] : string.Empty;
 				else Console.WriteLine("no input at " + (p.Length > 1 ? p[1] : ""));
 				break;
-			default: Console.WriteLine("commands: show, click <path>, type <path> <text>, wait <seconds>, quit"); break;
+			default: Console.WriteLine("commands: show, click <path>, type <path> <text>, open <GUIType> [<SubGUIType>], wait <seconds>, quit"); break;
 		}
 		return true;
+	}
+
+	/// <summary>An enum value by its name (any case); numbers are not names.</summary>
+	static bool Named<T>(string name, out T value) where T : struct, Enum
+	{
+		return Enum.TryParse(name, true, out value) && value.ToString().Equals(name, StringComparison.OrdinalIgnoreCase);
 	}
 
 	static void Show(Transform t, string path)

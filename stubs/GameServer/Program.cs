@@ -1,9 +1,10 @@
 // Stand-in for the game's servers (loopback only): the account web service the login screen calls
 // over HTTP (notice, white list, server list) and the game server, a TCP listener speaking the
 // project's own packet codec. It answers the login sequence (login, character list, create
-// character, queue, user info, enter scene), prints every packet a client sends, and sends any
+// character, queue, user info, enter scene, the role's task list), prints every packet a client sends, and sends any
 // packet typed on standard input as JSON: {"id":53656,"abyss_box_scene_item_id":3,"time":60}
-// (or "name":"pt_abyss_box_d198" instead of "id"; with "name", an "id" key is a field of the packet). No game rules beyond that.
+// (or "name":"pt_abyss_box_d198" instead of "id"; with "name", an "id" key is a field of the packet). No game rules beyond that:
+// a purchase (action 1421) is printed and not answered.
 // Usage: dotnet run --project stubs/GameServer [webPort] [gamePort]
 using System;
 using System.Collections.Generic;
@@ -267,7 +268,8 @@ public static class StandInServer
 					Send(result);
 					break;
 				case pt_req_create_usr_b002 create:
-					if (string.IsNullOrEmpty(create.name) || NameTaken(create.name)) { Send(new pt_create_usr_result_b103 { result = 11 }); break; }
+					if (string.IsNullOrEmpty(create.name)) { Send(new pt_create_usr_result_b103 { result = 11 }); break; }
+					if (NameTaken(create.name)) { Send(new pt_create_usr_result_b103 { result = NameInUse }); break; }
 					var role = new create_usr_info { id = nextUid++, name = create.name, prof = create.prof, level = 1, camp = create.camp, create_time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 					lock (accounts) Roles.Add(role);
 					Send(new pt_create_usr_result_b103 { uid = role.id });
@@ -282,15 +284,46 @@ public static class StandInServer
 					Send(new pt_queue_info_b105 { index = 0 });
 					break;
 				case pt_action_string_d004 act when act.action == 1150:
-					if (NameTaken(act.data) || roleId == 0) { Send(new pt_change_name_result_d1a5 { result = 477 }); break; }
+					if (NameTaken(act.data) || roleId == 0) { Send(new pt_change_name_result_d1a5 { result = NameInUse }); break; }
 					lock (accounts) Roles.Find(r => r.id == roleId).name = act.data;
 					Send(new pt_change_name_result_d1a5 { name = act.data });
 					break;
 				case pt_usr_enter_scene_b003 _:
 					Send(new pt_req_load_scene_b104 { scene = CityScene, x = 10, y = 0, z = 10 });
 					break;
+				case pt_req_task_list_d01c _:
+					var tasks = new pt_task_list_d013();
+					if (roleId != 0) tasks.tasks.Add(FirstMainTask());
+					Send(tasks);
+					break;
 			}
 		}
+	}
+
+	/// <summary>The result the client shows as 该名字已被使用.</summary>
+	const int NameInUse = 477;
+
+	/// <summary>
+	/// A role's tasks: nothing here advances a task, so every role holds what a new role holds, the
+	/// first main-line task (sort 1) of the client's TaskConfig at its first step, taken.
+	/// </summary>
+	static task_list_info FirstMainTask()
+	{
+		string path = Path.Combine(DataDir(), "Config", "TaskConfig.unity3d");
+		foreach (JsonData row in JsonMapper.ToObject(File.ReadAllText(path))["infoList"])
+		{
+			JsonData step = row["stepList"][0];
+			if ((int)step["sort"] == (int)TaskType.Main)
+				return new task_list_info { taskid = (uint)(int)row["task"], taskstep = (uint)(int)step["step"], state = (int)TaskStateType.Process };
+		}
+		throw new InvalidDataException("no main task in " + path);
+	}
+
+	static string DataDir()
+	{
+		for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+			if (File.Exists(Path.Combine(dir.FullName, "Game.sln"))) return Path.Combine(dir.FullName, "data");
+		return Path.Combine(Directory.GetCurrentDirectory(), "data");
 	}
 
 	/// <summary>Whether any account already has a character of that name.</summary>

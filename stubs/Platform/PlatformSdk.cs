@@ -1,5 +1,7 @@
 // Stand-in for the platform SDKs (sign-in, sharing, role reporting, voice): not rebuilt. Sign-in
-// answers with the local user's name; nothing leaves this machine. Payment answers unpaid.
+// answers with the local user's name; nothing leaves this machine. No payment call stands here,
+// because no code pays through the platform: a purchase (recharge row, limited gift, week or month
+// card) sends action 1421 to the game server, and the stand-in server prints it and answers nothing.
 using System;
 using UnityEngine;
 

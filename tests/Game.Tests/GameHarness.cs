@@ -65,8 +65,11 @@ static class GameHarness
 		return _done();
 	}
 
+	/// <summary>A tap as NGUI sends it: press, release, then click.</summary>
 	public static void Click(GameObject _go)
 	{
+		_go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		_go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		_go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
