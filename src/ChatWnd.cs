@@ -82,28 +82,27 @@ public class ChatWnd : GUIBase
 
 	void RefreshLately()
 	{
-		List<MyFriendsInfo> contacts = new List<MyFriendsInfo>();
+		List<FriendsData> contacts = new List<FriendsData>();
 		if (GameCenter.chatMng.CurChatType == ChatInfo.Type.Private)
 			foreach (string name in GameCenter.chatMng.recentPrivateNames)
 			{
-				MyFriendsInfo info = GameCenter.myFriendMng.myFriendsList.Find(f => f.FriendsName == name);
+				FriendsData info = GameCenter.newMyFriendMng.myFriendsList.Find(f => f.friendsName == name);
 				if (info != null) contacts.Add(info);
 			}
 		for (int i = 0; i < Mathf.Max(contacts.Count, latelyRows.Count); i++)
 		{
-			if (i >= latelyRows.Count) latelyRows.Add(MyFriendsLately.CreateNewRecently(contacts[i], latelyGrid.transform, OnClickLately));
+			if (i >= latelyRows.Count) latelyRows.Add(MyFriendsLately.CreateNewRecently(null, latelyGrid.transform, OnClickLately));
 			latelyRows[i].gameObject.SetActive(i < contacts.Count);
 			if (i >= contacts.Count) continue;
-			// 行用好友条的预制体，名字等由其 MyFriendItem 填
+			// 行用好友条的预制体，名字和点击所带的好友由其 MyFriendItem 填
 			latelyRows[i].GetComponent<MyFriendItem>().FriendsSetData(contacts[i], OnClickLately);
-			latelyRows[i].RecentlySetData(contacts[i], OnClickLately);
 		}
 		latelyGrid.repositionNow = true;
 	}
 
 	void OnClickLately(GameObject _go)
 	{
-		MyFriendsInfo info = UIEventListener.Get(_go).parameter as MyFriendsInfo;
-		if (info != null) GameCenter.chatMng.SelectChatTypeByAnotherFun(ChatInfo.Type.Private, info.FriendsName);
+		FriendsData info = UIEventListener.Get(_go).parameter as FriendsData;
+		if (info != null) GameCenter.chatMng.SelectChatTypeByAnotherFun(ChatInfo.Type.Private, info.friendsName);
 	}
 }

@@ -91,7 +91,8 @@ public class CountryTopWnd : GUIBase
 
     private void Refresh()
     {
-        tripeBuffNum.text = "[b]" + myCampInfo.UnionBuffNum;
+        tripeBuffNum.text = "[b]" + myCampInfo.TripeBuffNum;
+        unionBuffNum.text = "[b]" + myCampInfo.UnionBuffNum;
         sliderNum.text = "[b]" + myCampInfo.CurHpPercent + "%";
         // CurHpPercent is on a 0 to 100 scale, and the slider takes 0 to 1. For example, 45
         // becomes 0.45.

@@ -85,12 +85,13 @@ public class EquipmentTooltipWnd : GUIBase
 		{
 			case ItemActionType.USE: return "使用";
 			case ItemActionType.SELL: return "出售";
+			case ItemActionType.TAKEOFF: return "卸下";
 		}
 		return string.Empty;
 	}
 
 	/// <summary>
-	/// 执行按钮的操作并关闭提示：使用（装备为穿戴）或出售整叠
+	/// 执行按钮的操作并关闭提示：使用（装备为穿戴）、出售整叠或卸下装备
 	/// </summary>
 	protected void DoAction(ItemActionType _action)
 	{
@@ -99,6 +100,7 @@ public class EquipmentTooltipWnd : GUIBase
 		{
 			case ItemActionType.USE: InventoryUtility.TryToUse(curInfo); break;
 			case ItemActionType.SELL: GameCenter.inventoryMng.C2S_SellItem(curInfo); break;
+			case ItemActionType.TAKEOFF: GameCenter.inventoryMng.C2S_TakeOff(curInfo.InstanceID); break;
 			default: return;
 		}
 		ToolTipMng.CloseAllTooltip();

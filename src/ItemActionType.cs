@@ -8,4 +8,6 @@ public enum ItemActionType
 	USE,
 	/// <summary>出售</summary>
 	SELL,
+	/// <summary>卸下（身上的装备）</summary>
+	TAKEOFF,
 }

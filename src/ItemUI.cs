@@ -158,7 +158,9 @@ public class ItemUI : MonoBehaviour
 		if (OnSelectEvent != null) OnSelectEvent(this);
 		if (ShowTooltip && eqInfo != null)
 		{
-			ToolTipMng.ShowEquipmentTooltip(eqInfo, ItemActionType.None, ItemActionType.None, ItemActionType.None, gameObject);
+			// 身上穿着的装备可卸下
+			ItemActionType left = GameCenter.inventoryMng.EquipDictionary.ContainsValue(eqInfo) ? ItemActionType.TAKEOFF : ItemActionType.None;
+			ToolTipMng.ShowEquipmentTooltip(eqInfo, left, ItemActionType.None, ItemActionType.None, gameObject);
 		}
 	}
 }

@@ -22,12 +22,25 @@ public class LittleMapWnd : GUIBase
 	protected override void OnOpen()
 	{
 		base.OnOpen();
+		ShowSceneName(true);
+		RefreshPoints();
+	}
+
+	protected override void HandEvent(bool _bind)
+	{
+		base.HandEvent(_bind);
+		if (_bind) GameCenter.sceneMng.SceneStateChange += ShowSceneName;
+		else GameCenter.sceneMng.SceneStateChange -= ShowSceneName;
+	}
+
+	/// <summary>打开时与换场景后显示当前场景名</summary>
+	void ShowSceneName(bool _enter)
+	{
 		if (sceneName != null && GameCenter.curGameStage != null)
 		{
 			SceneRef sceneRef = ConfigMng.Instance.GetSceneRef(GameCenter.curGameStage.SceneID);
 			sceneName.text = sceneRef == null ? string.Empty : sceneRef.name;
 		}
-		RefreshPoints();
 	}
 
 	void Update()

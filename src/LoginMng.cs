@@ -50,7 +50,7 @@ public class LoginMng
 	/// <summary>
 	/// 新角色默认阵营
 	/// </summary>
-	public int DefaultCamp = 1;
+	public int DefaultCamp = 2;
 	public Dictionary<int, PlayerBaseInfo> createPlayerInfoDic = new Dictionary<int, PlayerBaseInfo>();
 	/// <summary>
 	/// 账号下的角色

@@ -4,11 +4,12 @@ using st.net.NetBase;
 
 /// <summary>
 /// 邮箱：服务器下发全部邮件（pt_mail_list_d1a3），领取附件成功时下发邮件号（pt_mail_attachment_got_d1a4）；
-/// 选中一封未读邮件时告诉服务器已读。
+/// 选中一封未读邮件时告诉服务器已读；领取附件时发领取请求。
 /// </summary>
 public class MailBoxMng
 {
 	public const int ActionReadMail = 1140;
+	public const int ActionGetAttachment = 1141;
 
 	protected FDictionary mailDic = new FDictionary();
 
@@ -92,5 +93,11 @@ public class MailBoxMng
 			NetMsgMng.SendMsg(new pt_action_int_d003 { action = ActionReadMail, data = (ulong)_info.mailID });
 		}
 		if (SelectMailItemEvent != null) SelectMailItemEvent(_info);
+	}
+
+	/// <summary>领取邮件附件，服务器成功时回 pt_mail_attachment_got_d1a4</summary>
+	public void C2S_GetAttachment(MailBoxInfo _info)
+	{
+		NetMsgMng.SendMsg(new pt_action_int_d003 { action = ActionGetAttachment, data = (ulong)_info.mailID });
 	}
 }

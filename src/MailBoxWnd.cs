@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// 邮箱（GUIType.MAILBOX）：mailBoxMng 的邮件按优先级（未读带附件在前）各一行 MailItem，点一行即选中并已读；
-/// 右侧显示选中邮件的标题、发送时间、正文与附件。邮件列表变化、选中邮件或附件领取成功时重画
+/// 右侧显示选中邮件的标题、发送时间、正文与附件，带附件时可点领取。邮件列表变化、选中邮件或附件领取成功时重画
 /// </summary>
 public class MailBoxWnd : GUIBase
 {
@@ -14,6 +14,7 @@ public class MailBoxWnd : GUIBase
 	public UILabel contentLab;
 	public ItemUIContainer attachments;
 	public GameObject closeBtn;
+	public GameObject getAttachmentBtn;
 	protected List<MailItem> items = new List<MailItem>();
 	protected MailBoxInfo curInfo;
 
@@ -24,6 +25,7 @@ public class MailBoxWnd : GUIBase
 		item.gameObject.SetActive(false);
 		item.toggle.group = 10900;
 		UIEventListener.Get(closeBtn).onClick = delegate { GameCenter.uIMng.ReleaseGUI(GUIType.MAILBOX); };
+		UIEventListener.Get(getAttachmentBtn).onClick = delegate { GameCenter.mailBoxMng.C2S_GetAttachment(curInfo); };
 	}
 
 	protected override void OnOpen()
@@ -77,5 +79,6 @@ public class MailBoxWnd : GUIBase
 		timeLab.text = _info == null ? string.Empty : _info.SendTime;
 		contentLab.text = _info == null ? string.Empty : _info.MailContent;
 		attachments.RefreshItems(_info == null ? new List<EquipmentInfo>() : _info.attachmentList);
+		getAttachmentBtn.SetActive(_info != null && _info.isContainAttachment);
 	}
 }

@@ -298,7 +298,10 @@ public class MainPlayer : PlayerBase
 		base.Dead(_playAnim);
 		CancelCommands();
 		GoNormal();
-		GameCenter.uIMng.GenGUI(GUIType.DEADWND, true);
+		// 副本里死亡开副本复活界面，仙盟副本开仙盟复活界面，其余开野外复活界面
+		GameStage stage = GameCenter.curGameStage;
+		GUIType deadWnd = stage == null || stage.SceneType != SceneType.DUNGEONS ? GUIType.DEADWND : ConfigMng.Instance.GetRaidRefByDungeonID(stage.SceneID) != null ? GUIType.GUILDDUNGEONDEAFWND : GUIType.DUNGEONDEADWND;
+		GameCenter.uIMng.GenGUI(deadWnd, true);
 	}
 
 	#region 状态动作

@@ -104,11 +104,13 @@ public static class exResources
 		"MyFriendItem.friendsObj", "MyFriendSingle.friendsObj", "BlackListSingle.blackListObj",
 	};
 	/// <summary>
-	/// 列表模板放在其列表父对象之下（"类名.模板字段" → 同一组件的父对象字段名），如预制体中的层级
+	/// 子对象放在同一组件另一字段的对象之下（"类名.字段" → 父对象字段名），如预制体中的层级：列表模板在其列表父对象下
 	/// </summary>
 	static readonly Dictionary<string, string> fieldParents = new Dictionary<string, string>()
 	{
 		{ "BuffGroup.toBuffMother", "parentGird" },
+		// 对话框的文字与按钮在对话框里，随它显隐
+		{ "MessageWnd.dialogLab", "dialog" }, { "MessageWnd.okBtn", "dialog" }, { "MessageWnd.cancelBtn", "dialog" },
 	};
 	/// <summary>
 	/// 数组里的 UIToggle 为同一组页签（一次只勾一个），如预制体里设好的 group；"类名.*" 为该类所有 UIToggle 字段同组
@@ -308,10 +310,9 @@ public static class exResources
 			foreach (KeyValuePair<string, string> pair in fieldParents)
 			{
 				if (!pair.Key.StartsWith(t.Name + ".")) continue;
-				Component child = t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp) as Component;
-				object parent = t.GetField(pair.Value).GetValue(_comp);
-				Transform to = parent is GameObject ? ((GameObject)parent).transform : (parent as Component) != null ? ((Component)parent).transform : null;
-				if (child != null && to != null) child.transform.parent = to;
+				Transform child = TransformOf(t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp));
+				Transform to = TransformOf(t.GetField(pair.Value).GetValue(_comp));
+				if (child != null && to != null) child.parent = to;
 			}
 			foreach (KeyValuePair<string, string[]> pair in popupLists)
 			{
@@ -437,6 +438,11 @@ public static class exResources
 			Component owner = Array.Find(_comp.GetComponents<Component>(), c => c.GetType().GetField(name) != null);
 			owner.GetType().GetField(name).SetValue(owner, pair.Value);
 		}
+	}
+
+	static Transform TransformOf(object _field)
+	{
+		return _field is GameObject ? ((GameObject)_field).transform : (_field as Component) != null ? ((Component)_field).transform : null;
 	}
 
 	static bool IsNgui(Type _type)
