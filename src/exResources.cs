@@ -63,6 +63,7 @@ public static class exResources
 		{ "MasterySingle.masteryDateSingle", 3 },
 		{ "PropertyWnd.equipItems", 9 }, { "OpcEquipWnd.equipItems", 9 }, { "RecycleSubWnd.items", 10 },
 		{ "MountWnd.toggles", 3 },
+		{ "FittingRoomWnd.changeBtn", 2 },
 	};
 	/// <summary>
 	/// 预制体上除组件类外还要挂的组件（"类名" 为根对象，"类名.字段名" 为该字段的子对象）
@@ -91,6 +92,7 @@ public static class exResources
 		{ "TaskTeamWnd.taskBtn", new Type[] { typeof(UIInstanceCtrl) } }, { "TaskListSingle", new Type[] { typeof(UIInstanceCtrl) } },
 		{ "MainFightWnd.bagBut", new Type[] { typeof(UIInstanceCtrl) } },
 		{ "HeroRankSubWnd.timerLab", new Type[] { typeof(UILabel) } }, { "GuildRankSubWnd.timerLab", new Type[] { typeof(UILabel) } },
+		{ "CharacterWnd.curPeakLv", new Type[] { typeof(UILabel) } },
 		{ "ChargeGiftWnd.popups", new Type[] { typeof(TweenScale), typeof(TweenPosition) } }, { "ChargeGiftWnd.buttons", new Type[] { typeof(TweenPosition) } },
 	};
 	/// <summary>
@@ -104,14 +106,16 @@ public static class exResources
 		"MyFriendItem.friendsObj", "MyFriendSingle.friendsObj", "BlackListSingle.blackListObj",
 	};
 	/// <summary>
-	/// 列表模板放在其列表父对象之下（"类名.模板字段" → 同一组件的父对象字段名），如预制体中的层级
+	/// 列表模板或随父对象显隐的部件放在其父对象之下（"类名.字段名" → 同一组件的父对象字段名，或数组元素对象名如 rebornType0），如预制体中的层级
 	/// </summary>
 	static readonly Dictionary<string, string> fieldParents = new Dictionary<string, string>()
 	{
 		{ "BuffGroup.toBuffMother", "parentGird" },
+		{ "BuffGroup.buffParent", "buffGroup" }, { "BuffGroup.desUI", "buffGroup" },
+		{ "RebornWnd.rebornCurMap", "rebornType0" }, { "RebornWnd.rebornToCity", "rebornType1" }, { "DungeonWnd.singleBtn", "intoObj" },
 	};
 	/// <summary>
-	/// 数组里的 UIToggle 为同一组页签（一次只勾一个），如预制体里设好的 group；"类名.*" 为该类所有 UIToggle 字段同组
+	/// 数组里的 UIToggle 为同一组页签（一次只勾一个），如预制体里设好的 group；"类名.*" 为该类所有 UIToggle 字段同组，"类名.字段 字段…" 为所列字段（UIToggle 或挂 UIToggle 的对象）同组
 	/// </summary>
 	static readonly HashSet<string> toggleGroups = new HashSet<string>()
 	{
@@ -125,6 +129,8 @@ public static class exResources
 		"SevenTargetSubWnd.days",
 		"CommonRewardWnd.toggles",
 		"ChatWnd.channels",
+		"CreateCharWnd.createManBtn createWomanBtn createOtherBtn", "CreateCharWnd.campRed campBlue",
+		"StrengWnd.*", "RecycleWnd.*", "BackPackWnd.toggleAll toggleEquip toggleConsumables metirial toggleOther",
 	};
 	/// <summary>
 	/// 输入框的文字标签（"类名.字段名" → 预制体里的默认文字）：标签对象挂 UIInput，键入的内容即标签文字
@@ -155,6 +161,7 @@ public static class exResources
 		"CampNewBaseWnd.militaryObj", "CampMilitaryView.militaryItem", "TreatmentItem.CoolingMask", "TreatmentItem.TimeLable",
 		"EquipmentTooltipWnd.obtainBox", "ObtainTipBox.obtainSingle",
 		"MainFightWnd.friendHistory",
+		"BuffGroup.buffGroup", "BuffGroup.instanceBuff", "LoginWnd.choiceObj", "PropertyWnd.startTip", "CountryBaseWnd.welfareObj",
 	};
 	/// <summary>
 	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页
@@ -182,6 +189,7 @@ public static class exResources
 		{ "EquipImpRewardWnd.rewardType", RewardSystemType.EquipImp }, { "EquipImpRewardWnd.prefab.type", RewardSystemType.EquipImp },
 		{ "HeroAwakeWnd.rewardType", RewardSystemType.HeroAwake }, { "HeroAwakeWnd.prefab.type", RewardSystemType.HeroAwake },
 		{ "RandomChestWnd.diamondTenChest.randomChestType", RandomChestType.DiamondTenSelect }, { "RandomChestWnd.runeChest.randomChestType", RandomChestType.Rune },
+		{ "CountryFightMainWnd.InitSubGUIType", SubGUIType.COUNTRYFIGHTBASE },
 		{ "TaskTeamWnd.taskBtn.instanceID", 1 }, { "TaskListSingle.instanceID", 113002 }, { "MainFightWnd.bagBut.instanceID", 110002 },
 	};
 	/// <summary>
@@ -193,6 +201,21 @@ public static class exResources
 		{ "MainFightWnd.dart", "Dart" },
 		{ "CommonWnd.GoldCount", "OpenDimaondBuyGoldWnd" },
 		{ "CampNewBaseWnd.militaryNameLab", "CheckMilitary" }, { "CampMilitaryView.closeBtn", "CloseThisObj" },
+		{ "CountryBaseWnd.welfareBtn", "CheckWelfare" }, { "CountryBaseWnd.flyBtn", "FlyToScene" }, { "CountryBaseWnd.goToSceneBtn", "WalkToScene" }, { "CountryBaseWnd.fightBtn", "WalkToScene" },
+	};
+	/// <summary>
+	/// 检视器里绑定、名字不以 Click 开头的无参方法（"类名.方法名"）：同 Click* 各得一个同名子按钮
+	/// </summary>
+	static readonly HashSet<string> clickMethods = new HashSet<string>()
+	{
+		"PropertyWnd.ShowMilitary", "PropertyWnd.CloseMilitary", "PropertyWnd.ShowStarTip", "CountryBaseWnd.CloseWelfare",
+	};
+	/// <summary>
+	/// 预制体里改过名的子对象（"类名.字段名"，数组元素带序号 → 对象名），代码按对象名分辨
+	/// </summary>
+	static readonly Dictionary<string, string> objectNames = new Dictionary<string, string>()
+	{
+		{ "FittingRoomWnd.changeBtn0", "Toggle" },
 	};
 	const int defaultArrayCount = 4;
 	const int maxDepth = 2;
@@ -302,16 +325,17 @@ public static class exResources
 				else if (Buildable(ft) && f.GetValue(_comp) as UnityEngine.Object == null)
 				{
 					f.SetValue(_comp, Build(ft, f.Name, _comp.transform, _depth, key));
-					if (toggleGroups.Contains(t.Name + ".*") && f.GetValue(_comp) is UIToggle) ((UIToggle)f.GetValue(_comp)).group = (t.Name + ".*").GetHashCode() | 1;
+					UIToggle tog = f.GetValue(_comp) as UIToggle ?? (f.GetValue(_comp) is GameObject ? ((GameObject)f.GetValue(_comp)).GetComponent<UIToggle>() : null);
+					foreach (string g in toggleGroups)
+						if (tog != null && g.StartsWith(t.Name + ".") && (g.EndsWith(".*") || Array.IndexOf(g.Substring(t.Name.Length + 1).Split(' '), f.Name) >= 0)) tog.group = g.GetHashCode() | 1;
 				}
 			}
 			foreach (KeyValuePair<string, string> pair in fieldParents)
 			{
 				if (!pair.Key.StartsWith(t.Name + ".")) continue;
-				Component child = t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp) as Component;
-				object parent = t.GetField(pair.Value).GetValue(_comp);
-				Transform to = parent is GameObject ? ((GameObject)parent).transform : (parent as Component) != null ? ((Component)parent).transform : null;
-				if (child != null && to != null) child.transform.parent = to;
+				Transform child = TransformOf(t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp));
+				Transform to = TransformOf(t.GetField(pair.Value) != null ? t.GetField(pair.Value).GetValue(_comp) : _comp.transform.Find(pair.Value));
+				if (child != null && to != null) child.parent = to;
 			}
 			foreach (KeyValuePair<string, string[]> pair in popupLists)
 			{
@@ -326,13 +350,13 @@ public static class exResources
 	}
 
 	/// <summary>
-	/// 界面上以检视器绑定的按钮：组件类自己声明的无参公有方法 Click*/OnClick* 各得一个同名子按钮，点击调用该方法
+	/// 界面及其嵌套部件上以检视器绑定的按钮：组件类自己声明的无参公有方法 Click*/OnClick*（及 clickMethods 所列）各得一个同名子按钮，点击调用该方法
 	/// </summary>
 	static void AddClickButtons(Component _comp)
 	{
 		foreach (MethodInfo m in _comp.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 		{
-			if (!(m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick")) || m.ReturnType != typeof(void)) continue;
+			if (!(m.Name.StartsWith("Click") || m.Name.StartsWith("OnClick") || clickMethods.Contains(_comp.GetType().Name + "." + m.Name)) || m.ReturnType != typeof(void)) continue;
 			ParameterInfo[] ps = m.GetParameters();
 			bool withObject = ps.Length == 1 && ps[0].ParameterType == typeof(GameObject);
 			if (ps.Length != 0 && !withObject) continue;
@@ -371,6 +395,11 @@ public static class exResources
 		EventDelegate.Add((_go.GetComponent<UIButton>() ?? _go.AddComponent<UIButton>()).onClick, new EventDelegate(relay.Relay));
 	}
 
+	static Transform TransformOf(object _o)
+	{
+		return _o is GameObject ? ((GameObject)_o).transform : (_o as Component) != null ? ((Component)_o).transform : null;
+	}
+
 	static int Count(Component _comp, FieldInfo _field)
 	{
 		int n;
@@ -401,7 +430,8 @@ public static class exResources
 			asset.name = _name;
 			return asset;
 		}
-		GameObject go = new GameObject(_name);
+		string rename;
+		GameObject go = new GameObject(objectNames.TryGetValue(_key.Remove(_key.IndexOf('.') + 1) + _name, out rename) ? rename : _name);
 		go.transform.parent = _parent;
 		AddExtra(go, _key);
 		if (_type == typeof(GameObject))
@@ -423,7 +453,7 @@ public static class exResources
 			go.AddComponent<UIInput>().label = (UILabel)comp;
 		}
 		if (comp is SubWnd || startHidden.Contains(_key)) go.SetActive(false);
-		if ((_depth < maxDepth && !IsNgui(_type)) || alwaysFill.Contains(_key)) Fill(comp, _depth + 1);
+		if ((_depth < maxDepth && !IsNgui(_type)) || alwaysFill.Contains(_key)) { Fill(comp, _depth + 1); AddClickButtons(comp); }
 		SetValues(comp, _key);
 		return comp;
 	}
