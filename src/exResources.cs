@@ -113,6 +113,9 @@ public static class exResources
 		{ "BuffGroup.toBuffMother", "parentGird" },
 		{ "BuffGroup.buffParent", "buffGroup" }, { "BuffGroup.desUI", "buffGroup" },
 		{ "RebornWnd.rebornCurMap", "rebornType0" }, { "RebornWnd.rebornToCity", "rebornType1" }, { "DungeonWnd.singleBtn", "intoObj" },
+		{ "LoginWnd.pageFather", "choiceObj" }, { "LoginWnd.serverFather", "choiceObj" },
+		{ "PropertyWnd.militaryIcon", "militaryObj" }, { "PropertyWnd.militaryNameLab", "militaryObj" }, { "PropertyWnd.militaryPropLab", "militaryObj" },
+		{ "CountryBaseWnd.uiFather", "welfareObj" }, { "CountryBaseWnd.OwnerObj", "welfareObj" },
 	};
 	/// <summary>
 	/// 数组里的 UIToggle 为同一组页签（一次只勾一个），如预制体里设好的 group；"类名.*" 为该类所有 UIToggle 字段同组，"类名.字段 字段…" 为所列字段（UIToggle 或挂 UIToggle 的对象）同组
@@ -161,7 +164,7 @@ public static class exResources
 		"CampNewBaseWnd.militaryObj", "CampMilitaryView.militaryItem", "TreatmentItem.CoolingMask", "TreatmentItem.TimeLable",
 		"EquipmentTooltipWnd.obtainBox", "ObtainTipBox.obtainSingle",
 		"MainFightWnd.friendHistory",
-		"BuffGroup.buffGroup", "BuffGroup.instanceBuff", "LoginWnd.choiceObj", "PropertyWnd.startTip", "CountryBaseWnd.welfareObj",
+		"BuffGroup.buffGroup", "BuffGroup.instanceBuff", "BuffGroup.desUI", "LoginWnd.choiceObj", "PropertyWnd.startTip", "PropertyWnd.suitTip", "PropertyWnd.achieveShowTip", "CountryBaseWnd.welfareObj",
 	};
 	/// <summary>
 	/// UIToggle 数组字段（"类名.字段名"）的首个元素开始时勾上（预制体里的 startsActive），打开界面即显示第一页

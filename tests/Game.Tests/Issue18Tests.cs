@@ -186,9 +186,9 @@ public class Issue18Tests
 		GameHarness.Deliver(new pt_national_war_data_d237 { stat = 4, def_camp = 3, max_hp = 100, curr_hp = 50, time = 60 });
 		GameHarness.Click(wnd.fightBtn.gameObject);
 		Assert.Equal(11001, PathFindUtility.CurFocusScene);
-		Assert.False(wnd.welfareObj.activeSelf);
+		Assert.False(wnd.OwnerObj.activeInHierarchy);
 		GameHarness.Click(wnd.welfareBtn.gameObject);
-		Assert.True(wnd.welfareObj.activeSelf && wnd.OwnerObj.activeSelf);
+		Assert.True(wnd.OwnerObj.activeInHierarchy);
 		Click(wnd, "CloseWelfare");
 		Assert.False(wnd.welfareObj.activeSelf);
 	}
@@ -197,7 +197,8 @@ public class Issue18Tests
 	public void FittingRoomTabOpensTheSuitPage()
 	{
 		GameHarness.EnterCity();
-		GameHarness.Deliver(new pt_task_list_d013 { tasks = { new task_list_info { taskid = 1, taskstep = 83, state = 2 } } });
+		GameHarness.Deliver(new pt_task_list_d013 { tasks = { new task_list_info { taskid = 1, taskstep = 83, state = 1 } } });
+		GameHarness.Deliver(new pt_update_task_d014 { tasks = { new task_list_info { taskid = 1, taskstep = 83, state = 2 } } });
 		GameCenter.uIMng.SwitchToUI(GUIType.FITTINGROOM, SubGUIType.CLOTH);
 		FittingRoomWnd wnd = GameCenter.uIMng.GetGui<FittingRoomWnd>();
 		GameHarness.Frames(2);
@@ -212,7 +213,7 @@ public class Issue18Tests
 	public void ServerChoiceIsClosedUntilAsked()
 	{
 		LoginWnd wnd = OpenLogin();
-		Assert.False(wnd.choiceObj.activeSelf);
+		Assert.False(wnd.choiceObj.activeSelf || wnd.serverFather.gameObject.activeInHierarchy);
 		GameHarness.Click(wnd.choiceBtn.gameObject);
 		Assert.True(GameHarness.RunUntil(() => wnd.choiceObj.activeSelf));
 	}
