@@ -78,7 +78,9 @@ public class Issue20ATests
 	{
 		EnterWearingTrialGear(12);
 		GameCenter.uIMng.SwitchToUI(GUIType.MENU);
-		StartTip tip = GameCenter.uIMng.GetGui<PropertyWnd>().startTip;
+		PropertyWnd property = GameCenter.uIMng.GetGui<PropertyWnd>();
+		GameHarness.Click(property.transform.Find("ShowStarTip").gameObject);
+		StartTip tip = property.startTip;
 		Assert.Equal(("12", "10", "20"), (tip.curStar.text, tip.curAtrriStar.text, tip.nextAtrriStar.text));
 		Assert.Equal("攻击+50\n生命上限+300\n", tip.startLabel.text);
 		Assert.Equal("攻击+120\n生命上限+800\n", tip.nextStarAtrriLabel.text);
