@@ -38,6 +38,22 @@ public class GUIBase : MonoBehaviour
 	public bool IsOpen { get; protected set; }
 	protected Dictionary<SubGUIType, SubWnd> subWndDic = new Dictionary<SubGUIType, SubWnd>();
 
+	/// <summary>
+	/// 列表的第 _index 行：不够时由模板 _item 复制一行放进 _grid（以两位序号命名），返回显示着的该行
+	/// </summary>
+	public static T GridRow<T>(List<T> _rows, T _item, UIGrid _grid, int _index) where T : MonoBehaviour
+	{
+		if (_index >= _rows.Count)
+		{
+			T row = Instantiate(_item) as T;
+			row.transform.parent = _grid.transform;
+			row.gameObject.name = _index.ToString("D2");
+			_rows.Add(row);
+		}
+		_rows[_index].gameObject.SetActive(true);
+		return _rows[_index];
+	}
+
 	public void OpenUI(SubGUIType _subType)
 	{
 		if (!IsOpen)

@@ -92,7 +92,7 @@ public class GrowBookWnd : GUIBase
 		Dictionary<int, int> states = GameCenter.treasureBookMng.Curinfo.stateDic;
 		List<int> ids = new List<int>(states.Keys);
 		ids.Sort();
-		for (int i = 0; i < ids.Count; i++) Row(bookRows, bookItem, grids[0], i).SetData(ids[i], states[ids[i]]);
+		for (int i = 0; i < ids.Count; i++) GridRow(bookRows, bookItem, grids[0], i).SetData(ids[i], states[ids[i]]);
 		for (int i = ids.Count; i < bookRows.Count; i++) bookRows[i].gameObject.SetActive(false);
 		grids[0].repositionNow = true;
 	}
@@ -100,7 +100,7 @@ public class GrowBookWnd : GUIBase
 	void RefreshActivity()
 	{
 		ActivityEveryDaysInfo info = GameCenter.treasureBookMng.CurActivityEveryDaysInfo;
-		for (int i = 0; i < info.dataList.Count; i++) Row(activityRows, activityItem, grids[1], i).SetData(info.dataList[i]);
+		for (int i = 0; i < info.dataList.Count; i++) GridRow(activityRows, activityItem, grids[1], i).SetData(info.dataList[i]);
 		for (int i = info.dataList.Count; i < activityRows.Count; i++) activityRows[i].gameObject.SetActive(false);
 		grids[1].repositionNow = true;
 		activityLab.text = info.CurActivityCount.ToString();
@@ -119,18 +119,5 @@ public class GrowBookWnd : GUIBase
 		int index = Array.IndexOf(boxBtns, _go);
 		List<ActivityEveryDaysRewardData> boxes = GameCenter.treasureBookMng.CurActivityEveryDaysInfo.rewardDataList;
 		if (index >= 0 && index < boxes.Count) GameCenter.treasureBookMng.ClickRewardBox(boxes[index]);
-	}
-
-	T Row<T>(List<T> _rows, T _item, UIGrid _grid, int _index) where T : MonoBehaviour
-	{
-		if (_index >= _rows.Count)
-		{
-			T row = Instantiate(_item) as T;
-			row.transform.parent = _grid.transform;
-			row.gameObject.name = _index.ToString("D2");
-			_rows.Add(row);
-		}
-		_rows[_index].gameObject.SetActive(true);
-		return _rows[_index];
 	}
 }

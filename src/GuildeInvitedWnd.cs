@@ -44,18 +44,7 @@ public class GuildeInvitedWnd : GUIBase
 	void Refresh()
 	{
 		List<GuildeInvitedData> list = GameCenter.guildMng.guildeInvitedDataList;
-		for (int i = 0; i < list.Count; i++)
-		{
-			if (i >= rows.Count)
-			{
-				GuildeInviteSingleUI row = Instantiate(item) as GuildeInviteSingleUI;
-				row.transform.parent = grid.transform;
-				row.gameObject.name = i.ToString("D2");
-				rows.Add(row);
-			}
-			rows[i].gameObject.SetActive(true);
-			rows[i].SetData(list[i]);
-		}
+		for (int i = 0; i < list.Count; i++) GridRow(rows, item, grid, i).SetData(list[i]);
 		for (int i = list.Count; i < rows.Count; i++) rows[i].gameObject.SetActive(false);
 		grid.repositionNow = true;
 	}

@@ -44,18 +44,7 @@ public class PasswordRedBagWnd : GUIBase
 	void Refresh()
 	{
 		List<PasswordRedBagInfo> list = GameCenter.commonHeroEquipMng.PasswordRedList;
-		for (int i = 0; i < list.Count; i++)
-		{
-			if (i >= rows.Count)
-			{
-				PasswordRedBagItemUI row = Instantiate(item) as PasswordRedBagItemUI;
-				row.transform.parent = grid.transform;
-				row.gameObject.name = i.ToString("D2");
-				rows.Add(row);
-			}
-			rows[i].gameObject.SetActive(true);
-			rows[i].SetData(list[i]);
-		}
+		for (int i = 0; i < list.Count; i++) GridRow(rows, item, grid, i).SetData(list[i]);
 		for (int i = list.Count; i < rows.Count; i++) rows[i].gameObject.SetActive(false);
 		grid.repositionNow = true;
 	}

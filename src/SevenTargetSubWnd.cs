@@ -71,7 +71,7 @@ public class SevenTargetSubWnd : SubWnd
 		List<TargetMainRef> refs = new List<TargetMainRef>();
 		foreach (TargetMainRef r in ConfigMng.Instance.GetTargetMainRefTable().Values) refs.Add(r);
 		refs.Sort((a, b) => a.id.CompareTo(b.id));
-		for (int i = 0; i < refs.Count; i++) Row(rewardItems, rewardGrid, i).SetReward(refs[i], GameCenter.sevenTargetMng.GetSevenTargetInfoById(refs[i].id));
+		for (int i = 0; i < refs.Count; i++) GUIBase.GridRow(rewardItems, item, rewardGrid, i).SetReward(refs[i], GameCenter.sevenTargetMng.GetSevenTargetInfoById(refs[i].id));
 		rewardGrid.repositionNow = true;
 	}
 
@@ -79,21 +79,8 @@ public class SevenTargetSubWnd : SubWnd
 	{
 		TargetConfigRef config = curDay > 0 ? ConfigMng.Instance.GetTargetConfigRef(curDay) : null;
 		List<TargetStepRef> steps = config == null ? new List<TargetStepRef>() : config.stepList;
-		for (int i = 0; i < steps.Count; i++) Row(targetItems, targetGrid, i).SetTarget(steps[i], GameCenter.sevenTargetMng.GetEveryTargetInfoById(steps[i].id));
+		for (int i = 0; i < steps.Count; i++) GUIBase.GridRow(targetItems, item, targetGrid, i).SetTarget(steps[i], GameCenter.sevenTargetMng.GetEveryTargetInfoById(steps[i].id));
 		for (int i = steps.Count; i < targetItems.Count; i++) targetItems[i].gameObject.SetActive(false);
 		targetGrid.repositionNow = true;
-	}
-
-	TargetItemSubUI Row(List<TargetItemSubUI> _rows, UIGrid _grid, int _index)
-	{
-		if (_index >= _rows.Count)
-		{
-			TargetItemSubUI row = Instantiate(item) as TargetItemSubUI;
-			row.transform.parent = _grid.transform;
-			row.gameObject.name = _index.ToString("D2");
-			_rows.Add(row);
-		}
-		_rows[_index].gameObject.SetActive(true);
-		return _rows[_index];
 	}
 }
