@@ -157,7 +157,7 @@ public class Issue13Tests
 		GameHarness.EnterCity();
 		GameHarness.Deliver(new pt_scene_obj_property_c00b { oid = 1001, property_list = { new property { sort = (uint)PROPERTY_SORT.TYPE_BASE, type = (int)ActorBaseTag.CurHP, data = 0 } } });
 		GameHarness.Frames(2);
-		GameHarness.Click(GameCenter.uIMng.GetGui<RebornWnd>().rebornCurMap.gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<RebornWnd>().rebornCurPoint.gameObject);
 		GameHarness.Deliver(new pt_reborn_succ_d60f { reborn_type = 2 });
 		FirstChargeTipWnd tip = GameCenter.uIMng.GetGui<FirstChargeTipWnd>();
 		Assert.Equal(2, tip.grid.GetComponentsInChildren<ItemUI>().Length);
