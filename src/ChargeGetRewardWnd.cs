@@ -36,16 +36,10 @@ public class ChargeGetRewardWnd : GUIBase
 		int count = login ? mng.chargeLoginRedList.Count : mng.chargeGrowList.Count;
 		for (int i = 0; i < count; i++)
 		{
-			if (i == items.Count)
-			{
-				ChargeGetRewardItem row = Instantiate(item) as ChargeGetRewardItem;
-				row.transform.parent = grid.transform;
-				row.type = login ? ChargeRewardType.ChargeLoginReward : ChargeRewardType.ChargeGrowReward;
-				row.gameObject.SetActive(true);
-				items.Add(row);
-			}
-			if (login) items[i].SetData(mng.chargeLoginRedList[i]);
-			else items[i].SetData(mng.chargeGrowList[i]);
+			ChargeGetRewardItem row = GridRow(items, item, grid, i);
+			row.type = login ? ChargeRewardType.ChargeLoginReward : ChargeRewardType.ChargeGrowReward;
+			if (login) row.SetData(mng.chargeLoginRedList[i]);
+			else row.SetData(mng.chargeGrowList[i]);
 		}
 		grid.repositionNow = true;
 	}

@@ -32,17 +32,7 @@ public class DayChargeWnd : GUIBase
 	void Refresh()
 	{
 		List<RechargeDayInfo> list = GameCenter.rechargeRewardMng.rechargeDayList;
-		for (int i = 0; i < list.Count; i++)
-		{
-			if (i == items.Count)
-			{
-				ContinueItemGetUI row = Instantiate(item) as ContinueItemGetUI;
-				row.transform.parent = grid.transform;
-				row.gameObject.SetActive(true);
-				items.Add(row);
-			}
-			items[i].SetData(list[i], i == 0);
-		}
+		for (int i = 0; i < list.Count; i++) GridRow(items, item, grid, i).SetData(list[i], i == 0);
 		grid.repositionNow = true;
 	}
 }

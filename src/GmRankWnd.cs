@@ -50,22 +50,16 @@ public class GmRankWnd : GUIBase
 		keys.Sort((a, b) => ((int)a).CompareTo((int)b));
 		for (int i = 0; i < keys.Count; i++)
 		{
-			if (i == items.Count)
-			{
-				GmRankUI row = Instantiate(item) as GmRankUI;
-				row.transform.parent = grid.transform;
-				row.gameObject.SetActive(true);
-				items.Add(row);
-			}
+			GmRankUI row = GridRow(items, item, grid, i);
 			if (IsCharge)
 			{
 				GMChargeRankData data = mng.ChargeRankDic[keys[i]] as GMChargeRankData;
-				items[i].SetData(data.rankName, data.rankCharge, data.rewardsList);
+				row.SetData(data.rankName, data.rankCharge, data.rewardsList);
 			}
 			else
 			{
 				GMConsumeRankData data = mng.ConsumeRankDic[keys[i]] as GMConsumeRankData;
-				items[i].SetData(data.rankName, data.rankConsume, data.rewardsList);
+				row.SetData(data.rankName, data.rankConsume, data.rewardsList);
 			}
 		}
 		grid.repositionNow = true;

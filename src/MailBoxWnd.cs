@@ -56,17 +56,7 @@ public class MailBoxWnd : GUIBase
 		List<MailBoxInfo> list = new List<MailBoxInfo>();
 		foreach (object o in GameCenter.mailBoxMng.MailDic.Values) list.Add(o as MailBoxInfo);
 		list.Sort((a, b) => a.priority != b.priority ? a.priority.CompareTo(b.priority) : b.sendTime.CompareTo(a.sendTime));
-		for (int i = 0; i < list.Count; i++)
-		{
-			if (i == items.Count)
-			{
-				MailItem row = Instantiate(item) as MailItem;
-				row.transform.parent = grid.transform;
-				items.Add(row);
-			}
-			items[i].gameObject.SetActive(true);
-			items[i].FillInfo(list[i]);
-		}
+		for (int i = 0; i < list.Count; i++) GridRow(items, item, grid, i).FillInfo(list[i]);
 		for (int i = list.Count; i < items.Count; i++) items[i].gameObject.SetActive(false);
 		grid.repositionNow = true;
 		ShowMail(curInfo != null && GameCenter.mailBoxMng.MailDic.ContainsKey(curInfo.mailID) ? GameCenter.mailBoxMng.MailDic[curInfo.mailID] as MailBoxInfo : null);
