@@ -33,7 +33,7 @@ public class Issue9Tests
 		GiveMount(2);
 		GameCenter.uIMng.SwitchToUI(GUIType.MOUNT, SubGUIType.MOUNTFEED);
 		GameHarness.Click(GameCenter.uIMng.GetGui<MountWnd>().GetComponentInChildren<MountFeedWnd>(true).feedTenBtn.gameObject);
-		Assert.Contains("坐骑阶数不能超过人物等级", GameCenter.messageMng.history);
+		Assert.Contains("等级不足", GameCenter.messageMng.history);
 	}
 
 	static NRelicWnd OpenRelics()
