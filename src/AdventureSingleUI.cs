@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 任务栏里的当前奇遇：进度和目的地，点了打开寻宝界面
+/// 任务栏里的当前奇遇：进度和目的地，点了走去寻宝点（到达后打开寻宝界面）
 /// </summary>
 public class AdventureSingleUI : MonoBehaviour
 {
@@ -21,7 +21,7 @@ public class AdventureSingleUI : MonoBehaviour
 
 	void Awake()
 	{
-		UIEventListener.Get(gameObject).onClick = delegate { GameCenter.uIMng.SwitchToUI(GUIType.SEARCHTREASURE); };
+		UIEventListener.Get(gameObject).onClick = delegate { GameCenter.searchTreasureMng.GoToPoint(); };
 	}
 
 	void OnEnable()

@@ -586,6 +586,17 @@ public class MainPlayerInfo : PlayerBaseInfo
         }
     }
     /// <summary>
+    /// 穿着的装备与星级总数：与星级效果一样，进场景后以背包（穿脱装备、星级回包）为准
+    /// </summary>
+    public override Dictionary<EquipSlot, EquipmentInfo> EquipmentDictionary
+    {
+        get { return GameCenter.mainPlayerMng.HasApplySubData ? GameCenter.inventoryMng.EquipDictionary : base.EquipmentDictionary; }
+    }
+    public override int StarNum
+    {
+        get { return GameCenter.mainPlayerMng.HasApplySubData ? GameCenter.inventoryMng.Star : base.StarNum; }
+    }
+    /// <summary>
     ///  智力（用于计算魔剑士冰霜效果武圣 buff触发）
     /// </summary>
     /// <value>The power wis.</value>

@@ -54,7 +54,7 @@ public class PlayerBaseInfo : ActorInfo
 		UpadateEquipments(equipments);
 	}
 
-	public Dictionary<EquipSlot, EquipmentInfo> EquipmentDictionary { get { return equipmentDictionary; } }
+	public virtual Dictionary<EquipSlot, EquipmentInfo> EquipmentDictionary { get { return equipmentDictionary; } }
 
 	/// <summary>职业配置</summary>
 	public PlayerConfig RefData { get { return ConfigMng.Instance.GetPlayerConfig(Prof); } }
@@ -102,7 +102,7 @@ public class PlayerBaseInfo : ActorInfo
 	/// <summary>
 	/// 装备星级总数：有装备详情时按穿着的装备累加，否则用服务端给的总数
 	/// </summary>
-	public int StarNum
+	public virtual int StarNum
 	{
 		get
 		{
@@ -120,7 +120,7 @@ public class PlayerBaseInfo : ActorInfo
 	public int SuitNumb(List<int> _suitItems)
 	{
 		int num = 0;
-		foreach (EquipmentInfo info in equipmentDictionary.Values)
+		foreach (EquipmentInfo info in EquipmentDictionary.Values)
 		{
 			if (_suitItems.Contains(info.EID)) num++;
 		}

@@ -12,7 +12,6 @@ public class StarUpUI : GUIBase
 
 	void Awake()
 	{
-		mutualExclusion = true;
 		layer = GUIZLayer.TOPWINDOW;
 		UIEventListener.Get(closeBtn).onClick = x => GameCenter.uIMng.ReleaseGUI(GUIType.STARUP);
 	}

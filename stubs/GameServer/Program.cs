@@ -1,7 +1,7 @@
 // Stand-in for the game's servers (loopback only): the account web service the login screen calls
 // over HTTP (notice, white list, server list) and the game server, a TCP listener speaking the
 // project's own packet codec. It answers the login sequence (login, character list, create
-// character, queue, user info, enter scene, the role's task list), prints every packet a client sends, and sends any
+// character, queue, user info, enter scene, the clock (Unix seconds), the role's task list), prints every packet a client sends, and sends any
 // packet typed on standard input as JSON: {"id":53656,"abyss_box_scene_item_id":3,"time":60}
 // (or "name":"pt_abyss_box_d198" instead of "id"; with "name", an "id" key is a field of the packet). No game rules beyond that:
 // a purchase (action 1421) is printed and not answered.
@@ -290,6 +290,9 @@ public static class StandInServer
 					break;
 				case pt_usr_enter_scene_b003 _:
 					Send(new pt_req_load_scene_b104 { scene = CityScene, x = 10, y = 0, z = 10 });
+					break;
+				case pt_action_d002 act when act.action == 42:
+					Send(new pt_system_time_d236 { time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
 					break;
 				case pt_req_task_list_d01c _:
 					var tasks = new pt_task_list_d013();

@@ -61,16 +61,12 @@ public class Issue20ATests
 		Assert.Contains("[b]公会：清剿叛徒", GameCenter.uIMng.GetGui<TaskTeamWnd>().taskList.Where(t => t.activeSelf).Select(t => t.GetComponent<TaskListSingle>().taskName.text));
 	}
 
-	/// <summary>Enters the city as GameHarness.EnterCity does, the login data naming the worn trial gear and the star total.</summary>
+	/// <summary>Enters the city, then the server's bag wears the trial gear (d007) and its star total follows (d164).</summary>
 	static void EnterWearingTrialGear(int _stars)
 	{
-		GameHarness.Start();
-		GameHarness.Connect();
-		GameHarness.Deliver(new pt_usr_info_b102 { id = 1001, name = "测试者", prof = 3, level = 30, camp = 1, cur_hp = 500, limit_hp = 500, sum_star = (uint)_stars,
-			equip_id_list = { new pt_usr_info_b102__equip_id_list { equip_id = 70001 }, new pt_usr_info_b102__equip_id_list { equip_id = 70002 } } });
-		GameHarness.Sent<pt_usr_enter_scene_b003>();
-		GameHarness.Deliver(new pt_req_load_scene_b104 { scene = 1001, x = 10, z = 10 });
-		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<MainFightWnd>() != null));
+		GameHarness.EnterCity();
+		GameHarness.Deliver(new pt_item_info_d007 { bag_lev = 1, item_list = { new item_des { type = 70001, id = 1, num = 1, pos = 10001, star = 6 }, new item_des { type = 70002, id = 2, num = 1, pos = 10002, star = 5 } } });
+		GameHarness.Deliver(new pt_all_star_d164 { star_num = (uint)_stars });
 	}
 
 	[Fact]
@@ -146,6 +142,7 @@ public class Issue20ATests
 		Assert.Equal("[b]250/1000", wnd.briefWnd.sliderNum.text);
 		GameHarness.Deliver(new pt_entourage_info_d011 { eType = 1, eLev = 10, eStar = 2, eState = 1, property_list = { Prop(13, 1200), Prop(1, 130), Prop(7, 80), Prop(5, 40), Prop(23, 30), Prop(8, 15) } });
 		Assert.Equal("生命上限 900 → 1200\n攻击 100 → 130\n防御 60 → 80\n暴击 30 → 40\n坚韧 20 → 30\n无视防御 10 → 15", GameCenter.uIMng.GetGui<StarUpUI>().propLab.text);
+		Assert.True(wnd.IsOpen);
 	}
 
 	[Fact]

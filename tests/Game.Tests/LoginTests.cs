@@ -53,6 +53,8 @@ public class LoginTests
 		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<MainFightWnd>() != null));
 		Assert.IsType<CityStage>(GameCenter.curGameStage);
 		Assert.Equal("勇者", GameCenter.mainPlayerMng.MainPlayerInfo.Name);
+		// 进场景时问的时间（action 42）由服务端答 d236：主界面的钟与召集令冷却按服务端时间走
+		Assert.True(GameHarness.RunUntil(() => System.Math.Abs(GameCenter.mainPlayerMng.CurTime - TimeStamp.TimeNowToInt()) < 60));
 	}
 
 	[Fact]
