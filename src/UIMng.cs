@@ -91,6 +91,7 @@ public class UIMng
 		{ SubGUIType.WORLDMAP, "WorldMapWnd" }, { SubGUIType.CHANGELINE, "ChangeLineWnd" }, { SubGUIType.CAMPBASE, "CampNewBaseWnd" }, { SubGUIType.CAMPFIGHT, "CampCongressWnd" },
 		{ SubGUIType.MILITARYBASE, "MilitaryBaseWnd" }, { SubGUIType.COUNTRYFIGHTBASE, "CountryBaseWnd" }, { SubGUIType.COUNTRYFIGHTRECORD, "CountryRecordWnd" }, { SubGUIType.KINGSQUAREWAR, "KingSquareWnd" },
 		{ SubGUIType.RECHARGE, "RechargeWnd" }, { SubGUIType.VIP, "VipWnd" }, { SubGUIType.NORMALMALL, "NomalMallWnd" },
+		{ SubGUIType.MILITARYMALL, "NomalMallWnd" },
 		{ SubGUIType.ENTOURAGE_BRIEF, "EntourageBriefWnd" }, { SubGUIType.ENTOURAGE_EQ, "EntourageSkillWnd" }, { SubGUIType.ENTOURAGE_FETTERS, "EntourageFettersWnd" }, { SubGUIType.ENTOURAGE_MASTERY, "EntourageMasteryWnd" },
 		{ SubGUIType.MOUNTCHANGE, "MountChangeWnd" }, { SubGUIType.MOUNTFEED, "MountFeedWnd" }, { SubGUIType.MOUNTEQ, "MountEqWnd" },
 		{ SubGUIType.PETFOUDATION, "PetGrowWnd" }, { SubGUIType.PETCOLLECT, "PetCollectWnd" },

@@ -94,6 +94,8 @@ public static class exResources
 		{ "MainFightWnd.bagBut", new Type[] { typeof(UIInstanceCtrl) } },
 		{ "HeroRankSubWnd.timerLab", new Type[] { typeof(UILabel) } }, { "GuildRankSubWnd.timerLab", new Type[] { typeof(UILabel) } },
 		{ "CharacterWnd.curPeakLv", new Type[] { typeof(UILabel) } },
+		{ "MilitaryBaseWnd.des1", new Type[] { typeof(UILabel) } },
+		{ "AchieveSingleUI.getBtn", new Type[] { typeof(UIInstanceCtrl) } },
 		{ "ChargeGiftWnd.popups", new Type[] { typeof(TweenScale), typeof(TweenPosition) } }, { "ChargeGiftWnd.buttons", new Type[] { typeof(TweenPosition) } },
 	};
 	/// <summary>
@@ -107,7 +109,7 @@ public static class exResources
 		"MyFriendItem.friendsObj", "MyFriendSingle.friendsObj", "BlackListSingle.blackListObj",
 	};
 	/// <summary>
-	/// 列表模板或随父对象显隐的部件放在其父对象之下（"类名.字段名" → 同一组件的父对象字段名，或数组元素对象名如 rebornType0），如预制体中的层级
+	/// 列表模板或随父对象显隐的部件放在其父对象之下（"类名.字段名" → 同一组件的父对象字段名，或数组元素对象名如 rebornType0；都不是的另建以之命名、带 BoxCollider 的空父对象，如点击绑在父对象上的按钮图标），如预制体中的层级
 	/// </summary>
 	static readonly Dictionary<string, string> fieldParents = new Dictionary<string, string>()
 	{
@@ -119,6 +121,7 @@ public static class exResources
 		{ "LoginWnd.pageFather", "choiceObj" }, { "LoginWnd.serverFather", "choiceObj" },
 		{ "PropertyWnd.militaryIcon", "militaryObj" }, { "PropertyWnd.militaryNameLab", "militaryObj" }, { "PropertyWnd.militaryPropLab", "militaryObj" },
 		{ "CountryBaseWnd.uiFather", "welfareObj" }, { "CountryBaseWnd.OwnerObj", "welfareObj" },
+		{ "AbyssWnd.flyToBtn", "flyBtn" },
 	};
 	/// <summary>
 	/// 数组里的 UIToggle 为同一组页签（一次只勾一个），如预制体里设好的 group；"类名.*" 为该类所有 UIToggle 字段同组，"类名.字段 字段…" 为所列字段（UIToggle 或挂 UIToggle 的对象）同组
@@ -138,6 +141,8 @@ public static class exResources
 		"GrowBookWnd.toggles",
 		"CreateCharWnd.createManBtn createWomanBtn createOtherBtn", "CreateCharWnd.campRed campBlue",
 		"StrengWnd.*", "RecycleWnd.*", "BackPackWnd.toggleAll toggleEquip toggleConsumables metirial toggleOther",
+		"SkillUpgradesWnd.skillToggle masteryToggle vaillantToggle",
+		"MilitaryMainWnd.toggles",
 	};
 	/// <summary>
 	/// 输入框的文字标签（"类名.字段名" → 预制体里的默认文字）：标签对象挂 UIInput，键入的内容即标签文字
@@ -201,7 +206,7 @@ public static class exResources
 		{ "TaskTeamWnd.taskBtn.instanceID", 1 }, { "TaskListSingle.instanceID", 113002 }, { "MainFightWnd.bagBut.instanceID", 110002 },
 	};
 	/// <summary>
-	/// 检视器里绑在某字段对象上的带 GameObject 参数的方法（"类名.字段名" → 方法名），点击该对象即调用
+	/// 检视器里绑在某字段对象上的带 GameObject 参数的方法（"类名.字段名" → 方法名），点击该对象即调用；→ 字段名的，点击显示该字段的对象（按钮打开的面板）
 	/// </summary>
 	static readonly Dictionary<string, string> fieldClicks = new Dictionary<string, string>()
 	{
@@ -209,6 +214,7 @@ public static class exResources
 		{ "MainFightWnd.dart", "Dart" },
 		{ "CommonWnd.GoldCount", "OpenDimaondBuyGoldWnd" },
 		{ "CampNewBaseWnd.militaryNameLab", "CheckMilitary" }, { "CampMilitaryView.closeBtn", "CloseThisObj" },
+		{ "BoxingClubWnd.firstPassBtn", "BoxClubFirstWnd" },
 		{ "CountryBaseWnd.welfareBtn", "CheckWelfare" }, { "CountryBaseWnd.flyBtn", "FlyToScene" }, { "CountryBaseWnd.goToSceneBtn", "WalkToScene" }, { "CountryBaseWnd.fightBtn", "WalkToScene" },
 	};
 	/// <summary>
@@ -343,6 +349,7 @@ public static class exResources
 				if (!pair.Key.StartsWith(t.Name + ".")) continue;
 				Transform child = TransformOf(t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp));
 				Transform to = TransformOf(t.GetField(pair.Value) != null ? t.GetField(pair.Value).GetValue(_comp) : _comp.transform.Find(pair.Value));
+				if (child != null && to == null) { to = new GameObject(pair.Value).AddComponent<BoxCollider>().transform; to.parent = _comp.transform; }
 				if (child != null && to != null) child.parent = to;
 			}
 			foreach (KeyValuePair<string, string[]> pair in popupLists)
@@ -358,7 +365,8 @@ public static class exResources
 	}
 
 	/// <summary>
-	/// 界面及其嵌套部件上以检视器绑定的按钮：组件类自己声明的无参公有方法 Click*/OnClick*（及 clickMethods 所列）各得一个同名子按钮，点击调用该方法
+	/// 界面及其嵌套部件上以检视器绑定的按钮：组件类自己声明的无参公有方法 Click*/OnClick*（及 clickMethods 所列）各得一个同名子按钮，点击调用该方法；
+	/// 类自己的代码已把它作委托绑上（如 UIEventListener.Get(useTitle.gameObject).onClick = OnClickUse）的不另建
 	/// </summary>
 	static void AddClickButtons(Component _comp)
 	{
@@ -368,7 +376,7 @@ public static class exResources
 			ParameterInfo[] ps = m.GetParameters();
 			bool withObject = ps.Length == 1 && ps[0].ParameterType == typeof(GameObject);
 			if (ps.Length != 0 && !withObject) continue;
-			if (_comp.transform.Find(m.Name) != null) continue;
+			if (_comp.transform.Find(m.Name) != null || BoundInCode(_comp.GetType(), m)) continue;
 			GameObject go = new GameObject(m.Name);
 			go.transform.parent = _comp.transform;
 			go.AddComponent<BoxCollider>();
@@ -379,6 +387,20 @@ public static class exResources
 			}
 			EventDelegate.Add(go.AddComponent<UIButton>().onClick, new EventDelegate((EventDelegate.Callback)Delegate.CreateDelegate(typeof(EventDelegate.Callback), _comp, m)));
 		}
+	}
+
+	/// <summary>
+	/// _type 自己声明的方法体里是否取了 _m 作委托（IL 的 ldftn / ldvirtftn 指向它）
+	/// </summary>
+	static bool BoundInCode(Type _type, MethodInfo _m)
+	{
+		foreach (MethodInfo own in _type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+		{
+			byte[] il = own.GetMethodBody() != null ? own.GetMethodBody().GetILAsByteArray() : new byte[0];
+			for (int i = 0; i + 6 <= il.Length; i++)
+				if (il[i] == 0xFE && (il[i + 1] == 0x06 || il[i + 1] == 0x07) && BitConverter.ToInt32(il, i + 2) == _m.MetadataToken) return true;
+		}
+		return false;
 	}
 
 	static void AddFieldClicks(Component _comp)
