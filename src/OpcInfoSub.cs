@@ -51,9 +51,22 @@ public class OpcInfoSub : SubWnd
         }
     }
 
+    /// <summary>
+    /// Opened as StateWnd's information tab it shows the main player at once, with no inspect reply
+    /// to wait for.
+    /// </summary>
+    protected override void OnOpen()
+    {
+        base.OnOpen();
+        if (subType == SubGUIType.INFORMATION)
+        {
+            RefreshAll();
+        }
+    }
+
     private void RefreshAll()
     {
-        this.actorInfo = GameCenter.previewManager.CurAskPlayerInfo;
+        this.actorInfo = subType == SubGUIType.INFORMATION ? GameCenter.mainPlayerMng.MainPlayerInfo : GameCenter.previewManager.CurAskPlayerInfo;
         if (CurPlayerHp != null)
         {
             // The float cast makes this a fractional division. For example, 750 of 1000 HP fills

@@ -128,6 +128,7 @@ public static class exResources
 		"MountWnd.toggles", "NewEntourageWnd.toggleArray",
 		"NewFriendMainWnd.toggles", "GuildMainWnd.toggles", "RankingWnd.*",
 		"HeroExpeditionMainWnd.toggles",
+		"StateWnd.toggles",
 		"CampMainWnd.toggles", "CountryFightMainWnd.toggles",
 		"RechargeRewardMainWnd.*",
 		"AchievementWnd.toggles", "OpenServiceWnd.toggles",
@@ -169,6 +170,7 @@ public static class exResources
 		"EquipmentTooltipWnd.obtainBox", "ObtainTipBox.obtainSingle",
 		"MainFightWnd.friendHistory",
 		"PasswordRedBagWnd.item", "GuildeInvitedWnd.item", "GrowBookWnd.bookItem", "GrowBookWnd.activityItem",
+		"HeroTaskWnd.taskItem", "HeroTaskWnd.headItem", "CountryTaskWnd.taskItem",
 		"BuffGroup.buffGroup", "BuffGroup.instanceBuff", "BuffGroup.desUI", "LoginWnd.choiceObj", "PropertyWnd.startTip", "PropertyWnd.suitTip", "PropertyWnd.achieveShowTip", "CountryBaseWnd.welfareObj",
 	};
 	/// <summary>
