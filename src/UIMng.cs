@@ -255,6 +255,9 @@ public class UIMng
 	{
 		GUIBase gui;
 		if (!guiDic.TryGetValue(_type, out gui)) return;
+		GUIType back;
+		// 非互斥的弹出界面关在仍开着的返回界面之上：留在原处，不再切换（否则会关掉其上的其他互斥界面）
+		if (gui != null && !gui.mutualExclusion && backTypeDic.TryGetValue(_type, out back) && guiDic.ContainsKey(back)) _goBack = false;
 		guiDic.Remove(_type);
 		if (gui != null)
 		{
@@ -262,7 +265,6 @@ public class UIMng
 			UnityEngine.Object.Destroy(gui.gameObject);
 		}
 		if (curOpenType == _type) curOpenType = GUIType.NONE;
-		GUIType back;
 		if (_goBack && backTypeDic.TryGetValue(_type, out back) && back != GUIType.NONE) SwitchToUI(back);
 		backTypeDic.Remove(_type);
 	}
