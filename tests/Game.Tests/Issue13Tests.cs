@@ -37,7 +37,7 @@ public class Issue13Tests
 		GameHarness.Deliver(new pt_vip_rewards_info_d601());
 		VipWnd vip = GameCenter.uIMng.GetGui<VipRechargeMainWnd>().vipWnd;
 		SingleVip[] tiers = vip.grid.GetComponentsInChildren<SingleVip>();
-		Assert.Equal(new[] { "[b]1", "[b]2" }, System.Array.ConvertAll(tiers, t => t.viplevel.text));
+		Assert.Equal(new[] { "[b]1", "[b]2", "[b]3" }, System.Array.ConvertAll(tiers, t => t.viplevel.text));
 		Assert.Equal("VIP1", vip.vipBagLab.text);
 		Assert.False(vip.receiveBtn.activeSelf);
 		GameHarness.Click(tiers[1].vipObj);
