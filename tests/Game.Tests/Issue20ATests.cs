@@ -140,6 +140,7 @@ public class Issue20ATests
 	{
 		NewEntourageWnd wnd = OpenEntourages(NewEntourageWnd.OpenType.BRIEF);
 		Assert.Equal("[b]250/1000", wnd.briefWnd.sliderNum.text);
+		Assert.Equal("[b]0/10", wnd.briefWnd.stoneNumLab.text);
 		GameHarness.Deliver(new pt_entourage_info_d011 { eType = 1, eLev = 10, eStar = 2, eState = 1, property_list = { Prop(13, 1200), Prop(1, 130), Prop(7, 80), Prop(5, 40), Prop(23, 30), Prop(8, 15) } });
 		Assert.Equal("生命上限 900 → 1200\n攻击 100 → 130\n防御 60 → 80\n暴击 30 → 40\n坚韧 20 → 30\n无视防御 10 → 15", GameCenter.uIMng.GetGui<StarUpUI>().propLab.text);
 		Assert.True(wnd.IsOpen);
