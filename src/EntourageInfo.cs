@@ -93,8 +93,8 @@ public class EntourageInfo : ActorInfo
     }
 
     /// <summary>
-    /// List entries carry summary data only. estate 2 marks the companion in use, and no equipment
-    /// is prepared for display.
+    /// List entries carry summary data only, and list only owned companions. estate 2 marks the
+    /// companion in use, and no equipment is prepared for display.
     /// </summary>
     public EntourageInfo(entourage_info_list _data){
         serverData = new EntourageMngData();
@@ -104,6 +104,7 @@ public class EntourageInfo : ActorInfo
         serverData.curStarNum = (int)_data.estar;
         serverData.fightValue = (int)_data.egs;
         serverData.masteryTotalLev = (int)_data.masteryLev;
+        serverData.isActive = true;
 
         serverData.baseValueDic[ActorBaseTag.Level] = (int)_data.lev;
     }

@@ -58,7 +58,7 @@ public static class exResources
 	{
 		{ "WorldMapWnd.mapSpots", 3 },
 		{ "ChapterDungenWnd.chapter", 5 }, { "BoxingClubWnd.levelObjs", 5 }, { "HeroExpeditionMainWnd.toggles", 2 },
-		{ "TaskTeamWnd.taskList", 0 }, { "TaskTeamWnd.teamMemberList", 0 },
+		{ "TaskTeamWnd.taskList", 0 }, { "TaskTeamWnd.teamMemberList", 0 }, { "TaskTeamWnd.toggles", 2 },
 		{ "TaskMainWnd.rows", 0 },
 		{ "MasterySingle.masteryDateSingle", 3 },
 		{ "PropertyWnd.equipItems", 9 }, { "OpcEquipWnd.equipItems", 9 }, { "RecycleSubWnd.items", 10 },
@@ -109,7 +109,7 @@ public static class exResources
 		"MyFriendItem.friendsObj", "MyFriendSingle.friendsObj", "BlackListSingle.blackListObj",
 	};
 	/// <summary>
-	/// 列表模板或随父对象显隐的部件放在其父对象之下（"类名.字段名" → 同一组件的父对象字段名，或数组元素对象名如 rebornType0；都不是的另建以之命名、带 BoxCollider 的空父对象，如点击绑在父对象上的按钮图标），如预制体中的层级
+	/// 列表模板或随父对象显隐的部件放在其父对象之下（"类名.字段名" → 同一组件的父对象字段名，或数组元素对象名如 rebornType0；都不是的另建以之命名、带 BoxCollider 的空父对象，如点击绑在父对象上的按钮图标）；"类名.方法名" 为该方法的按钮放在所给字段的对象下，如预制体中的层级
 	/// </summary>
 	static readonly Dictionary<string, string> fieldParents = new Dictionary<string, string>()
 	{
@@ -121,7 +121,7 @@ public static class exResources
 		{ "LoginWnd.pageFather", "choiceObj" }, { "LoginWnd.serverFather", "choiceObj" },
 		{ "PropertyWnd.militaryIcon", "militaryObj" }, { "PropertyWnd.militaryNameLab", "militaryObj" }, { "PropertyWnd.militaryPropLab", "militaryObj" },
 		{ "CountryBaseWnd.uiFather", "welfareObj" }, { "CountryBaseWnd.OwnerObj", "welfareObj" },
-		{ "AbyssWnd.flyToBtn", "flyBtn" },
+		{ "AbyssWnd.flyToBtn", "flyBtn" }, { "RankingWnd.myRankNum", "myRank" }, { "EntourageBriefWnd.CloseAddExpWnd", "addExpObj" },
 	};
 	/// <summary>
 	/// 数组里的 UIToggle 为同一组页签（一次只勾一个），如预制体里设好的 group；"类名.*" 为该类所有 UIToggle 字段同组，"类名.字段 字段…" 为所列字段（UIToggle 或挂 UIToggle 的对象）同组
@@ -143,7 +143,7 @@ public static class exResources
 		"CreateCharWnd.createManBtn createWomanBtn createOtherBtn", "CreateCharWnd.campRed campBlue",
 		"StrengWnd.*", "RecycleWnd.*", "BackPackWnd.toggleAll toggleEquip toggleConsumables metirial toggleOther",
 		"SkillUpgradesWnd.skillToggle masteryToggle vaillantToggle",
-		"MilitaryMainWnd.toggles",
+		"MilitaryMainWnd.toggles", "TaskTeamWnd.toggles",
 	};
 	/// <summary>
 	/// 输入框的文字标签（"类名.字段名" → 预制体里的默认文字）：标签对象挂 UIInput，键入的内容即标签文字
@@ -205,6 +205,7 @@ public static class exResources
 		{ "HeroAwakeWnd.rewardType", RewardSystemType.HeroAwake }, { "HeroAwakeWnd.prefab.type", RewardSystemType.HeroAwake },
 		{ "RandomChestWnd.diamondTenChest.randomChestType", RandomChestType.DiamondTenSelect }, { "RandomChestWnd.runeChest.randomChestType", RandomChestType.Rune },
 		{ "CountryFightMainWnd.InitSubGUIType", SubGUIType.COUNTRYFIGHTBASE },
+		{ "TitleSingle.group", "TitleSingle".GetHashCode() | 1 },
 		{ "TaskTeamWnd.taskBtn.instanceID", 1 }, { "TaskListSingle.instanceID", 113002 }, { "MainFightWnd.bagBut.instanceID", 110002 },
 	};
 	/// <summary>
@@ -224,7 +225,7 @@ public static class exResources
 	/// </summary>
 	static readonly HashSet<string> clickMethods = new HashSet<string>()
 	{
-		"PropertyWnd.ShowMilitary", "PropertyWnd.CloseMilitary", "PropertyWnd.ShowStarTip", "CountryBaseWnd.CloseWelfare",
+		"PropertyWnd.ShowMilitary", "PropertyWnd.CloseMilitary", "PropertyWnd.ShowStarTip", "CountryBaseWnd.CloseWelfare", "EntourageBriefWnd.CloseAddExpWnd",
 	};
 	/// <summary>
 	/// 预制体里改过名的子对象（"类名.字段名"，数组元素带序号 → 对象名），代码按对象名分辨
@@ -232,6 +233,13 @@ public static class exResources
 	static readonly Dictionary<string, string> objectNames = new Dictionary<string, string>()
 	{
 		{ "FittingRoomWnd.changeBtn0", "Toggle" },
+	};
+	/// <summary>
+	/// 数组元素（"类名.字段名"带序号 → 同类此前生成的 GameObject 字段名）就是该字段的对象，如页签本身即打开按钮
+	/// </summary>
+	static readonly Dictionary<string, string> elementObjects = new Dictionary<string, string>()
+	{
+		{ "TaskTeamWnd.toggles0", "taskBtn" }, { "TaskTeamWnd.toggles1", "teamBtn" },
 	};
 	const int defaultArrayCount = 4;
 	const int maxDepth = 2;
@@ -320,7 +328,11 @@ public static class exResources
 					Array arr = f.GetValue(_comp) as Array;
 					if (arr == null || arr.Length == 0 || arrayCount.ContainsKey(_comp.GetType().Name + "." + f.Name)) arr = Array.CreateInstance(ft.GetElementType(), Count(_comp, f));
 					for (int i = 0; i < arr.Length; i++)
-						arr.SetValue(Build(ft.GetElementType(), f.Name + i, _comp.transform, _depth, key), i);
+					{
+						string same;
+						GameObject own = elementObjects.TryGetValue(key + i, out same) ? t.GetField(same).GetValue(_comp) as GameObject : null;
+						arr.SetValue(own != null ? own.GetComponent(ft.GetElementType()) ?? own.AddComponent(ft.GetElementType()) : Build(ft.GetElementType(), f.Name + i, _comp.transform, _depth, key), i);
+					}
 					if (toggleGroups.Contains(key))
 						foreach (object o in arr) ((UIToggle)o).group = key.GetHashCode() | 1;
 					if (firstToggleOn.Contains(key) && arr.Length > 0) ((UIToggle)arr.GetValue(0)).startsActive = true;
@@ -348,7 +360,7 @@ public static class exResources
 			}
 			foreach (KeyValuePair<string, string> pair in fieldParents)
 			{
-				if (!pair.Key.StartsWith(t.Name + ".")) continue;
+				if (!pair.Key.StartsWith(t.Name + ".") || t.GetField(pair.Key.Substring(t.Name.Length + 1)) == null) continue;
 				Transform child = TransformOf(t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp));
 				Transform to = TransformOf(t.GetField(pair.Value) != null ? t.GetField(pair.Value).GetValue(_comp) : _comp.transform.Find(pair.Value));
 				if (child != null && to == null) { to = new GameObject(pair.Value).AddComponent<BoxCollider>().transform; to.parent = _comp.transform; }
@@ -380,7 +392,8 @@ public static class exResources
 			if (ps.Length != 0 && !withObject) continue;
 			if (_comp.transform.Find(m.Name) != null || BoundInCode(_comp.GetType(), m)) continue;
 			GameObject go = new GameObject(m.Name);
-			go.transform.parent = _comp.transform;
+			string under;
+			go.transform.parent = fieldParents.TryGetValue(_comp.GetType().Name + "." + m.Name, out under) ? TransformOf(_comp.GetType().GetField(under).GetValue(_comp)) : _comp.transform;
 			go.AddComponent<BoxCollider>();
 			if (withObject)
 			{

@@ -98,8 +98,12 @@ public class Issue20BTests
 		GameCenter.uIMng.SwitchToUI(GUIType.RANKING);
 		RankingWnd wnd = GameCenter.uIMng.GetGui<RankingWnd>();
 		Assert.Equal(new[] { "排名", "名字", "等级" }, new[] { wnd.rankLab.text, wnd.nameLab.text, wnd.fighting.text });
+		GameHarness.Deliver(new pt_ranklist_d1a0 { type = (uint)RankingDataType.Lev, my_rank = 4 });
 		GameHarness.Click(wnd.wealth.gameObject);
 		Assert.Equal("金币", wnd.fighting.text);
+		GameHarness.Deliver(new pt_ranklist_d1a0 { type = (uint)RankingDataType.Wealth, my_rank = 0 });
+		Assert.False(wnd.myRankNum.gameObject.activeInHierarchy);
+		Assert.True(wnd.noMyRank.gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -28,6 +28,8 @@ public class Issue23BTests
 		Assert.Equal(new[] { "[b]100", "[b]500", "[b]2000" }, brief.itemAddExp.Select(l => l.text));
 		Assert.Equal("[b]120/3500", brief.expSliderNum.text);
 		Assert.True(brief.addExpBtns[1].activeSelf && !brief.addExpBtns[2].activeSelf);
+		GameHarness.Click(brief.addExpObj.transform.Find("CloseAddExpWnd").gameObject);
+		Assert.False(brief.addExpObj.activeSelf);
 	}
 
 	[Fact]

@@ -79,9 +79,12 @@ public class Issue24BTests
 		GameCenter.uIMng.SwitchToUI(GUIType.INFORMATION, SubGUIType.TITLE);
 		TitleWnd wnd = GameCenter.uIMng.GetGui<StateWnd>().GetComponentInChildren<TitleWnd>();
 		GameHarness.Frames(2);
-		GameHarness.Click(wnd.grid.GetComponentsInChildren<TitleSingle>()[1].gameObject);
+		TitleSingle[] rows = wnd.grid.GetComponentsInChildren<TitleSingle>();
+		GameHarness.Click(rows[1].gameObject);
 		Assert.Equal("百战勇士", wnd.curName.text);
 		Assert.False(wnd.useTitle.gameObject.activeSelf);
+		GameHarness.Click(rows[0].gameObject);
+		Assert.Equal(new[] { true, false }, rows.Select(r => r.GetComponent<UIToggle>().value));
 		Assert.DoesNotContain(wnd.GetComponentsInChildren<UIButton>(), b => b.gameObject.name.StartsWith("OnClick"));
 	}
 

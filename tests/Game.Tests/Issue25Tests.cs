@@ -57,6 +57,6 @@ public class Issue25Tests
 		CountryFightMainWnd wnd = GameCenter.uIMng.GetGui<CountryFightMainWnd>();
 		GameHarness.Click(wnd.toggles[2].gameObject);
 		CountryTaskWnd page = wnd.GetComponentInChildren<CountryTaskWnd>();
-		Assert.Equal(new[] { "[b]国战：攻城先锋" }, page.uiFather.GetComponentsInChildren<TaskListSingle>().Select(r => r.taskName.text));
+		Assert.Equal(new[] { "[b]国战：坚守王城" }, page.uiFather.GetComponentsInChildren<TaskListSingle>().Select(r => r.taskName.text));
 	}
 }

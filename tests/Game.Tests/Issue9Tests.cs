@@ -346,7 +346,7 @@ public class Issue9Tests
 		Assert.Equal(new[] { "基础烈焰3", "基础冰霜1" }, System.Array.ConvertAll(skill.grid.GetComponentsInChildren<SkillItemSingle>(), x => x.skillName.text + x.skillLv.text));
 		Assert.Equal("7", skill.furnaceLab.text);
 		GameCenter.uIMng.SwitchToUI(GUIType.PREVIEWOTHERS, SubGUIType.PREVIEWENTOURAGE);
-		Assert.Equal(new[] { "青衣剑客10", "紫霞仙子5" }, System.Array.ConvertAll(wnd.GetComponentInChildren<OPCEntourageSub>().grid.GetComponentsInChildren<EntourageSingle>(), x => x.nameLab.text + x.levLab.text));
+		Assert.Equal(new[] { "青衣剑客10 800", "紫霞仙子5 600" }, System.Array.ConvertAll(wnd.GetComponentInChildren<OPCEntourageSub>().grid.GetComponentsInChildren<EntourageSingle>(), x => x.nameLab.text + x.levLab.text + " " + x.fightLab.text));
 		GameCenter.uIMng.SwitchToUI(GUIType.PREVIEWOTHERS, SubGUIType.PREVIEWRELIC);
 		OPCRelicSub relic = wnd.GetComponentInChildren<OPCRelicSub>();
 		Assert.Equal(new[] { "轩辕剑2True", "昊天塔1False" }, System.Array.ConvertAll(relic.grid.GetComponentsInChildren<RelicItemSingle>(), x => x.relicName.text + x.relicLv.text + x.activeObj.activeSelf));
