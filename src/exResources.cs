@@ -360,8 +360,9 @@ public static class exResources
 			}
 			foreach (KeyValuePair<string, string> pair in fieldParents)
 			{
-				if (!pair.Key.StartsWith(t.Name + ".") || t.GetField(pair.Key.Substring(t.Name.Length + 1)) == null) continue;
-				Transform child = TransformOf(t.GetField(pair.Key.Substring(t.Name.Length + 1)).GetValue(_comp));
+				FieldInfo childField = pair.Key.StartsWith(t.Name + ".") ? t.GetField(pair.Key.Substring(t.Name.Length + 1)) : null;
+				if (childField == null) continue;
+				Transform child = TransformOf(childField.GetValue(_comp));
 				Transform to = TransformOf(t.GetField(pair.Value) != null ? t.GetField(pair.Value).GetValue(_comp) : _comp.transform.Find(pair.Value));
 				if (child != null && to == null) { to = new GameObject(pair.Value).AddComponent<BoxCollider>().transform; to.parent = _comp.transform; }
 				if (child != null && to != null) child.parent = to;
