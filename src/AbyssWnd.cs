@@ -28,6 +28,7 @@ public class AbyssWnd : GUIBase
     protected StringBuilder tirdsb = new StringBuilder(128);
     private Dictionary<int, ItemUI> bossDropItems = new Dictionary<int, ItemUI>();
     private List<int> equipmentList = new List<int>();
+    private List<GameObject> abyssEntries = new List<GameObject>();
 
     private void Awake()
     {
@@ -177,10 +178,15 @@ public class AbyssWnd : GUIBase
         }
     }
     /// <summary>
-    /// Creates a new entry for every zone on each call; entries from earlier calls are not removed.
+    /// Creates a new entry for every zone on each call; entries from earlier calls are destroyed first.
     /// </summary>
     private void InitEveryAbyss()
     {
+        for (int j = 0; j < abyssEntries.Count; j++)
+        {
+            if (abyssEntries[j] != null) Destroy(abyssEntries[j]);
+        }
+        abyssEntries.Clear();
         int _count = GameCenter.abyssMng.TotalAbyss.Count;
         for (int i = 0; i < _count; i++)
         {
@@ -188,6 +194,7 @@ public class AbyssWnd : GUIBase
             GameObject _temp = null;
             Object _prefab = exResources.GetResource(ResourceType.GUI, "Abyss/" + "Single_abyss");
             _temp = Instantiate(_prefab) as GameObject;
+            abyssEntries.Add(_temp);
             _temp.transform.parent = parentUI.transform;
             _temp.SetActive(true);
             _temp.transform.localPosition = Vector3.zero;
