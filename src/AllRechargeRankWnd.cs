@@ -94,9 +94,22 @@ public class AllRechargeRankWnd : GUIBase
         wwwText = string.Format("http://rank.example/aut/getRechargeTopByMe?UserId={0}&ActId={1}", GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID.ToString(), GameCenter.gmActivityMng.AllRechargeActId);
         WWW www = new WWW(wwwText);
         yield return www;
-        if (www.isDone)
+        if (www.isDone && string.IsNullOrEmpty(www.error))
         {
-            JsonData data = JsonMapper.ToObject(www.text);
+            JsonData data = null;
+            try
+            {
+                data = JsonMapper.ToObject(www.text);
+            }
+            catch (JsonException)
+            {
+                Debug.Log("Invalid rank response: " + www.text);
+            }
+            if (data == null)
+            {
+                Refresh();
+                yield break;
+            }
             // A nonzero ErrorCode resets rank and money to 0, which shows noMyrank.
             if ((int)data["ErrorCode"] == 0)
             {
