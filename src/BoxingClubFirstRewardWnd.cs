@@ -22,6 +22,11 @@ public class BoxingClubFirstRewardWnd : MonoBehaviour {
         UpdatePanel();
     }
 
+    void OnEnable()
+    {
+        Enable();
+    }
+
     public void UpdatePanel()
     {
         ResetPanel();
