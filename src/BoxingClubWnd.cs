@@ -250,11 +250,11 @@ public class BoxingClubWnd : GUIBase
 
     private void ResetWnd()
     {
-        for (int i = 0; i < DropItems.Count; ++i)
+        foreach (ItemUI dropItem in DropItems.Values)
         {
-            if (DropItems.ContainsKey(i) && DropItems[i] != null && DropItems[i].gameObject!=null)
+            if (dropItem != null && dropItem.gameObject!=null)
             {
-                DropItems[i].gameObject.SetActive(false);
+                dropItem.gameObject.SetActive(false);
             }
         }
     }
