@@ -454,8 +454,11 @@ public class CampMng
             // the server as the active one.
             if (pt.use_skill_id == 0)
             {
-                curChooseId = (int)militarySkillDataList[0].military_skill_id;
-                C2S_ChangeSkill(curChooseId);
+                if (militarySkillDataList.Count > 0)
+                {
+                    curChooseId = (int)militarySkillDataList[0].military_skill_id;
+                    C2S_ChangeSkill(curChooseId);
+                }
             }
             else if (isHaveUsingSkill == false)
             {
