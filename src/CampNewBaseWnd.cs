@@ -343,7 +343,7 @@ public class CampNewBaseWnd : SubWnd
         // The level shown is the sum of the two level fields, e.g. 80 + 5 shows 85; officers use
         // the same rule.
         levelLab.text = "[b]" + (myInfo.LeaderLv + myInfo.LeaderLimitLv);
-        militaryLvLab.text = "[b]" + myInfo.LeaderMilitary + myInfo.LeaderName;
+        militaryLvLab.text = "[b]" + myInfo.LeaderMilitary;
         leaderIcon.spriteName = myInfo.LeaderIcon;
         leaderNameLab.text = "[b]" + myInfo.LeaderName;
         leaderMilitaryIcon.text = "[b]" + myInfo.LeaderMilitary;
