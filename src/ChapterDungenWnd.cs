@@ -192,7 +192,7 @@ public class ChapterDungenWnd : GUIBase
             GameObject go = null;
 
             // Existing items are reused and clones are made only when more are needed. Leftover
-            // items from a longer earlier list are never hidden.
+            // items from a longer earlier list are hidden after this loop.
             if (rewardItemList.Count <= i)
             {
                 go = GameObject.Instantiate(rewardGo) as GameObject;
@@ -215,6 +215,14 @@ public class ChapterDungenWnd : GUIBase
             }
 
             go.SetActive(true);
+        }
+
+        for (int i = rewardRefList.Count; i < rewardItemList.Count; i++)
+        {
+            if (rewardItemList[i] != null)
+            {
+                rewardItemList[i].SetActive(false);
+            }
         }
 
         if (rewardGird != null)
