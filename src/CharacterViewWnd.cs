@@ -27,6 +27,7 @@ public class CharacterViewWnd : GUIBase
     {
         base.OnOpen();
         RefreshData(ActorBaseTag.TOTAL, 0, false);
+        RefreshView();
     }
 
     protected override void OnClose()
