@@ -104,7 +104,8 @@ public class ChargeGiftWnd : GUIBase
     private Dictionary<int, ChargeGiftItemUI> allSpendItems = new Dictionary<int, ChargeGiftItemUI>();
 
     /// <summary>
-    /// Taken once in Awake. Event binding and all four lists read this same instance.
+    /// Taken in Awake, or on the first refresh if it was not there yet. Event binding and all four
+    /// lists read this same instance.
     /// </summary>
     protected GiftRechargeInfo curGiftRechargeInfo;
 
@@ -311,8 +312,18 @@ public class ChargeGiftWnd : GUIBase
 
     private void DayChargeRefresh()
     {
+        if (!HasGiftInfo()) return;
         DayChargeList();
         SetDayChargePaneloffset();
+    }
+
+    private bool HasGiftInfo()
+    {
+        if (curGiftRechargeInfo == null)
+        {
+            curGiftRechargeInfo = GameCenter.rechargeRewardMng.CurGiftRechargeInfo;
+        }
+        return curGiftRechargeInfo != null;
     }
 
     /// <summary>
@@ -377,6 +388,7 @@ public class ChargeGiftWnd : GUIBase
 
     private void DaySpendRefresh()
     {
+        if (!HasGiftInfo()) return;
         DaySpendList();
         SetDaySpendPaneloffset();
     }
@@ -432,6 +444,7 @@ public class ChargeGiftWnd : GUIBase
 
     private void AllChargeRefresh()
     {
+        if (!HasGiftInfo()) return;
         AllChargeList();
         SetAllChargePaneloffset();
     }
@@ -487,6 +500,7 @@ public class ChargeGiftWnd : GUIBase
 
     private void AllSpendRefresh()
     {
+        if (!HasGiftInfo()) return;
         AllSpendList();
         SetAllSpendPaneloffset();
     }
