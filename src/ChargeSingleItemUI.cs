@@ -81,6 +81,7 @@ public class ChargeSingleItemUI : MonoBehaviour
         // The reward list is rebuilt on every call because the click handler below sends it with
         // the request.
         rewardList.Clear();
+        HideItems();
         for (int i = 0; i < _info.products.Count; i++)
         {
             rewardList.Add(new EquipmentInfo((int)_info.products[i].item_id, (int)_info.products[i].item_num, EquipmentBelongTo.PREVIEW));
@@ -88,13 +89,18 @@ public class ChargeSingleItemUI : MonoBehaviour
         for (int i = 0; i < rewardList.Count; ++i)
         {
             EquipmentInfo itemInfo = rewardList[i];
-            // Icons are keyed by position and filled only when first created, so a later call with
-            // different products keeps the old icons and never hides extra ones.
+            // Icons are keyed by position; existing ones are refilled and shown again on each call,
+            // and any beyond the current reward count stay hidden.
             if (!itemsItemUI.ContainsKey(i))
             {
                 ItemUI card = ItemUI.CreatNew(itemGrid.transform, Vector3.zero, Vector3.one, true);
                 card.FillInfo(itemInfo);
                 itemsItemUI.Add(i, card);
+            }
+            else
+            {
+                itemsItemUI[i].FillInfo(itemInfo);
+                itemsItemUI[i].gameObject.SetActive(true);
             }
             if (itemGrid != null)
             {
