@@ -68,6 +68,12 @@ public class ChargeSingleWnd : GUIBase
 
     private void Refresh()
     {
+        if (curSingleRechargeInfo == null)
+        {
+            curSingleRechargeInfo = GameCenter.rechargeRewardMng.CurSingleRechargeInfo;
+            if (curSingleRechargeInfo == null) { return; }
+            curSingleRechargeInfo.OnSingleRechargeDate += Refresh;
+        }
         RefreshList();
         SetPaneloffset();
     }
@@ -82,7 +88,7 @@ public class ChargeSingleWnd : GUIBase
         activityTime.text = curSingleRechargeInfo.StartTime +" ~ "+ curSingleRechargeInfo.EndTime;
         for (int i = 0; i < curSingleRechargeInfo.SingleRechargeList.Count; i++)
         {
-            // Rows are reused by index; rows beyond a shorter list are left active.
+            // Rows are reused by index; rows beyond a shorter list are hidden below.
             if (!allItems.ContainsKey(i))
             {
                 ChargeSingleItemUI card = CreateNew(curSingleRechargeInfo.SingleRechargeList[i], grid.transform);
@@ -93,6 +99,13 @@ public class ChargeSingleWnd : GUIBase
             {
                 allItems[i].SetData(curSingleRechargeInfo.SingleRechargeList[i]);
                 allItems[i].gameObject.SetActive(true);
+            }
+        }
+        foreach (KeyValuePair<int, ChargeSingleItemUI> pair in allItems)
+        {
+            if (pair.Key >= curSingleRechargeInfo.SingleRechargeList.Count)
+            {
+                pair.Value.gameObject.SetActive(false);
             }
         }
         if (grid != null)
