@@ -227,11 +227,12 @@ public partial class ConfigMng
 	public List<int> GetTaskGuideType(int _taskStep)
 	{
 		List<int> _taskList = new List<int>();
-		// Only keys 1 through Count are probed. For example, with three entries keyed 1, 2 and 5,
-		// only 1 and 2 are found, so guides under other keys are never returned.
-		for(int i=0; i<newguideRefTable.Count; i++){
-			if(newguideRefTable.ContainsKey(i+1)){
-				NewGuideRef _gReg = newguideRefTable[i+1] as NewGuideRef;
+		// Every loaded guide is examined, sorted by ascending id.
+		List<NewGuideRef> _guides = NewGuideList();
+		_guides.Sort((a, b) => a.id.CompareTo(b.id));
+		for(int i=0; i<_guides.Count; i++){
+			NewGuideRef _gReg = _guides[i];
+			if(_gReg != null){
 			
 				if(_gReg.taskID == _taskStep){
 					_taskList.Add(_gReg.taskStep);
