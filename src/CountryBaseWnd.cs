@@ -260,11 +260,11 @@ public  class CountryBaseWnd : SubWnd
     void ShowWelfCotent()
     {
         FDictionary tempDic = ConfigMng.Instance.GetFortressRefTable();
-        for (int i = 1; i < allItems.Count; i++)
+        foreach (CountryWelfareItem item in allItems.Values)
         {
-            if (allItems[i] != null)
+            if (item != null)
             {
-                allItems[i].gameObject.SetActive(false);
+                item.gameObject.SetActive(false);
             }
         }
         // Entries are keyed by table key and reused across openings; new keys create items under
