@@ -74,8 +74,8 @@ public class DartInfo
     {
         get
         {
-            process = UnityEngine.Mathf.Clamp(maxTimes - process, 0, maxTimes);
-            return "[b]" + process + "/" + maxTimes;
+            int remain = UnityEngine.Mathf.Clamp(maxTimes - process, 0, maxTimes);
+            return "[b]" + remain + "/" + maxTimes;
         }
     }
 
