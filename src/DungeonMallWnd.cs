@@ -352,10 +352,8 @@ public class DungeonMallWnd: GUIBase {
                         // 限购的数量如果小于这次购买的量，大的取小的
                         buyNum = (storeRef.buyLimits - storeInfo.buy_num) < buyNum ? (int)(storeRef.buyLimits - storeInfo.buy_num) : buyNum;
                         buyNumLab.text = "[b]" + buyNum.ToString();
-                        // Here the rate product is divided first. Because of integer division,
-                        // this total can differ from the other formula. Example: 80*50/10000 = 0,
-                        // so the total shows 0.
-                        totalPrizeLab.text = "[b]" + (storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum);
+                        // Same formula as the other totals: the cost is multiplied in before dividing.
+                        totalPrizeLab.text = "[b]" + ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit) / 10000 * buyNum);
                     }
                 }
           }
@@ -411,8 +409,9 @@ public class DungeonMallWnd: GUIBase {
                 return;
             }
 
-            // Integer division here throws DivideByZeroException when the discounted price is 0.
-            if (Mathf.FloorToInt(resourceNum / ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit) / 10000)) == 0 || buyNum > maxNum)
+            // A discounted price of 0 is always affordable.
+            int disPrice = (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit) / 10000;
+            if ((disPrice > 0 && Mathf.FloorToInt(resourceNum / disPrice) == 0) || buyNum > maxNum)
             {
                 GameCenter.messageMng.AddClientMsg(12, new string[] { consume.ItemName });
                 return;
