@@ -9,7 +9,7 @@ using UnityEngine;
 public class DungeonReadyWnd:GUIBase {
     public UIGrid grid;
     /// <summary>
-    /// Rows keyed by player name. They are never removed, so players who drop out keep their rows.
+    /// Rows keyed by player name. They are never removed; rows of players who drop out are hidden.
     /// </summary>
     Dictionary<string, DGMatchPlayerUI> allItems = new Dictionary<string, DGMatchPlayerUI>();
     public GameObject readyBtn; 
@@ -135,6 +135,10 @@ public class DungeonReadyWnd:GUIBase {
             Debug.LogError("副本组表中找不到id为：" + GameCenter.dungeonMng.MatchSuccGroupID + " 的配置");
         }
         FDictionary fd = GameCenter.dungeonMng.DGMatchPlayerDic;
+        foreach (DGMatchPlayerUI item in allItems.Values)
+        {
+            item.gameObject.SetActive(false);
+        }
         foreach (DungeonInfo info in fd.Values)
         {
             if (!allItems.ContainsKey(info.MatchSuccPlayerName))
