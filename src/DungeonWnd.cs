@@ -493,6 +493,10 @@ public class DungeonWnd : GUIBase
 
         if (GameCenter.dungeonMng.curChooseChapter != null)
         {
+            foreach (DungeonSingle item in allItems.Values)
+            {
+                item.gameObject.SetActive(false);
+            }
             int j = GameCenter.dungeonMng.curChooseChapter.idList.Count;
             for (int i = 0; i < j; i++)
             {
@@ -519,7 +523,7 @@ public class DungeonWnd : GUIBase
                     }
 
                     // Rows are kept by group id and reused; rows of groups missing from this
-                    // chapter are not hidden here.
+                    // chapter were hidden above.
                     if (!allItems.ContainsKey(dRef.id))
                     {
                         DungeonSingle dungeonSingle = DungeonSingle.CreateNew(dRef, grid.transform, RefreshDungeonItem);
