@@ -70,6 +70,17 @@ public class EioWnd : GUIBase
                 timeLabelThree.gameObject.SetActive(false);
             }
         }
+        else
+        {
+            if (timeLabelTwo != null)
+            {
+                timeLabelTwo.gameObject.SetActive(true);
+            }
+            if (timeLabelThree != null)
+            {
+                timeLabelThree.gameObject.SetActive(true);
+            }
+        }
         // Cost is the per-hour price from config entry 814 times whole hours; e.g. a price of 10
         // and 3 hours shows 30. If the entry is missing the label keeps its old text.
         ParaConfigRef cost2Coin  = ConfigMng.Instance.GetParaRef(814);
