@@ -95,6 +95,9 @@ public class EntourageBriefWnd : SubWnd {
         if (addExpObj!=null) {
             addExpObj.SetActive(false);
         }
+        if (curEntourageInfo != null) {
+            oldLevel = curEntourageInfo.CurLevel;
+        }
         Refresh();
     }
 
@@ -140,6 +143,7 @@ public class EntourageBriefWnd : SubWnd {
     public void UpdataInfo(EntourageInfo _info) {
         if (_info != null) {
             curEntourageInfo = _info;
+            oldLevel = _info.CurLevel;
 
         } else {
             Debug.LogError("EntourageBriefWnd:  _info 为空");
