@@ -185,7 +185,9 @@ public class EntourageInfo : ActorInfo
                     // after stays 0 when the packet has no entry for that tag.
                     ProperSinger singger = new ProperSinger();
                     singger.tag = entourageRef.propList[i].tag;
-                    singger.before = serverData.propertyValueDic[entourageRef.propList[i].tag];
+                    int beforeVal;
+                    serverData.propertyValueDic.TryGetValue(entourageRef.propList[i].tag, out beforeVal);
+                    singger.before = beforeVal;
                     for (int j = 0; j < _entourageMngData.property_list.Count; j++)
                     {
                         if (_entourageMngData.property_list[j].propertyId == (int)entourageRef.propList[i].tag)
