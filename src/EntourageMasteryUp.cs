@@ -31,6 +31,11 @@ public class EntourageMasteryUp : MonoBehaviour
                 {
                     level = _info.CurLevel - 1;
                 }
+                int maxLev = ConfigMng.Instance.GetEntourageMasteryMaxLevel(_id);
+                if (level >= maxLev)
+                {
+                    level = maxLev - 1;
+                }
                 HeroMasteryGrowStepRef refData = ConfigMng.Instance.GetHeroMasteryGrowRef(_id, level + 1);
                 if (refData != null)
                 {
@@ -130,6 +135,10 @@ public class EntourageMasteryUp : MonoBehaviour
                         {
                             desLab.text = refData.text.Replace("#*#", refData.medi[0].itemNum.ToString()).Replace("#0#", eqInfo.ItemName);
                         }
+                    }
+                    if (gameobj!=null)
+                    {
+                        gameobj.SetActive(true);
                     }
                     if (hasFullLev!=null)
                     {
