@@ -425,7 +425,7 @@ public class EntourageMasteryWnd : SubWnd
                     }
                     else
                     {
-                        EquipmentRef mediRef = ConfigMng.Instance.GetEquipmentRef(refDataUp.medi[0].itemID);
+                        EquipmentRef mediRef = refDataUp != null ? ConfigMng.Instance.GetEquipmentRef(refDataUp.medi[0].itemID) : null;
                         if (mediRef != null)
                         {
                             GameCenter.messageMng.AddClientMsg((int)ClientMsgType.CM_ITEM_NOT_ENOUGH, new string[1] { mediRef.name });
