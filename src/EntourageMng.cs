@@ -330,9 +330,11 @@ public class EntourageMng
         pt_entourage_create_d01f pt = _pt as pt_entourage_create_d01f;
         if (pt != null)
         {
-            // Assumes a companion is already in use; CurUsingEntourageInfo is not null-checked
-            // here.
-            CurUsingEntourageInfo.Update(pt);
+            // Applies only when a companion is in use.
+            if (CurUsingEntourageInfo != null)
+            {
+                CurUsingEntourageInfo.Update(pt);
+            }
         }
     }
 
@@ -352,8 +354,11 @@ public class EntourageMng
                 //替换当前使用小伙伴
                 if (pt.get_success_list[i].success_action == (int) entourage_reduce_lead_role.ACT_REPLACE)
                 {
-                    // Clears the current companion; unlike ACT_ADD_LEVEL this is not null-checked.
-                    CurUsingEntourageInfo.Update(false);
+                    // Clears the current companion, switching it off first when one is in use.
+                    if (CurUsingEntourageInfo != null)
+                    {
+                        CurUsingEntourageInfo.Update(false);
+                    }
                     CurUsingEntourageInfo = null;
                     if (OnUsingEntourageChangeEvent != null)
                     {
