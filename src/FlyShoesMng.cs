@@ -83,7 +83,7 @@ public class FlyShoesMng
     {
         get
         {
-            return GameCenter.mainPlayerMng.MainPlayerInfo.CurVipLevel > 2;
+            return GameCenter.mainPlayerMng.MainPlayerInfo.CurVipLevel <= 2;
         }
     }
 
