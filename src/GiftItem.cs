@@ -126,8 +126,8 @@ public class GiftItem : MonoBehaviour
         }
         float curLineYOffsetPos = firstGrid.cellHeight / 2 * (_line - 1);//当前行与该行预设的Y的偏移   
         float x = (_lineNum - 1) * firstGrid.cellWidth + lastLineOffsetXPos;
-        // Rows step by cellWidth, not cellHeight, while the block is centred using cellHeight.
-        float y = -(_curLine - 1) * firstGrid.cellWidth + curLineYOffsetPos;
+        // Rows step by cellHeight, and the block is centred using cellHeight.
+        float y = -(_curLine - 1) * firstGrid.cellHeight + curLineYOffsetPos;
         return new Vector3(x,y);
     }
 }
