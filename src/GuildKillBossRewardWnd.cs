@@ -100,8 +100,8 @@ public class GuildKillBossRewardWnd : GUIBase
         {
             EquipmentInfo info = new EquipmentInfo(settlementList[i].BossItemID, settlementList[i].BossItemNum, EquipmentBelongTo.PREVIEW);
 
-            // Rows are keyed by list index; when the list shrinks, rows past its end are left as
-            // they were, not hidden.
+            // Rows are keyed by list index; when the list shrinks, rows past its end are hidden
+            // after this loop.
             if (!settlementItems.ContainsKey(i))
             {
                 // A new row is filled here but not explicitly activated, unlike reused rows below.
@@ -114,6 +114,12 @@ public class GuildKillBossRewardWnd : GUIBase
                 settlementItems[i].FillInfo(info);
                 settlementItems[i].gameObject.SetActive(true);
             }
+        }
+
+        foreach (KeyValuePair<int, ItemUI> pair in settlementItems)
+        {
+            if (pair.Key >= settlementList.Count)
+                pair.Value.gameObject.SetActive(false);
         }
 
         if (itemGrid != null)
