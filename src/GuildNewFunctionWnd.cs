@@ -9,6 +9,8 @@ public class GuildNewFunctionWnd : SubWnd
 {
     private Dictionary<int, GuildNewFunctionUI> allItems;
 
+    private bool resetOnRefresh;
+
     public UIScrollView view;
     public UIGrid grid;
 
@@ -35,6 +37,7 @@ public class GuildNewFunctionWnd : SubWnd
     protected override void OnOpen()
     {
         base.OnOpen();
+        resetOnRefresh = true;
         Refresh();
     }
 
@@ -76,7 +79,7 @@ public class GuildNewFunctionWnd : SubWnd
     /// </summary>
     private void Refresh()
     {
-        if (tipObj != null)
+        if (resetOnRefresh && tipObj != null)
         {
             tipObj.SetActive(false);
         }
@@ -107,10 +110,12 @@ public class GuildNewFunctionWnd : SubWnd
             grid.Reposition();
         }
 
-        if (view != null)
+        if (resetOnRefresh && view != null)
         {
             view.ResetPosition();
         }
+
+        resetOnRefresh = false;
     }
 
     /// <summary>
