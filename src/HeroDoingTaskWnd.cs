@@ -36,6 +36,8 @@ public class HeroDoingTaskWnd : SubWnd
 
     //物品列表
     protected Dictionary<int, ItemUI> rewardItems = new Dictionary<int, ItemUI>();
+    //额外奖励物品
+    private ItemUI extraRewardItem;
     //正在执行的任务列表
     protected List<HeroExpeditionInfo> doingList = new List<HeroExpeditionInfo>();
     //未开始任务列表
@@ -199,8 +201,11 @@ public class HeroDoingTaskWnd : SubWnd
                 }
 
                 // If the hero lookup fails on a first-time index, no head exists at headItems[i]
-                // yet and this line throws.
-                headItems[i].gameObject.SetActive(true);
+                // yet and nothing is shown for it.
+                if (headItems.ContainsKey(i))
+                {
+                    headItems[i].gameObject.SetActive(true);
+                }
             }
             headGrid.Reposition();
         }
@@ -232,25 +237,17 @@ public class HeroDoingTaskWnd : SubWnd
         {
             if (extraItemGrid != null)
             {
-                // The bonus item shares rewardItems with the normal rewards, stored at index
-                // FinishRewardList.Count; with 3 rewards it sits at key 3. A cached slot at that
-                // key may be parented under itemGrid instead of extraItemGrid.
-                int count = GameCenter.heroExpeditionMng.FinishRewardList.Count;
+                // The bonus item has its own slot, always parented under extraItemGrid.
                 rewardEqInfo = new EquipmentInfo(GameCenter.heroExpeditionMng.ExtraRewardItem, EquipmentBelongTo.PREVIEW);
                 if (rewardEqInfo != null)
                 {
-                    if (!rewardItems.ContainsKey(count))
+                    if (extraRewardItem == null)
                     {
-                        ItemUI rewardItem = ItemUI.CreatNew(extraItemGrid.transform, Vector3.zero, Vector3.one, true);
-                        rewardItem.FillInfo(rewardEqInfo);
-                        rewardItems[count] = rewardItem;
+                        extraRewardItem = ItemUI.CreatNew(extraItemGrid.transform, Vector3.zero, Vector3.one, true);
                     }
-                    else
-                    {
-                        rewardItems[count].FillInfo(rewardEqInfo);
-                    }
+                    extraRewardItem.FillInfo(rewardEqInfo);
 
-                    rewardItems[count].gameObject.SetActive(true);
+                    extraRewardItem.gameObject.SetActive(true);
                 }
             }
             // The bonus container is shown whenever a bonus id exists, even if extraItemGrid is
@@ -266,14 +263,18 @@ public class HeroDoingTaskWnd : SubWnd
     //隐藏显示的奖励物体
     protected void HideItems()
     {
-        // Iterates 0..Count-1 and so assumes keys are contiguous from 0; a gap in the keys throws
-        // KeyNotFoundException.
-        for (int i = 0; i < headItems.Count; i++)
+        // Head slots may have gaps in their keys, so they are visited by value.
+        foreach (HeroNeedItem head in headItems.Values)
         {
-            if (headItems[i] != null)
+            if (head != null)
             {
-                headItems[i].gameObject.SetActive(false);
+                head.gameObject.SetActive(false);
             }
+        }
+
+        if (extraRewardItem != null)
+        {
+            extraRewardItem.gameObject.SetActive(false);
         }
 
         for (int i = 0; i < rewardItems.Count; i++)
