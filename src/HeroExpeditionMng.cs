@@ -396,19 +396,18 @@ public class HeroExpeditionMng
             }
             else
             {
+                doingTaskShortestTime = int.MaxValue;
                 // 正在进行出征任务的列表
                 foreach (HeroExpeditionInfo info in HeroDoingTaskDic.Values)
                 {
                     //  初始最短时间   如果最短时间大于 当前遍历的英雄任务时间    则替换
-                    if (doingTaskShortestTime > info.TaskLeftTime || doingTaskShortestTime == 0)
+                    if (doingTaskShortestTime > info.TaskLeftTime)
                     {
                         doingTaskShortestTime = info.TaskLeftTime;
                     }
                 }
             }
-            // The cached minimum is kept between calls and only ever lowered, so a task that
-            // finishes or leaves the running list does not raise it again; a stored value of 0 is
-            // treated as unset and replaced by the next task's time.
+            // The minimum is computed again from the running list on each call.
             return doingTaskShortestTime;
         }
     }
