@@ -186,11 +186,11 @@ public class HeroMallWnd : GUIBase
         {
             uiFather.Reposition();
         }
-        // With no earlier selection the first cell is selected. Otherwise the last selected index
-        // is selected again, which needs that index to still be in the new list.
-        if (storeInfo == null)
+        // With no earlier selection, or when that index is past the new list, the first cell is
+        // selected. Otherwise the last selected index is selected again.
+        if (storeInfo == null || whichOne >= data.mallCellDic.Count)
         {
-            if (allItems.Count != 0)
+            if (data.mallCellDic.Count != 0)
             {
                 allItems[0].SendMessage("OnClick", allItems[0]);
             }
@@ -321,7 +321,7 @@ public class HeroMallWnd : GUIBase
                     // bought caps buyNum at 2.
                     buyNum = ((storeRef.buyLimits - storeInfo.buy_num) < buyNum) ? (int)(storeRef.buyLimits - storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + buyNum;
-                    totalPrizeLab.text = "[b]" + storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum;
+                    totalPrizeLab.text = "[b]" + storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum;
                 }
             }
         }
