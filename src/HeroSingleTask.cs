@@ -25,7 +25,7 @@ public class HeroSingleTask : MonoBehaviour
     public UIButton thisObjBtn;  //该任务的按键
 
     /// <summary>
-    /// Reward items are keyed by index. The extra reward uses key RewardList.Count so it never
+    /// Reward items are keyed by index. The extra reward uses key -1 so it never
     /// clashes with the normal rewards at 0..Count-1.
     /// </summary>
     protected Dictionary<int, ItemUI> allItems = new Dictionary<int, ItemUI>();
@@ -132,17 +132,16 @@ public class HeroSingleTask : MonoBehaviour
                     if (extraFather!=null)
                     {
                         rewardEq = new EquipmentInfo( _heroInfo.extraRewardID,EquipmentBelongTo.PREVIEW);
-                        // When the reward count changes between calls, the extra item gets a new
-                        // key and the old item stays.
-                        if (!allItems.ContainsKey(_heroInfo.RewardList.Count))
+                        // The extra item keeps the same key whatever the reward count is.
+                        if (!allItems.ContainsKey(-1))
                         {
                             ItemUI newItem = ItemUI.CreatNew(extraFather.transform, Vector3.zero, Vector3.one, true);
                             newItem.FillInfo(rewardEq);
-                            allItems[_heroInfo.RewardList.Count] = newItem;
+                            allItems[-1] = newItem;
                         }
                         else
                         {
-                            allItems[_heroInfo.RewardList.Count].FillInfo(rewardEq);
+                            allItems[-1].FillInfo(rewardEq);
                         }
                     }
                 }
@@ -162,7 +161,15 @@ public class HeroSingleTask : MonoBehaviour
                     }
                     else
                     {
+                        allItems[i].gameObject.SetActive(true);
                         allItems[i].FillInfo(rewardEq);
+                    }
+                }
+                foreach (KeyValuePair<int, ItemUI> pair in allItems)
+                {
+                    if (pair.Key >= _heroInfo.RewardList.Count)
+                    {
+                        pair.Value.gameObject.SetActive(false);
                     }
                 }
 
