@@ -350,11 +350,14 @@ public class InventoryMng
                         GameCenter.messageMng.AddClientMsg(458);
                     }
                     
-                    // A position of 0 leaves the backpack entry as it was, so only the worn map
-                    // can change for such an item.
+                    // A position of 0 removes the backpack entry, since the item is no longer held.
                     if (equInfo.Postion != 0)  //背包装备
                     {                      
                        backPackDictionary[equInfo.InstanceID] = equInfo;
+                    }
+                    else
+                    {
+                       backPackDictionary.Remove(equInfo.InstanceID);
                     }
                     if (equInfo.Postion >= 10000)  //装备装备
                     {
@@ -701,8 +704,8 @@ public class InventoryMng
             int isEnoughwCardNum = (int)(Baglv * ConfigMng.Instance.GetParaRef(14).val + ConfigMng.Instance.GetParaRef(13).val) / 10;
             if (cardNum >= isEnoughwCardNum)
             {
-                // A preview item is used only to carry the card InstanceID for the request.
-                C2S_UseItems(new EquipmentInfo(1831, 1, EquipmentBelongTo.PREVIEW), isEnoughwCardNum);
+                // The held card carries its InstanceID for the request.
+                C2S_UseItems(_info, isEnoughwCardNum);
             }
             else
             {
@@ -1124,11 +1127,10 @@ public class InventoryMng
                 {
                     if (EquipDictionary.ContainsKey(item.Slot))
                     {
-                        // A backpack item with the same GS as the worn item ends the whole scan
-                        // with false.
+                        // A backpack item with the same GS as the worn item is skipped.
                         if (EquipDictionary[item.Slot].GS == item.GS)
                         {
-                            return false;
+                            continue;
                         }
                         maxInfo = IsBetterInCurEquip(EquipDictionary[item.Slot]);
                         if (maxInfo.GS > item.GS)
