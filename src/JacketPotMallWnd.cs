@@ -407,7 +407,7 @@ public class JacketPotMallWnd : GUIBase {
 
 					buyNumLab.text = "[b]" + buyNum.ToString();
 					
-					totalPrizeLab.text = "[b]" + (storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum).ToString();
+					totalPrizeLab.text = "[b]" + (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000 * buyNum).ToString();
 				}
 			}
 		}
@@ -626,18 +626,18 @@ public class JacketPotMallWnd : GUIBase {
 
 	private void RefreshHonor(ActorBaseTag _tag, int _value, bool _state)
 	{
-		// Only honor and emblem updates are handled. The value goes to both labels, whichever tag
+		// Only honor and emblem updates are handled. The value goes to the label of the tag that
 		// changed.
 		if (_tag != ActorBaseTag.Hornor && _tag != ActorBaseTag.Emblem)
 		{
 			return;
 		}
 
-		if (honorLabel != null)
+		if (honorLabel != null && _tag == ActorBaseTag.Hornor)
 		{
 			honorLabel.text = "[b]" + _value;
 		}
-		if(jackpotLabel != null)
+		if(jackpotLabel != null && _tag == ActorBaseTag.Emblem)
 		{
 			jackpotLabel.text = "[b]" + _value;
 		}
