@@ -510,6 +510,16 @@ public class MainFightWnd : GUIBase
                 itemTip.FillNewItem(equipInfo);
             }
         }
+        else if (equipInfo.Family == EquipmentFamily.CONSUMABLES//能用的消耗品
+            && equipInfo.UseReqLevel <= GameCenter.curMainPlayer.actorInfo.Level
+            && (equipInfo.NeedProf == GameCenter.mainPlayerMng.MainPlayerInfo.Prof || equipInfo.NeedProf == (int)KProf.ALL))
+        {
+            if (itemTip != null)
+            {
+                itemTip.gameObject.SetActive(true);
+                itemTip.FillNewItem(equipInfo);
+            }
+        }
     }
 
     /// <summary>
