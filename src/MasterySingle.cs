@@ -68,6 +68,7 @@ public class MasterySingle : MonoBehaviour
             if (curinfo.ResType != 0)
             {
                 EquipmentInfo info = new EquipmentInfo(curinfo.ResType, 1, EquipmentBelongTo.PREVIEW);
+                foreach (var pair in masteryItems) pair.Value.gameObject.SetActive(false);
                 if (!masteryItems.ContainsKey(curinfo.ResType))
                 {
                     var item = ItemUI.CreatNew(this.itemGrid.transform, Vector3.zero, Vector3.one, true);
@@ -147,6 +148,7 @@ public class MasterySingle : MonoBehaviour
             {
                 disGet.gameObject.SetActive(false);
                 redTip.SetActive(false);
+                upBtn.gameObject.SetActive(false);
             }
 
             // This assumes PropList has no more than three entries, the size of masteryDateSingle;
