@@ -86,6 +86,8 @@ public class MonsterHeadWnd : GUIBase
     {
         // A non-player target makes _info null here. _info.Name is then dereferenced.
         OtherPlayerInfo _info = actorInfo as OtherPlayerInfo;
+        if (_info == null)
+            return;
         if (GameCenter.newMyFriendMng.CheckPlayerIsMyFriends(_info.Name))
         {
             GameCenter.messageMng.AddClientMsg(41, _info.Name);
@@ -107,9 +109,9 @@ public class MonsterHeadWnd : GUIBase
         }
 
         OtherPlayerInfo _info = actorInfo as OtherPlayerInfo;
-        // This reads _info.Camp before _info is null-checked below. A non-player target therefore
-        // fails here rather than in the null branch.
-        if (_info.Camp != GameCenter.curMainPlayer.Camp)
+        // This reads _info.Camp only when _info is not null. A non-player target skips this check
+        // and is ignored by the null branch below.
+        if (_info != null && _info.Camp != GameCenter.curMainPlayer.Camp)
         {
             GameCenter.messageMng.AddClientMsg(263);
             return;
@@ -228,6 +230,8 @@ public class MonsterHeadWnd : GUIBase
                     CloseUI();
                     break;
             }
+            if (buffGroup != null && actorInfo != null)
+                buffGroup.FillBuffList(actorInfo.BuffList);
         }
         else
         {
@@ -448,8 +452,8 @@ public class MonsterHeadWnd : GUIBase
     {
         if (add)
         {
-            // This add branch does not check actorInfo for null, unlike the removal branch.
-            if (buffGroup != null)
+            // This add branch checks actorInfo for null, like the removal branch.
+            if (buffGroup != null && actorInfo != null)
                 buffGroup.FillBuffList(actorInfo.BuffList);
         }
         else
