@@ -221,6 +221,10 @@ public partial class MountInfo : ActorInfo
         serverData.eqQualityList.Add(serverData.reins);
         serverData.eqQualityList.Add(serverData.foot);
         serverData.curChangeId = (int)_msg.currskin;
+        if (serverData.curChangeId == 0)
+        {
+            illusionRefData = null;
+        }
         serverData.isRiding = (_msg.ride_state == 1);
         // Written with C# precedence (&& binds tighter than ||): the model refresh runs when the
         // mount id changed, or when the skin id changed and at least one of the old and new skin
@@ -333,7 +337,12 @@ public partial class MountInfo : ActorInfo
         if (serverData.curChangeId != _actorData.curChangeId || serverData.configID != _actorData.configID)
         {
             serverData.curChangeId = _actorData.curChangeId;
+            if (serverData.curChangeId == 0)
+            {
+                illusionRefData = null;
+            }
             serverData.configID = _actorData.configID;
+            serverData.isRiding = _actorData.isRiding;
             if (ownerInfo != null)
             {
                 ownerInfo.UpdateMount(this);
