@@ -431,10 +431,14 @@ public class MyFriendsWnd : GUIBase
                 myAskType = MyFriendActionType.AskForDelFriend;
                 break;
             case MyRelationType.ENEMY:
+                if (myEnemyData == null)
+                    return null;
                 curID = myEnemyData.EnemyID;
                 myAskType = MyFriendActionType.AskForDelRevenge;
                 break;
             case MyRelationType.BLACKLIST:
+                if (blackListData == null)
+                    return null;
                 curID = blackListData.BlackListID;
                 myAskType = MyFriendActionType.DelBlackListForId;
                 break;
