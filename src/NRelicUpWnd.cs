@@ -108,8 +108,7 @@ public class NRelicUpWnd : GUIBase
 
         if (GameCenter.relicMng != null)
         {
-            // Subscribed in Awake with no matching removal in this class, so the handler stays
-            // attached as long as the manager holds it.
+            // Subscribed in Awake and removed again in OnDestroy.
             GameCenter.relicMng.OnUpOrFixRelicEvent += Refresh;
         }
     }
@@ -123,6 +122,14 @@ public class NRelicUpWnd : GUIBase
 
         Refresh();
 
+    }
+
+    void OnDestroy()
+    {
+        if (GameCenter.relicMng != null)
+        {
+            GameCenter.relicMng.OnUpOrFixRelicEvent -= Refresh;
+        }
     }
 
     void Refresh()
@@ -181,6 +188,8 @@ public class NRelicUpWnd : GUIBase
                 if (curInfo.ServerLv < curInfo.MaxLev)
                 {
                     relicUpNum.text = "[b]" + curInfo.ServerDebrisNum + "/" + curInfo.UpNeedNum;
+                    isRelicLvMax.SetActive(false);
+                    relicUpBtn.SetActive(true);
                     if (curInfo.ServerDebrisNum > curInfo.UpNeedNum)
                     {
                         relicUpSlider.value = 1;
@@ -195,7 +204,7 @@ public class NRelicUpWnd : GUIBase
                     relicUpNum.text = "[b]" + curInfo.ServerDebrisNum + "/Max";
                     relicUpSlider.value = 1;
                     // At max level the upgrade button is hidden and the max marker shown; the
-                    // lower branch never shows them again for a lower relic.
+                    // lower branch shows them again for a lower relic.
                     isRelicLvMax.SetActive(true);
                     relicUpBtn.SetActive(false);
                 }
@@ -245,6 +254,8 @@ public class NRelicUpWnd : GUIBase
                     swtichBtnRedPoint.SetActive(false);
                     swtichSprite.IsGray = UISpriteEx.ColorGray.Gray;
                     swtichLev.text = curInfo.OpenLv + " ";
+                    swtichLev.gameObject.SetActive(true);
+                    UIEventListener.Get(swtichBtn).onClick = null;
                 }
             }
 
