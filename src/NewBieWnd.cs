@@ -221,11 +221,13 @@ public class NewBieWnd : GUIBase
         {
             GameCenter.newbieGuideMng.OpenLittleMap();
         }
+        GameCenter.newbieGuideMng.SetTaskTeamToggle -= SetStyle;
         if (GameCenter.newbieGuideMng.SetTaskTeamToggle != null)
         {
 
             GameCenter.newbieGuideMng.SetTaskTeamToggle();
         }
+        GameCenter.newbieGuideMng.SetTaskTeamToggle += SetStyle;
 
         SetStyle();
     }
@@ -257,7 +259,7 @@ public class NewBieWnd : GUIBase
         {
             lockObj.SetActive(false);
             //2秒后保证不会卡住
-            StartCoroutine(SetSelayDisplay());
+            StartCoroutine("SetSelayDisplay");
         }
 
         BoxCollider box = clickObj.GetComponent<BoxCollider>();
@@ -449,7 +451,6 @@ public class NewBieWnd : GUIBase
 				lockObj.SetActive (false);
 				GameCenter.newbieGuideMng.CurGuildInstanceID = 0;
 			}
-			StopCoroutine ("SetSelayDisplay");
 		}
 	}
 
