@@ -396,7 +396,7 @@ public class NewEntourageWnd : GUIBase
     {
         // A companion that is not active cannot be sent out or recalled, so all three controls are
         // hidden.
-        if (curEntourageInfo.IsActive)
+        if (curEntourageInfo != null && curEntourageInfo.IsActive)
         {
             SetFigaht();
         }
