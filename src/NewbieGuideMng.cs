@@ -137,7 +137,7 @@ public class NewbieGuideMng
             newGuideWidget[widget.instanceID] = widget;
         }
         // Only re-runs the guide when the widget just added is the one the current step points at.
-        if (DoGuide != null && curGuildInstanceID != 0 && CurGuide.widgetID == widget.instanceID)
+        if (DoGuide != null && curGuildInstanceID != 0 && CurGuide != null && CurGuide.widgetID == widget.instanceID)
         {
             DoGuide(curGuildInstanceID);
         }
@@ -253,7 +253,7 @@ public class NewbieGuideMng
         {
             // A guide counts as running only when one is set and its config marks it as locking
             // (islock == 1).
-            return curGuildInstanceID != 0 && CurGuide.islock == 1;
+            return curGuildInstanceID != 0 && CurGuide != null && CurGuide.islock == 1;
         }
     }
 
