@@ -328,10 +328,10 @@ public class NomalMallWnd : SubWnd
             //Show price
             buyTypeSpr.spriteName = costInfo.IconName;
             int realPrice = storeRef.costNum;
-            // Integer math, evaluated left to right: discountRate times discountLimit is divided
-            // by 10000 before the multiply by costNum. Example: 8000 * 10000 / 10000 * 50 = 400.
-            // The division truncates, so a product under 10000 gives a unit price of 0.
-            int oriPrice = storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum;
+            // Integer math: discountRate times discountLimit times costNum, then divided by 10000.
+            // Example: 80 * 100 * 50 / 10000 = 40.
+            // The division truncates only the final unit price.
+            int oriPrice = (int)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000);
             // When the discounted unit price equals the base cost, only the discount price is
             // shown. The struck-through original stays hidden.
             if (realPrice == oriPrice)
@@ -368,7 +368,7 @@ public class NomalMallWnd : SubWnd
             buyNumLab.text = "[b]" + buyNum.ToString();
             // Same unit-price formula as in SetBuy, times buyNum. It has to stay in step with
             // RefreshBuyNum, AddBuyNum and ReduceBuyNum, which all repeat it.
-            totalPrizeLab.text = "[b]" + (storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum);
+            totalPrizeLab.text = "[b]" + ((int)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000) * buyNum);
             confirmItem.FillInfo(tmpItemInfo);
             RefreshBuyNum();
             UIEventListener.Get(confirmBtn.gameObject).onClick = SureBuy;
@@ -407,7 +407,7 @@ public class NomalMallWnd : SubWnd
                     // 4 becomes 2.
                     buyNum = storeRef.buyLimits - (int)storeInfo.buy_num < buyNum ? (int)(storeRef.buyLimits - storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + buyNum.ToString();
-                    totalPrizeLab.text = "[b]" + (storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum).ToString();
+                    totalPrizeLab.text = "[b]" + ((int)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000) * buyNum).ToString();
                 }
             }
         }
@@ -436,7 +436,7 @@ public class NomalMallWnd : SubWnd
             // With no purchase limit, the cap is how many units the player can afford. A unit
             // price of 0 makes this a float division by zero, and the float-to-int result of that
             // is not a usable count.
-            maxNum = Mathf.FloorToInt((float)resourceNum / (float)(storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum));
+            maxNum = Mathf.FloorToInt((float)resourceNum / (float)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000));
         }
         else
         {
@@ -459,8 +459,9 @@ public class NomalMallWnd : SubWnd
                 return;
             }
             //money is not enough
-            if (Mathf.FloorToInt(resourceNum / (storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum)) == 0 ||
-                buyNum > maxNum || storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum > resourceNum)
+            int disPrice = (int)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000);
+            if ((disPrice > 0 && Mathf.FloorToInt(resourceNum / disPrice) == 0) ||
+                buyNum > maxNum || disPrice * buyNum > resourceNum)
             {
                 if (storeRef.costType == 0x2 || storeRef.costType == 0x5)
                 {
@@ -575,7 +576,7 @@ public class NomalMallWnd : SubWnd
             GameCenter.messageMng.AddClientMsg(0xA6);
         }
         buyNumLab.text = "[b]" + buyNum.ToString();
-        totalPrizeLab.text = "[b]" + (storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum).ToString();
+        totalPrizeLab.text = "[b]" + ((int)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000) * buyNum).ToString();
     }
 
     public void ReduceBuyNum()
@@ -589,7 +590,7 @@ public class NomalMallWnd : SubWnd
             buyNum--;
         }
         buyNumLab.text = "[b]" + buyNum.ToString();
-        totalPrizeLab.text = "[b]" + (storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum * buyNum).ToString();
+        totalPrizeLab.text = "[b]" + ((int)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000) * buyNum).ToString();
     }
 
     private void RefreshHonor(ActorBaseTag _tag, int _value, bool _state)
