@@ -336,7 +336,7 @@ public class NpcMallWnd : GUIBase
                     timesLab.text = "[b][ff1323]"+(storeRef.buyLimits- storeInfo.buy_num).ToString();
                     buyNum = (storeRef.buyLimits - storeInfo.buy_num) < buyNum ? (int)(storeRef.buyLimits - storeInfo.buy_num) : buyNum;
                     buyNumLab.text = "[b]" + buyNum.ToString();
-                    totalPrizeLab.text =  "[b]"+ ((storeRef.discountRate * curMallRef.discountLimit / 10000 * storeRef.costNum) * buyNum).ToString();
+                    totalPrizeLab.text =  "[b]"+ ((storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000) * buyNum).ToString();
                 }
             }
         }
