@@ -161,6 +161,10 @@ public class OpcInfoSub : SubWnd
             ProperSinger properValue = new ProperSinger((ActorPropertyTag)list[i].id, propertyValueDic[(ActorPropertyTag)list[i].id], -1);
             propList[i].FillInfo(properValue, 0);
         }
+        for (int i = list.Count; i < propList.Count; i++)
+        {
+            propList[i].gameObject.SetActive(false);
+        }
         if (propGrid != null)
         {
             propGrid.Reposition();
