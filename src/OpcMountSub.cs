@@ -172,7 +172,12 @@ public class OpcMountSub : SubWnd
         }
 
         // A tag that matches none of the three mount tags is not shown, and a label whose tag got
-        // no equipment bonus keeps its old text.
+        // no equipment bonus shows 0%.
+        for (int k = 0; k < equipProp.Length; k++)
+        {
+            if (equipProp[k] != null)
+                equipProp[k].text = "0%";
+        }
         foreach (ActorPropertyTag item in equipPropDic.Keys)
         {
             if (addPropTag_1 == item)
