@@ -95,7 +95,7 @@ public class PeakLevelSubWnd : SubWnd
         foreach (ActorPropertyTag _tag in tagValueDic.Keys)
         {
             // Rows are pooled: new ones are cloned only when the count grows, and existing rows
-            // are reused in key order. Rows past the current key count are not hidden.
+            // are reused in key order. Rows past the current key count are hidden.
             if (peaksList.Count < index + 1)
             {
                 GameObject tagObj = UnityEngine.Object.Instantiate<GameObject>(peakSingle.gameObject);
@@ -110,6 +110,10 @@ public class PeakLevelSubWnd : SubWnd
             int value = (int)tagValueDic[_tag];
             peaksList[index].FillAttribute(tagRef, value, peakLv.propPointLimit, enough);
             index++;
+        }
+        for (int i = index; i < peaksList.Count; i++)
+        {
+            peaksList[i].gameObject.SetActive(false);
         }
         peakParent.Reposition();
     }
