@@ -421,11 +421,11 @@ public class Pet : SmartActor
                 curTargetItem = null;
             }
 
-            // The move and the pick-up are queued together only when the queue is idle, so the
-            // pick-up runs after the pet arrives. If commands are still pending, the item stays
-            // set and the else branch waits for them to drain.
-            if (curTargetItem != null && !commandMng.HasCommand())
+            // The move and the pick-up are queued together, so the pick-up runs after the pet
+            // arrives. Any command still pending, such as a follow move, is cancelled first.
+            if (curTargetItem != null)
             {
+                commandMng.CancelCommands();
                 Command_MoveTo cmd = new Command_MoveTo();
                 cmd.destPos = curTargetItem.transform.position;
                 commandMng.PushCommand(cmd);
