@@ -44,10 +44,14 @@ public class PetItemUI : MonoBehaviour
         else
         {
             // Locked pet: the unlock button shows when the unlock item is in the bag;
-            // canGetThisPet is not hidden on this path.
+            // otherwise canGetThisPet is hidden.
             if (GameCenter.inventoryMng.GetNumberByType(info.ItemID) != 0)
             {
                 canGetThisPet.gameObject.SetActive(true);
+            }
+            else
+            {
+                canGetThisPet.gameObject.SetActive(false);
             }
 
             active.IsGray = UISpriteEx.ColorGray.Gray;
