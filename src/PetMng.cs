@@ -58,9 +58,9 @@ public class PetMng
         get { return pickupList; }
         set
         {
-            // The old list is cleared before the field is replaced. If the caller passes the same
-            // list back, it is emptied and the indexing below throws.
-            pickupList.Clear();
+            // The old list is cleared before the field is replaced, unless the caller passes the
+            // same list back.
+            if (!ReferenceEquals(pickupList, value)) pickupList.Clear();
             pickupList = value;
             // Index 0, 1 and 2 map to white, green and blue quality, so the list needs at least
             // three entries.
@@ -101,7 +101,7 @@ public class PetMng
         get { return recoveryList; }
         set
         {
-            recoveryList.Clear();
+            if (!ReferenceEquals(recoveryList, value)) recoveryList.Clear();
             recoveryList = value;
             // Only the pickup setter stores the player id. Saving salvage flags alone does not
             // mark whose they are.
