@@ -212,7 +212,8 @@ public class PowePotUI : MonoBehaviour
     }
     IEnumerator DelayUpdateLv()
     {
-        yield return UpdateLv();
+        while (UpdateLv() < 0.3f)
+            yield return null;
     }
     float UpdateLv()
     {
@@ -221,7 +222,6 @@ public class PowePotUI : MonoBehaviour
         {
             return UpdateLvCD;
         }
-        UpdateLv();
         return UpdateLvCD;
     }
 
