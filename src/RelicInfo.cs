@@ -321,7 +321,7 @@ public class RelicInfo {
     //修复判定
     public bool RelicCanFix {
         get {
-            if (ServerLv >= OpenLv) {
+            if (ServerLv >= OpenLv && CurFixLv < MaxFixLv) {
                 // Repair needs three things at once: enough fragments for the next level, enough
                 // repair items in the bag, and enough gold.
                 if ((ServerDebrisNum >= FixChipNum && FixItemNum <= GameCenter.inventoryMng.GetNumberByType(new EquipmentInfo(FixItemID, EquipmentBelongTo.PREVIEW).EID)) && GoldNum <= GameCenter.curMainPlayer.actorInfo.GoldCount) {
