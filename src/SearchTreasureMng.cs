@@ -74,9 +74,11 @@ public class SearchTreasureMng
     {
         pt_archaeology_d130 _info = _pt as pt_archaeology_d130;
         // An id of zero or below means there is no active hunt. In that case the previous
-        // curAdventureInfo is kept rather than cleared, and only refreshTimes is updated.
+        // curAdventureInfo is cleared, and refreshTimes is still updated.
         if ((int)_info.archaeology_id > 0)
             curAdventureInfo = new SearchTreasureInfo((int)_info.archaeology_id, (int)_info.archaeology_time, playerProf, (int)_info.add_rewards_time, (int)_info.add_rewards_succeed);
+        else
+            curAdventureInfo = null;
         refreshTimes = (int)_info.refresh_time;
         // Progress is reported as curNum + 1 out of 10, or 0 when there is no hunt. For example,
         // curNum 2 shows as 3/10.

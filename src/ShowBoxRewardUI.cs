@@ -106,7 +106,7 @@ public class ShowBoxRewardUI : GUIBase
     }
 
     /// <summary>
-    /// Label text 20 is used when the hunt has ended and text 21 while it goes on; the label is
+    /// Label text 20 is used when the hunt has ended or none is left and text 21 while it goes on; the label is
     /// left unchanged if either text is missing.
     /// </summary>
     protected void RefreshAlongServer()
@@ -116,7 +116,7 @@ public class ShowBoxRewardUI : GUIBase
         
         if(configRef1 != null && configRef2 != null)
         {
-            btnLabel.text = GameCenter.searchTreasureMng.curAdventureInfo.isEnd ? configRef1.textReplace : configRef2.textReplace;
+            btnLabel.text = GameCenter.searchTreasureMng.curAdventureInfo == null || GameCenter.searchTreasureMng.curAdventureInfo.isEnd ? configRef1.textReplace : configRef2.textReplace;
         }
 
     }
@@ -127,7 +127,7 @@ public class ShowBoxRewardUI : GUIBase
         // adventure is not over.
         GameCenter.uIMng.ReleaseGUI(GUIType.RANDOMCHESTBOX);
 
-        if (!GameCenter.searchTreasureMng.curAdventureInfo.isEnd)
+        if (GameCenter.searchTreasureMng.curAdventureInfo != null && !GameCenter.searchTreasureMng.curAdventureInfo.isEnd)
             GameCenter.uIMng.SwitchToUI(GUIType.SEARCHTREASURE);
     }
 }
