@@ -262,9 +262,8 @@ public class SevenTargetMng
                     TargetMainRef target = ConfigMng.Instance.GetTargetMainRef(info.SevenID);
                     if (target != null)
                     {
-                        // A red dot means progress equals the configured count exactly. Progress
-                        // above valCount raises neither flag.
-                        if (info.TargetNum == target.valCount)
+                        // A red dot means progress has reached the configured count.
+                        if (info.TargetNum >= target.valCount)
                             this.targetRedPoint = true;
                         // The highlight means at least one unclaimed goal is still short of its
                         // count.
