@@ -97,7 +97,7 @@ public class SkillInscription : MonoBehaviour {
                 if (_skillInfo.SkillProRune[i] != 0)
                 {
                     RuneInfo rinfo = new RuneInfo(_skillInfo.SkillProRune[i], true);
-                    if (rinfo != null)
+                    if (rinfo != null && rinfo.RuneRef != null)
                     {
                         ruinIDList.Add(rinfo.RuneRef.performanceID);
                     }
@@ -108,7 +108,7 @@ public class SkillInscription : MonoBehaviour {
             ruinIDList.Sort();
             RuneInfo runinfo = new RuneInfo(_skillInfo.SkillBaseRune, true);
 
-            if (runinfo != null)
+            if (runinfo != null && runinfo.RuneRef != null)
             {
                 ruinIDList.Insert(0, runinfo.RuneRef.performanceID);
             }
