@@ -166,6 +166,7 @@ public class SkillSubWnd : SubWnd
         // page shows.
         GameCenter.skillMng.CurSkillInfo = _UI.CurSkillInfo;
         curskillinfo = GameCenter.skillMng.CurSkillInfo;       
+        ruinID = 0;
         DescribeRefresh();
     }
 
@@ -175,7 +176,7 @@ public class SkillSubWnd : SubWnd
     void RefreshAlongRuin(int _ruinID)
     {
         // Stored and used by RefreshDes in place of the base rune until another rune event
-        // replaces it.
+        // replaces it or another skill is selected.
         ruinID = _ruinID;
         RefreshDes();
     }
