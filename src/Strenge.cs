@@ -102,6 +102,7 @@ public class Strenge : SubWnd
         // selection arrives through OnSelectEquip.
         if (info == null)
         {
+            RefreshStreng(null);
             return;
         }
 
