@@ -234,7 +234,7 @@ public class SuitWnd : SubWnd
         EquipmentRef equipmentRef = ConfigMng.Instance.GetEquipmentRef(illusionRef.illusionltem);
         PetInfo petInfo = GameCenter.petMng.PetDic[suitRef.petId] as PetInfo;
         PetRef petRef = ConfigMng.Instance.GetPetRef(suitRef.petId);
-        EquipmentRef petEquipRef = ConfigMng.Instance.GetEquipmentRef(petInfo.PetRefData.petItemId);
+        EquipmentRef petEquipRef = petRef == null ? null : ConfigMng.Instance.GetEquipmentRef(petRef.petItemId);
 
         if(suitname != null)
         {
@@ -312,9 +312,9 @@ public class SuitWnd : SubWnd
             if (hasPet != null && noPet != null)
             {
                 // The pet counts as owned when it is either active or in use.
-                hasPet.SetActive((petInfo.IsActive || petInfo.IsUsing) ? true : false);
-                noPet.SetActive((petInfo.IsActive || petInfo.IsUsing) ? false : true);
-                isPet = (petInfo.IsActive || petInfo.IsUsing) ? true : false;
+                hasPet.SetActive((petInfo != null && (petInfo.IsActive || petInfo.IsUsing)) ? true : false);
+                noPet.SetActive((petInfo != null && (petInfo.IsActive || petInfo.IsUsing)) ? false : true);
+                isPet = (petInfo != null && (petInfo.IsActive || petInfo.IsUsing)) ? true : false;
             }
 
             // The wear-all button appears only when outfit, mount and pet are all owned.
