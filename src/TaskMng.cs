@@ -1068,9 +1068,9 @@ public class TaskMng
 
     public void C2S_AskMaxSatr(TaskType _type)
     {
-        // The five-star cap is checked against curStar, the daily loop's star count, whatever type
-        // is passed.
-        if (curStar >= 5)
+        // The five-star cap is checked against the star count of the loop type that is passed.
+        int _loopStar = _type == TaskType.CampReward ? campCurStar : (_type == TaskType.GuildeDaily ? curguildeStar : curStar);
+        if (_loopStar >= 5)
         {
             GameCenter.messageMng.AddClientMsg("已经满星了", true);
             return;
