@@ -83,6 +83,11 @@ public class TimeLimitBagWnd : GUIBase
             }
         }
 
+        for (int i = timeLimitList.Count; allItems.ContainsKey(i); i++)
+        {
+            allItems[i].gameObject.SetActive(false);
+        }
+
         if (grid != null)
         {
             grid.Reposition();
