@@ -64,6 +64,12 @@ public class TitleWnd : SubWnd
         GameCenter.titleMng.UpdateTitle   += RefreshTitle;
         GameCenter.titleMng.RefreshState   += RefreshDescribe;
     }
+
+    void OnDestroy()
+    {
+        GameCenter.titleMng.UpdateTitle   -= RefreshTitle;
+        GameCenter.titleMng.RefreshState   -= RefreshDescribe;
+    }
     // Use this for initialization
     void Start()
     {
@@ -119,8 +125,9 @@ public class TitleWnd : SubWnd
         
         float UIcount = Mathf.CeilToInt(dic.Count / 10.0f);
 
-        // temp is filled only once per open. Titles added to the dictionary after that are not
-        // listed until the window reopens.
+        // temp is rebuilt from the dictionary on every refresh, so added or replaced titles are
+        // listed with their current state.
+        temp.Clear();
         if (temp.Count == 0)
         {
             foreach (int key in dic.Keys)
