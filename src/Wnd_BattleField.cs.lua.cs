@@ -336,8 +336,8 @@ public class BattleFieldWnd : GUIBase {
 			//其他正常情况
 			else {
 				// Later refreshes re-select the current battleground, so it depends on refData
-				// having been set by an earlier selection and on its ID being a key in allItems.
-				allItems[refData.ID].SendMessage("OnClick", allItems[refData.ID].battleObj, SendMessageOptions.DontRequireReceiver);
+				// having been set by an earlier selection and on its BattleID being a key in allItems.
+				allItems[refData.BattleID].SendMessage("OnClick", allItems[refData.BattleID].battleObj, SendMessageOptions.DontRequireReceiver);
 			}
 			
 			
