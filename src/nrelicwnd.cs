@@ -173,7 +173,14 @@ public class NRelicWnd : GUIBase
         {
             upBtnRedPoint.SetActive(false);
         }
-        // Clearing only the dictionary leaves any row objects already under the grid in place.
+        // Row objects already under the grid are destroyed before the dictionary is cleared.
+        foreach (NSwordPropItem item in swordPorp.Values)
+        {
+            if (item != null)
+            {
+                Destroy(item.gameObject);
+            }
+        }
         swordPorp.Clear();
         temp.Clear();
     }
