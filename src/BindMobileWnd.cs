@@ -115,7 +115,7 @@ public class BindMobileWnd : GUIBase
 
         yield return www;
 
-        if (www.isDone)
+        if (www.isDone && string.IsNullOrEmpty(www.error))
         {
             JsonData json = JsonMapper.ToObject(www.text);
             if ((int) json["ErrorCode"] == 0)
@@ -169,7 +169,7 @@ public class BindMobileWnd : GUIBase
         WWW www = new WWW(wwwText);
         yield return www;
 
-        if (www.isDone)
+        if (www.isDone && string.IsNullOrEmpty(www.error))
         {
             JsonData json = JsonMapper.ToObject(www.text);
             if ((int) json["ErrorCode"] == 0)
@@ -253,7 +253,7 @@ public class BindMobileWnd : GUIBase
 
         yield return www;
         itemsList.Clear();
-        if (www.isDone)
+        if (www.isDone && string.IsNullOrEmpty(www.error))
         {
             JsonData json = JsonMapper.ToObject(www.text);
             if ((int) json["ErrorCode"] == 0)

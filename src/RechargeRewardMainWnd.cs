@@ -895,7 +895,7 @@ public class RechargeRewardMainWnd : GUIBase
         WWW getRechargeTops = new WWW(WebArthonyInereacteUrl);
         yield return getRechargeTops;
 
-        if (getRechargeTops.isDone)
+        if (getRechargeTops.isDone && string.IsNullOrEmpty(getRechargeTops.error))
         {
            
             // Most numbers in Data come as strings and are parsed with int.Parse. indexId, money,

@@ -98,7 +98,7 @@ public class StarReputationWnd : GUIBase {
         yield return www;
         itemsList.Clear();
 
-        if (www.isDone)
+        if (www.isDone && string.IsNullOrEmpty(www.error))
         {
             var jObj = LitJson.JsonMapper.ToObject(www.text);
             if (jObj["items"] != null)
