@@ -150,7 +150,7 @@ public class BossRewardWnd : GUIBase
 
 
         // ItemUI slots are keyed by list index and reused across refreshes. When the settlement
-        // list shrinks, slots past its new count are neither hidden nor cleared.
+        // list shrinks, slots past its new count are hidden after the loop.
         List<WildBossInfo> bossRewardItem = GameCenter.wildBossMng.bossWinSettlementList;
         for (int i = 0; i < bossRewardItem.Count; i++)
         {
@@ -168,6 +168,11 @@ public class BossRewardWnd : GUIBase
                 settlementItems[i].FillInfo(item);
                 settlementItems[i].gameObject.SetActive(true);
             }
+        }
+        foreach (KeyValuePair<int, ItemUI> pair in settlementItems)
+        {
+            if (pair.Key >= bossRewardItem.Count)
+                pair.Value.gameObject.SetActive(false);
         }
 
         if (itemGrid != null)
