@@ -192,9 +192,9 @@ public class NewBieWnd : GUIBase
             DisPlayAll();
         }
 
-        // Ends the guide and hides everything when no guide is active or its widget is not
-        // registered. Both cases leave curGuideRef null, so SetStyle does nothing.
-        if (GameCenter.newbieGuideMng.CurGuildInstanceID == 0 || !GameCenter.newbieGuideMng.NewGuideWidget.ContainsKey(GameCenter.newbieGuideMng.CurGuide.widgetID))
+        // Ends the guide and hides everything when no guide is active, its id has no config row
+        // or its widget is not registered. Each case leaves curGuideRef null, so SetStyle does nothing.
+        if (GameCenter.newbieGuideMng.CurGuildInstanceID == 0 || GameCenter.newbieGuideMng.CurGuide == null || !GameCenter.newbieGuideMng.NewGuideWidget.ContainsKey(GameCenter.newbieGuideMng.CurGuide.widgetID))
         {
             curGuideRef = null;
             DisPlayAll();
