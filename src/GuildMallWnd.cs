@@ -422,7 +422,8 @@ public class GuildMallWnd : GUIBase
 		}
 		 // Funds below one unit price block the purchase; it checks only one unit, not the whole
 		 // amount.
-		 if (Mathf.FloorToInt(resourceNum / (storeRef.costNum * storeRef.discountRate* curMallRef.discountLimit / 10000)) == 0)
+		 int disPrice = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
+		 if (disPrice > 0 && Mathf.FloorToInt(resourceNum / disPrice) == 0)
         {
             GameCenter.messageMng.AddClientMsg(12, new string[] { info2.ItemName });
 			return;

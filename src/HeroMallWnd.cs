@@ -360,8 +360,9 @@ public class HeroMallWnd : GUIBase
             return;
         }
         // Rejects when the player cannot afford even one item, or when the chosen quantity is
-        // above maxNum. This uses integer division, so a unit price of 0 throws here.
-        if (Mathf.FloorToInt((resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000))) == 0 || buyNum > maxNum)
+        // above maxNum. A unit price of 0 is always affordable.
+        int disPrice = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
+        if ((disPrice > 0 && Mathf.FloorToInt(resourceNum / disPrice) == 0) || buyNum > maxNum)
         {
             GameCenter.messageMng.AddClientMsg(12, new string[] { itemEquipment.ItemName });
             return;

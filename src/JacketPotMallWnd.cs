@@ -468,7 +468,8 @@ public class JacketPotMallWnd : GUIBase {
 			// The purchase stops if the player cannot afford even one unit, or if the chosen
 			// quantity is above maxNum. Cost types 2 and 5 offer the charge window; any other cost
 			// type only names the missing item.
-			if(Mathf.FloorToInt(resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0 || buyNum > maxNum)
+			int disPrice = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
+			if((disPrice > 0 && Mathf.FloorToInt(resourceNum / disPrice) == 0) || buyNum > maxNum)
 			{
 				if(storeRef.costType == 2 || storeRef.costType == 5)
 				{

@@ -387,7 +387,8 @@ public class NpcMallWnd : GUIBase
 
             // Fails if the currency cannot cover even one item, or if the quantity is above
             // maxNum.
-            if (Mathf.FloorToInt(resourceNum / (storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000)) == 0 || buyNum > maxNum)
+            int disPrice = storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000;
+            if ((disPrice > 0 && Mathf.FloorToInt(resourceNum / disPrice) == 0) || buyNum > maxNum)
             {
                 GameCenter.messageMng.AddClientMsg(12, new string[] { equipInfoBuy.ItemName });
                 return;
