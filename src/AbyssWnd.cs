@@ -212,9 +212,9 @@ public class AbyssWnd : GUIBase
     {
         // Star width is 70 per level, e.g. explv 3 gives a 210 by 66 strip; the back strip uses
         // the same size.
-        star.GetComponent<UIWidget>().SetRect(0, 0, (int)_info.explv * 70, 66);
+        star.GetComponent<UIWidget>().SetRect(0, 0, _info.explv * 70, 66);
         star.transform.localPosition = new Vector3(star.transform.localPosition.x, 0, star.transform.localPosition.z);
-        starBack.GetComponent<UIWidget>().SetRect(0, 0, (int)_info.explv * 70, 66);
+        starBack.GetComponent<UIWidget>().SetRect(0, 0, _info.explv * 70, 66);
         starBack.transform.localPosition = new Vector3(star.transform.localPosition.x, 0, star.transform.localPosition.z);
         equipmentList.Clear();
         HideItems();

@@ -15,7 +15,7 @@ public class AchieveSingleUI : MonoBehaviour
 
 	public static AchieveSingleUI CreatNew(GameObject _parent, int _index)
 	{
-		GameObject go = Instantiate(exResources.GetPrefab(typeof(AchieveSingleUI))) as GameObject;
+		GameObject go = Instantiate(exResources.GetPrefab(typeof(AchieveSingleUI)));
 		go.transform.SetParent(_parent.transform, false);
 		go.name = "AchieveSingleUI" + _index;
 		go.SetActive(true);

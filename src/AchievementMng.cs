@@ -371,7 +371,7 @@ public class AchievementMng
                 {
                     singleAchieveInfo = new AchieveSingleInfo(achieveItem);
 
-                    if (singleAchieveInfo.achievementRef == null || (int)singleAchieveInfo.CurType == 0 || singleAchieveInfo == null)
+                    if (singleAchieveInfo.achievementRef == null || singleAchieveInfo.CurType == 0 || singleAchieveInfo == null)
                     {
                         UnityEngine.Debug.LogError("服务端给的成就数据有问题，找赵六");
                         continue;
@@ -651,7 +651,7 @@ public class AchievementMng
 
             // If achieveNumDic has the type, totalNum is at least 1, so there is no division by
             // zero. Clamp01 caps the result at 1.
-            processRate =	(float)isFinishNum / (float)totalNum;
+            processRate = isFinishNum / (float)totalNum;
 
         }
 

@@ -65,7 +65,7 @@ public class ArtifactWnd : GUIBase
                 classDic[refs[i].levelrange] = ArtifactClassify.Create(classGrid.transform);
             }
             // Artifact.FillData adds the click callback on every fill, so it is passed only once.
-            classDic[refs[i].levelrange].Fill(refs[i], _first ? (System.Action<ArtiFactForgRef>)ShowArtifact : null);
+            classDic[refs[i].levelrange].Fill(refs[i], _first ? ShowArtifact : null);
         }
         classGrid.repositionNow = true;
         if (curRef == null && refs.Count > 0) curRef = refs[0];

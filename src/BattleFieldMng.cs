@@ -729,7 +729,7 @@ public class BattleFieldMng  {
     {
         pt_action_int_d003 _pt = new pt_action_int_d003();
         _pt.action = 8037;
-        _pt.data = (ulong)_date;
+        _pt.data = _date;
         NetMsgMng.SendMsg(_pt);
     }
 
@@ -753,7 +753,7 @@ public class BattleFieldMng  {
     {
         pt_action_int_d003 _pt = new pt_action_int_d003();
         _pt.action = 55;
-        _pt.data = (ulong)_date;
+        _pt.data = _date;
         NetMsgMng.SendMsg(_pt);
     }
 

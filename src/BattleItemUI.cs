@@ -199,7 +199,7 @@ public class BattleItemUI : MonoBehaviour
 		}
 		// Below the required level no times, countdown or queued marker are shown, only the level
 		// in red.
-		if((int)GameCenter.mainPlayerMng.MainPlayerInfo.Level >= _info.Level)
+		if(GameCenter.mainPlayerMng.MainPlayerInfo.Level >= _info.Level)
 		{
 			if(this.openLevel != null)
 			{

@@ -739,7 +739,7 @@ public class BattleSettlementWnd : GUIBase
                 // Each clone is parented to the grid and reset to zero position and unit scale.
                 // Otherwise the reparented clone keeps the template's offset and scale inside the
                 // grid.
-                ItemUI item = UnityEngine.Object.Instantiate(itemui) as ItemUI;
+                ItemUI item = UnityEngine.Object.Instantiate(itemui);
                 item.transform.parent = this.itemGrid.transform ;
                 item.transform.localPosition = Vector3.zero;
                 item.transform.localScale = Vector3.one;

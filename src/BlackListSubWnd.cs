@@ -97,7 +97,7 @@ public class BlackListSubWnd : SubWnd
 
 	private BlackListSingle CreateNew(Transform _parent)
 	{
-		BlackListSingle tempItem = (BlackListSingle)GameObject.Instantiate(prefab);
+		BlackListSingle tempItem = GameObject.Instantiate(prefab);
 		// Position and scale are reset after the row is parented so that grid.Reposition lays it
 		// out from a known state.
 		tempItem.transform.parent = _parent;

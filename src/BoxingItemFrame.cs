@@ -58,7 +58,7 @@ public class BoxingClubInfo
             {
                 // 1 means claimable, 0 means claimed; -1 is returned when there is no entry for
                 // that tower.
-                return (int)v.stat;
+                return v.stat;
             }
         }
 

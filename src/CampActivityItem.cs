@@ -43,7 +43,7 @@ public class CampActivityItem : MonoBehaviour
             case 7:
                 if (times != null)
                 {
-                    times.text = "[b]" + GameCenter.moveSandMng.MoveSandTimesByNpcId((int)_data.npcId);
+                    times.text = "[b]" + GameCenter.moveSandMng.MoveSandTimesByNpcId(_data.npcId);
                 }
                 break;
             //公会和城市战

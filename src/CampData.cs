@@ -90,12 +90,12 @@ public class CampData : ActorData
     public CampData(pt_camp_leader_info_d235 _info)
         : base()
     {
-        leaderTime = (int)_info.time;
+        leaderTime = _info.time;
         leaderID = _info.uid;
-        leaderLv = (int)_info.lev;
-        leaderMilitaryLv = (int)_info.military_lev;
-        leaderLimitLv = (int)_info.limit_lev;
-        leaderProf = (int)_info.prof;
+        leaderLv = _info.lev;
+        leaderMilitaryLv = _info.military_lev;
+        leaderLimitLv = _info.limit_lev;
+        leaderProf = _info.prof;
         leaderName = _info.name;
     }
 

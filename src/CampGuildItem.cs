@@ -43,7 +43,7 @@ public class CampGuildItem : MonoBehaviour
     /// </summary>
     public static CampGuildItem CreateNew(CampGuildItem _cloneUI, Transform _parent)
     {
-        CampGuildItem _item = Instantiate(_cloneUI) as CampGuildItem;
+        CampGuildItem _item = Instantiate(_cloneUI);
         _item.transform.parent = _parent;
         _item.transform.localPosition = Vector3.zero;
         _item.transform.localScale = Vector3.one;

@@ -65,7 +65,7 @@ public class CampMilitaryView : MonoBehaviour
     {
         // The template item may be inactive in the scene, so each copy is put under the grid with
         // zero position, unit scale and turned on.
-        MilitaryItem tmpItem = Instantiate(militaryItem) as MilitaryItem;
+        MilitaryItem tmpItem = Instantiate(militaryItem);
         tmpItem.transform.parent = _panel;
         tmpItem.transform.localPosition = Vector3.zero;
         tmpItem.transform.localScale = Vector3.one;

@@ -237,7 +237,7 @@ public class CampNewBaseWnd : SubWnd
         // The bar fills as the ratio of current to needed rank experience, e.g. 30/120 gives 0.25;
         // both sides are cast to float so the division is not integer division, which would give 0
         // until the rank is full.
-        honorSlider.value = (float)myInfo.CurMilitaryExp / (float)myInfo.NeedMilitaryExp;
+        honorSlider.value = myInfo.CurMilitaryExp / (float)myInfo.NeedMilitaryExp;
         RefreshLeader();
     }
     void ShowGuild()
@@ -292,7 +292,7 @@ public class CampNewBaseWnd : SubWnd
                     if (myInfo != null)
                     {
                         honorExpLab.text = "[b]" + myInfo.CurMilitaryExp + "/" + myInfo.NeedMilitaryExp;
-                        honorSlider.value = (float)myInfo.CurMilitaryExp / (float)myInfo.NeedMilitaryExp;
+                        honorSlider.value = myInfo.CurMilitaryExp / (float)myInfo.NeedMilitaryExp;
                     }
                 }
                 break;

@@ -195,7 +195,7 @@ public class ChapterDungenWnd : GUIBase
             // items from a longer earlier list are hidden after this loop.
             if (rewardItemList.Count <= i)
             {
-                go = GameObject.Instantiate(rewardGo) as GameObject;
+                go = GameObject.Instantiate(rewardGo);
                 rewardItemList.Add(go);
             }
             else

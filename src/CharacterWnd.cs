@@ -85,7 +85,7 @@ public class CharacterWnd : GUIBase
         {
             // Both sides are cast to float so the fraction is not cut to zero by integer division.
             // For example, 750 / 1000 gives 0.75 on the bar.
-            CurPlayerHp.value = (float)actorInfo.CurHP / (float)actorInfo.MaxHP;
+            CurPlayerHp.value = actorInfo.CurHP / (float)actorInfo.MaxHP;
         }
         if(HpLable != null)
         {
@@ -275,7 +275,7 @@ public class CharacterWnd : GUIBase
             case ActorBaseTag.CurHP:
                 if (CurPlayerHp != null)
                 {
-                    CurPlayerHp.value = (float)actorInfo.CurHP / (float)actorInfo.MaxHP;
+                    CurPlayerHp.value = actorInfo.CurHP / (float)actorInfo.MaxHP;
                 }
                 if (HpLable != null)
                 {
@@ -337,7 +337,7 @@ public class CharacterWnd : GUIBase
                 // the bar and label are recomputed.
                 if (CurPlayerHp != null && actorInfo != null)
                 {
-                    CurPlayerHp.value = (float)actorInfo.CurHP / (float)actorInfo.MaxHP;
+                    CurPlayerHp.value = actorInfo.CurHP / (float)actorInfo.MaxHP;
                 }
                 if (HpLable != null && actorInfo != null)
                 {

@@ -147,7 +147,7 @@ public class ChargeSingleWnd : GUIBase
     public ChargeSingleItemUI CreateNew(st.net.NetBase.single_des _info, Transform _parent)
     {
         // The passed info is unused here; the caller fills the row with SetData.
-        ChargeSingleItemUI newSingleUI = GameObject.Instantiate(prefab) as ChargeSingleItemUI;
+        ChargeSingleItemUI newSingleUI = GameObject.Instantiate(prefab);
         newSingleUI.transform.parent = _parent;
         newSingleUI.transform.localPosition = Vector3.zero;
         newSingleUI.transform.localScale = Vector3.one;

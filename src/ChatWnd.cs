@@ -68,7 +68,7 @@ public class ChatWnd : GUIBase
 		{
 			if (i >= rows.Count)
 			{
-				GameObject go = Instantiate(exResources.GetPrefab(typeof(ChatContentUI))) as GameObject;
+				GameObject go = Instantiate(exResources.GetPrefab(typeof(ChatContentUI)));
 				go.transform.SetParent(grid.transform, false);
 				rows.Add(go.GetComponent<ChatContentUI>());
 			}

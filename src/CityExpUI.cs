@@ -68,7 +68,7 @@ public class CityExpUI : MonoBehaviour
 
     private void PlayerLevelChange(ActorBaseTag tag, int _value, bool _state)
     {
-        bool isCityExp = (bool)GameCenter.inventoryMng.IsCityExp;
+        bool isCityExp = GameCenter.inventoryMng.IsCityExp;
         if (tag == ActorBaseTag.Level && isCityExp == false)
         {
             Init();
@@ -78,7 +78,7 @@ public class CityExpUI : MonoBehaviour
     /// <summary> 背包开启时，检测是否可以刷新item（如果在进行城市历练时放弃 上下线广播机制）</summary>
     private void BackpackUpdateUpdate()
     {
-        bool isCityExp = (bool)GameCenter.inventoryMng.IsCityExp;
+        bool isCityExp = GameCenter.inventoryMng.IsCityExp;
         if (isCityExp == false)
         {
             RefreshItemWhenCurItemNumChange();
@@ -88,7 +88,7 @@ public class CityExpUI : MonoBehaviour
 
     public void Init()
     {
-        bool isOpen = (bool)GameCenter.inventoryMng.CityExpIsOpen;
+        bool isOpen = GameCenter.inventoryMng.CityExpIsOpen;
         openObj.SetActive(isOpen);
         closeObj.SetActive(!isOpen);
         if (openObj.activeSelf)
@@ -98,7 +98,7 @@ public class CityExpUI : MonoBehaviour
 
         if (closeObj.activeSelf)
         {
-            openLevel.text = ((int)GameCenter.inventoryMng.CityExpOpenLevel).ToString();
+            openLevel.text = GameCenter.inventoryMng.CityExpOpenLevel.ToString();
         }
     }
 
@@ -110,7 +110,7 @@ public class CityExpUI : MonoBehaviour
 
     private void ChangeCurItemNum(GameObject _obj)
     {
-        int maxType = (int)GameCenter.inventoryMng.CityExpInfoList().Count;
+        int maxType = GameCenter.inventoryMng.CityExpInfoList().Count;
         curItemNum++;
         if (curItemNum >= maxType)
         {
@@ -121,7 +121,7 @@ public class CityExpUI : MonoBehaviour
 
     private void RefreshItemWhenCurItemNumChange()
     {
-        bool isCityExp = (bool)GameCenter.inventoryMng.IsCityExp;
+        bool isCityExp = GameCenter.inventoryMng.IsCityExp;
         if (isCityExp == false)
         {
             List<EquipmentInfo> infoList = GameCenter.inventoryMng.CityExpInfoList();
@@ -199,7 +199,7 @@ public class CityExpUI : MonoBehaviour
 
     private void ChangeSate()
     {
-        bool isCityExp = (bool)GameCenter.inventoryMng.IsCityExp;
+        bool isCityExp = GameCenter.inventoryMng.IsCityExp;
         if (isCityExp == true)
         {
             changeItem.isEnabled = false;
@@ -238,7 +238,7 @@ public class CityExpUI : MonoBehaviour
         RefreshItemWhenCurItemNumChange();
         ChangeSate();
         remainAddExpCountLabel.text = remainAddExpMaxCount.ToString();
-        float value = Mathf.Clamp01((float)remainAddExpMaxCount / (float)remainAddExpStaticMaxCount);
+        float value = Mathf.Clamp01(remainAddExpMaxCount / (float)remainAddExpStaticMaxCount);
         remainAddExpCountSlider.value = value;
         StartCoroutine("CountTime");
     }
@@ -256,7 +256,7 @@ public class CityExpUI : MonoBehaviour
         yield return new WaitForSeconds(expTime);
         remainAddExpMaxCount--;
         remainAddExpCountLabel.text = remainAddExpMaxCount.ToString();
-        float value = Mathf.Clamp01((float)remainAddExpMaxCount / (float)remainAddExpStaticMaxCount);
+        float value = Mathf.Clamp01(remainAddExpMaxCount / (float)remainAddExpStaticMaxCount);
         remainAddExpCountSlider.value = value;
         if (remainAddExpMaxCount <= 0)
         {

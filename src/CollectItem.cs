@@ -21,7 +21,7 @@ public class CollectItem : MonoBehaviour
         // bar and "5/5".
         if (data.coll_num < cr.petNum)
         {
-            collectSlider.value = (float)data.coll_num / (float)cr.petNum;
+            collectSlider.value = data.coll_num / (float)cr.petNum;
             collectNum.text = "[b]" + data.coll_num + "/" + cr.petNum;
         }
         else
@@ -40,7 +40,7 @@ public class CollectItem : MonoBehaviour
         if (parent != null)
         {
             // The prefab is instantiated and forced active, since it may be stored inactive.
-            GameObject obj = Instantiate(exResources.GetResource(ResourceType.GUI, "Pet_wnd/Shadow") as GameObject) as GameObject;
+            GameObject obj = Instantiate(exResources.GetResource(ResourceType.GUI, "Pet_wnd/Shadow") as GameObject);
             if (!obj.activeSelf)
             {
                 obj.SetActive(true);

@@ -43,7 +43,7 @@ public class CommonRewardWnd : GUIBase
 		foreach (SevenDaysRewardInfo info in mng.sevenDaysInfoList)
 		{
 			AddRewardItem(RewardSystemType.SevenDaysReward, info.Days);
-			NewSevenItem icon = Instantiate(sevenItem) as NewSevenItem;
+			NewSevenItem icon = Instantiate(sevenItem);
 			icon.transform.parent = sevenGrid.transform;
 			icon.gameObject.SetActive(true);
 			sevenItems[info.Days] = icon;
@@ -54,7 +54,7 @@ public class CommonRewardWnd : GUIBase
 
 	void AddRewardItem(RewardSystemType _type, int _key)
 	{
-		CommonRewardItem item = Instantiate(rewardItem) as CommonRewardItem;
+		CommonRewardItem item = Instantiate(rewardItem);
 		item.transform.parent = grids[(int)_type - 1].transform;
 		item.type = _type;
 		item.days = item.playerLevel = item.onlineID = _key;
@@ -151,7 +151,7 @@ public class CommonRewardWnd : GUIBase
 			DailyCheckItemUI cell;
 			if (!checkItems.TryGetValue(day, out cell))
 			{
-				cell = Instantiate(checkItem) as DailyCheckItemUI;
+				cell = Instantiate(checkItem);
 				cell.transform.parent = grids[3].transform;
 				cell.gameObject.name = day.ToString("D2");
 				cell.gameObject.SetActive(true);

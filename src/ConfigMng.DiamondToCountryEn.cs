@@ -163,7 +163,7 @@ public partial class ConfigMng
         FDictionary dict = new FDictionary();
         foreach(DungeonChapter ref0 in dungenChapterRefTable.Values)
         {
-            if ((int)ref0.diff == _diff)
+            if (ref0.diff == _diff)
             {
                 dict[ref0.id] = ref0;
             }

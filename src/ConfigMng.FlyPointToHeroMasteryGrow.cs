@@ -502,7 +502,7 @@ public partial class ConfigMng
             }
             else
             {
-                _ref.growDic[t] = (int)v;
+                _ref.growDic[t] = v;
             }
         }
     }

@@ -193,8 +193,8 @@ public  class CountryBaseWnd : SubWnd
         // truncated toward zero.
         if (myInfo.MaxBossHp != 0)
         {
-            slider.value = (float)myInfo.CurBossHp / (float)myInfo.MaxBossHp;
-            sliderNum.text = "[b]" + (int)((float)myInfo.CurBossHp / (float)myInfo.MaxBossHp * 100) + "%";
+            slider.value = myInfo.CurBossHp / (float)myInfo.MaxBossHp;
+            sliderNum.text = "[b]" + (int)(myInfo.CurBossHp / (float)myInfo.MaxBossHp * 100) + "%";
         }
         else
         {

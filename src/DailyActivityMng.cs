@@ -290,7 +290,7 @@ public class DailyActivityMng
 		pt_action_two_int_d012 pt=new pt_action_two_int_d012();
 		pt.action=1025;//new_activity_data
 		pt.data_One=(ulong)(CurDay);
-		pt.data_Two=(ulong)(0);
+		pt.data_Two= 0;
 		NetMsgMng.SendMsg(pt);
 	}
 	/// <summary>

@@ -136,7 +136,7 @@ public class DungeonSingle : MonoBehaviour
         // The prefab is cloned and reparented with unit scale and zero position so the grid can
         // lay it out.
         GameObject itemPrefab = exResources.GetResource(ResourceType.GUI, "Dungeon/Single_Dungen") as GameObject;
-        go = (GameObject)Object.Instantiate(itemPrefab);
+        go = Object.Instantiate(itemPrefab);
         go.transform.parent = _parent;
         go.SetActive(true);
         go.transform.localPosition = Vector3.zero;

@@ -97,7 +97,7 @@ public class EnemySubWnd : SubWnd
 
 	private MyFriendSingle CreateNew(Transform _parent)
 	{
-		MyFriendSingle tempItem = (MyFriendSingle)GameObject.Instantiate(prefab);
+		MyFriendSingle tempItem = GameObject.Instantiate(prefab);
 		// Position and scale are reset after the row is parented so that grid.Reposition lays it
 		// out from a known state.
 		tempItem.transform.parent = _parent;

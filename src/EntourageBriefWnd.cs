@@ -189,7 +189,7 @@ public class EntourageBriefWnd : SubWnd {
                 if (expSlider != null) {
                     expSlider.gameObject.SetActive(true);
                     // For example, CurExp 30 with NextLvExp 120 gives 0.25.
-                    expSlider.value = (float)curEntourageInfo.CurExp / (float)curEntourageInfo.NextLvExp;
+                    expSlider.value = curEntourageInfo.CurExp / (float)curEntourageInfo.NextLvExp;
                 }
                 if (sliderNum != null) {
                     sliderNum.text = "[b]" + curEntourageInfo.CurExp + "/" + curEntourageInfo.NextLvExp;
@@ -240,7 +240,7 @@ public class EntourageBriefWnd : SubWnd {
             if (stoneSlider != null) {
                 stoneSlider.gameObject.SetActive(true);
                 // For example, 3 held stones of 10 needed gives 0.3.
-                stoneSlider.value = (float)curEntourageInfo.CurSoulNum / (float)curEntourageInfo.StarUpNeedSoulNum;
+                stoneSlider.value = curEntourageInfo.CurSoulNum / (float)curEntourageInfo.StarUpNeedSoulNum;
             }
             //星级
             if (starSlider != null) {
@@ -352,7 +352,7 @@ public class EntourageBriefWnd : SubWnd {
                 // below is then left untouched.
                 if (curEntourageInfo.NextLvExp != 0) {
                     addExpSlider.MoveTime = 0.5f;
-                    addExpSlider.SetSliderValue((float)curEntourageInfo.CurExp / (float)curEntourageInfo.NextLvExp, false);
+                    addExpSlider.SetSliderValue(curEntourageInfo.CurExp / (float)curEntourageInfo.NextLvExp, false);
 
                 } else {
                     addExpSlider.MoveTime = 0.5f;
@@ -568,7 +568,7 @@ public class EntourageBriefWnd : SubWnd {
                 stoneNumLab.text = "[b]" + curEntourageInfo.CurSoulNum.ToString() + "/" + curEntourageInfo.StarUpNeedSoulNum.ToString();
             }
             if (stoneSlider!=null) {
-                stoneSlider.value = (float)curEntourageInfo.CurSoulNum / (float)curEntourageInfo.StarUpNeedSoulNum;
+                stoneSlider.value = curEntourageInfo.CurSoulNum / (float)curEntourageInfo.StarUpNeedSoulNum;
             }
 
             if (canChangeBtn!=null) {

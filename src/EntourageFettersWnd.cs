@@ -45,7 +45,7 @@ public class EntourageFettersWnd : SubWnd
 		{
 			if (items.Count <= i)
 			{
-				GameObject go = Instantiate(itemTemplate.gameObject) as GameObject;
+				GameObject go = Instantiate(itemTemplate.gameObject);
 				go.transform.parent = parent;
 				go.transform.localPosition = Vector3.zero;
 				go.transform.localScale = Vector3.one;

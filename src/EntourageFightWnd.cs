@@ -140,7 +140,7 @@ public class EntourageFightWnd : GUIBase
             headIcon.spriteName = curInfo.HeadIcon;
             clickFightIcon.SetActive(false);
             lvLab.text = "[b]" + curInfo.CurLevel.ToString();
-            hpSpr.fillAmount = (float)curInfo.CurHP / (float)curInfo.MaxHP;
+            hpSpr.fillAmount = curInfo.CurHP / (float)curInfo.MaxHP;
         }
         else
         {
@@ -166,7 +166,7 @@ public class EntourageFightWnd : GUIBase
             case ActorBaseTag.CurHP://伙伴HP
                 // MaxHP is read from curInfo, so this handler is only meaningful while a companion
                 // is in use. Example: 300 of 1200 HP gives a fill of 0.25.
-                hpSpr.fillAmount = (float)_value / (float)curInfo.MaxHP;
+                hpSpr.fillAmount = _value / (float)curInfo.MaxHP;
                 //0血则死亡
                 if (_value == 0)
                 {

@@ -41,7 +41,7 @@ public class EntourageMasteryUp : MonoBehaviour
                 {
                     // At or above the configured maximum mastery level, the upgrade section hides
                     // and the full-level marker shows.
-                    if ((uint)_info.EntoutageMasteryDic[_id].mastery_lev<ConfigMng.Instance.GetEntourageMasteryMaxLevel(_id))
+                    if (_info.EntoutageMasteryDic[_id].mastery_lev < ConfigMng.Instance.GetEntourageMasteryMaxLevel(_id))
                     {
                         if (gameobj!=null)
                         {

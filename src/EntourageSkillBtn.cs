@@ -185,7 +185,7 @@ public class EntourageSkillBtn : MonoBehaviour
     /// </summary>
     private void PlayEffect(GameObject eff)
     {
-        GameObject newEff = GameObject.Instantiate(eff) as GameObject;
+        GameObject newEff = GameObject.Instantiate(eff);
         newEff.transform.parent = eff.transform.parent;
         newEff.transform.localPosition = eff.transform.localPosition;
         newEff.transform.localScale = eff.transform.localScale;

@@ -20,7 +20,7 @@ public class EntourageTalkCheck
         {
             // Random.Range with int arguments excludes the max, so the wait is a whole number of
             // seconds from 5 to intervalTime - 1; if intervalTime is 5 or less, Unity returns 5.
-            this.curWaitTime = (float)UnityEngine.Random.Range(5, this.refData.intervalTime);
+            this.curWaitTime = UnityEngine.Random.Range(5, this.refData.intervalTime);
         }
         this.startTime = Time.time;
     }
@@ -52,6 +52,6 @@ public class EntourageTalkCheck
         this.startTime = Time.time;
         // Reset always draws a fresh random wait, even for CALL steps, so only the first call talk
         // is immediate.
-        this.curWaitTime = (float)UnityEngine.Random.Range(5, this.refData.intervalTime);
+        this.curWaitTime = UnityEngine.Random.Range(5, this.refData.intervalTime);
     }
 }

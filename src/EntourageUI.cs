@@ -59,7 +59,7 @@ public class EntourageUI : MonoBehaviour {
 				processLab.text = "[b]"+_data.CurSoulNum + "/" + _ref.needSoulNum;
 				// Casts keep the fill fractional; 3 of 10 stones gives 0.3. A needSoulNum of zero
 				// never reaches here because any count then takes the unlock branch.
-				slider.value = (float)_data.CurSoulNum / (float)_ref.needSoulNum;
+				slider.value = _data.CurSoulNum / (float)_ref.needSoulNum;
 			}
 			else {
 				canGetObj.SetActive(true);

@@ -155,7 +155,7 @@ public class EquipImpRewardWnd : GUIBase {
 
     // 克隆创建主条目 
     public EquipHeroItem CreateNew(EquipImpRewardInfo _info, Transform _parent) {
-        EquipHeroItem mTab = GameObject.Instantiate(prefab) as EquipHeroItem;
+        EquipHeroItem mTab = GameObject.Instantiate(prefab);
         mTab.transform.parent = _parent;
         mTab.transform.localPosition = Vector3.zero;
         mTab.transform.localScale = Vector3.one;

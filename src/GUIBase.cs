@@ -45,7 +45,7 @@ public class GUIBase : MonoBehaviour
 	{
 		if (_index >= _rows.Count)
 		{
-			T row = Instantiate(_item) as T;
+			T row = Instantiate(_item);
 			row.transform.parent = _grid.transform;
 			row.gameObject.name = _index.ToString("D2");
 			_rows.Add(row);

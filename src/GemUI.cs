@@ -84,7 +84,7 @@ public class GemUI : MonoBehaviour
             if (Useable != null) { Useable.gameObject.SetActive(true); }
             if (gemexpLable != null) { gemexpLable.text = "还差" + gemInfo.Exp.ToString() + "/" + gemInfo.MaxExp.ToString() + "经验升级"; }
             // Exp 30 of MaxExp 120 fills 0.25.
-            if (gemLvProgress != null) { gemLvProgress.fillAmount = (float)gemInfo.Exp / (float)gemInfo.MaxExp; }
+            if (gemLvProgress != null) { gemLvProgress.fillAmount = gemInfo.Exp / (float)gemInfo.MaxExp; }
             if (gemIcon != null) { gemIcon.spriteName = gemInfo.Icon; }
             if (gemName != null) { gemName.text = gemInfo.Name; }
             if (gemLv != null) { gemLv.text = "LV:" + gemInfo.LV; }

@@ -111,7 +111,7 @@ public class GiftItem : MonoBehaviour
         int _curLine = Mathf.CeilToInt(curLine); //当前的行   
         int _lineNum = _curNum % (firstGrid.maxPerLine) == 0 ? firstGrid.maxPerLine : _curNum % firstGrid.maxPerLine;//当前行的第几个
         int _lastLineCount = _count % (firstGrid.maxPerLine) == 0? firstGrid.maxPerLine: _count % (firstGrid.maxPerLine);//最后一行的个数  
-        curLine = ((float)_count/ (float)firstGrid.maxPerLine);  
+        curLine = (_count / (float)firstGrid.maxPerLine);  
         int _line = Mathf.CeilToInt(curLine); //总行数
         float lastLineOffsetXPos = 0;//计算最后一行距离预设位置的偏移量
         if (_line-_curLine > 0)

@@ -184,7 +184,7 @@ public class GsRewardWnd : GUIBase
     /// <returns></returns>
     public EquipHeroItem CreateNew(GSRewardInfo _info, Transform _parent)
     {
-        EquipHeroItem curHorizontalItem = GameObject.Instantiate(prefab) as EquipHeroItem;
+        EquipHeroItem curHorizontalItem = GameObject.Instantiate(prefab);
         curHorizontalItem.transform.parent = _parent;
         curHorizontalItem.transform.localPosition = Vector3.zero;
         curHorizontalItem.transform.localScale = Vector3.one;

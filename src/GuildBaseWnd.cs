@@ -202,7 +202,7 @@ public class GuildBaseWnd : SubWnd
                 {
                     if (guildExpBar != null)
                     { 
-                    guildExpBar.value = (float)myInfo.GuildExp / (float)curRef.experience;
+                    guildExpBar.value = myInfo.GuildExp / (float)curRef.experience;
                 } 
                     guildExpLab.text = "[b]" + myInfo.GuildExp + "/" + curRef.experience;
                 }

@@ -176,7 +176,7 @@ public class GuildDungeonApplyWnd : GUIBase
     /// </summary>
     public GuildDungeonPartPlayerUI CreateNew(GuildNewDungeonData _info, Transform _parent)
     {
-        GuildDungeonPartPlayerUI item = Instantiate(playerPrefab) as GuildDungeonPartPlayerUI;
+        GuildDungeonPartPlayerUI item = Instantiate(playerPrefab);
         item.transform.parent = _parent;
         item.transform.localPosition = Vector3.zero;
         item.transform.localScale = Vector3.one;

@@ -285,7 +285,7 @@ public class GuildInfo : ActorInfo
             for (int i = 0; i < data.spoilsList.Count; i++)
             {
                 // Both sides compare as long, so the match is exact for any int item id.
-                if ((long)data.spoilsList[i].item_id == _itemID)
+                if (data.spoilsList[i].item_id == _itemID)
                     return data.spoilsList[i];
             }
         }

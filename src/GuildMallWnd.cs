@@ -431,7 +431,7 @@ public class GuildMallWnd : GUIBase
 		
 		// authorityType gates by VIP or military level; other values leave sureBuy false and
 		// nothing is bought.
-		switch((AuthorityType)storeRef.authorityType)
+		switch(storeRef.authorityType)
 		{
 			case AuthorityType.NO:
 				sureBuy = true;

@@ -160,7 +160,7 @@ public class GuildNewFunctionWnd : SubWnd
 
     public GuildNewFunctionUI CreateNew(GuildFunctionRef _info,Transform _parent,UIEventListener.VoidDelegate _callback)
     {
-        GuildNewFunctionUI ui = Instantiate(prefab) as GuildNewFunctionUI;
+        GuildNewFunctionUI ui = Instantiate(prefab);
         ui.transform.parent = _parent;
         ui.transform.localPosition = Vector3.zero;
         ui.transform.localScale = Vector3.one;

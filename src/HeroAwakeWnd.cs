@@ -165,7 +165,7 @@ public class HeroAwakeWnd : GUIBase
     /// <returns></returns>
     public EquipHeroItem CreateNew(HeroAwakeRewardInfo _info, Transform _parent)
     {
-        EquipHeroItem curHorizontalItem = GameObject.Instantiate(prefab) as EquipHeroItem;
+        EquipHeroItem curHorizontalItem = GameObject.Instantiate(prefab);
         curHorizontalItem.transform.parent = _parent;
         curHorizontalItem.transform.localPosition = Vector3.zero;
         curHorizontalItem.transform.localScale = Vector3.one;

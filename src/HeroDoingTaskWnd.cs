@@ -301,7 +301,7 @@ public class HeroDoingTaskWnd : SubWnd
     //创建英雄头像
     protected HeroNeedItem CreateNew(Transform _panel)
     {
-        HeroNeedItem heroHead = Instantiate(headItem) as HeroNeedItem;
+        HeroNeedItem heroHead = Instantiate(headItem);
         // Assigning parent keeps world space, so local position and scale are reset afterwards.
         heroHead.transform.parent = _panel;
         heroHead.transform.localPosition = Vector3.zero;

@@ -309,7 +309,7 @@ public class HeroExpeditionMng
     {
         pt_action_int_d003 pt = new pt_action_int_d003();
         // The hero id is sent in data, with action 64 choosing the rent request.
-        pt.data = (ulong)_id;
+        pt.data = _id;
         pt.action = 64;
 
         NetMsgMng.SendMsg(pt);
@@ -328,7 +328,7 @@ public class HeroExpeditionMng
     public void C2S_AskHeroTask(ulong _id)
     {
         pt_action_int_d003 pt = new pt_action_int_d003();
-        pt.data = (ulong)_id;
+        pt.data = _id;
         pt.action = 65;
 
         NetMsgMng.SendMsg(pt);
@@ -338,7 +338,7 @@ public class HeroExpeditionMng
     public void C2S_AskGetReward(ulong _id)
     {
         pt_action_int_d003 pt = new pt_action_int_d003();
-        pt.data = (ulong)_id;
+        pt.data = _id;
         pt.action = 67;
         pt.seq = NetMsgMng.CreateNewSerializeID();
         NetMsgMng.SendMsg(pt);

@@ -145,7 +145,7 @@ public class HeroGuildRentWnd : GUIBase
         {
             // Integer values are cast to float so the division is not truncated, e.g. 30/120 gives
             // 0.25. If NextLvExp is zero the value becomes infinity or NaN.
-            lvSlider.value = (float)_data.enInfo.CurExp/(float)_data.enInfo.NextLvExp;
+            lvSlider.value = _data.enInfo.CurExp / (float)_data.enInfo.NextLvExp;
         }
         if (sliderNumLab!=null)
         {

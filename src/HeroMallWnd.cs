@@ -342,7 +342,7 @@ public class HeroMallWnd : GUIBase
         // Unlimited cells: maxNum is how many the player can afford, rounded down. Example: 1000
         // owned at a unit price of 144 gives 6. A unit price of 0 gives a float divide by zero.
         if (storeRef.buyLimits == 0)
-            maxNum = Mathf.FloorToInt((float)resourceNum / (float)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
+            maxNum = Mathf.FloorToInt(resourceNum / (float)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
         else
             maxNum = storeRef.buyLimits - (int)storeInfo.buy_num;
     }
@@ -400,7 +400,7 @@ public class HeroMallWnd : GUIBase
             // with a stack size of 10 need 3 slots.
             int padd = GameCenter.inventoryMng.BagSumNum - GameCenter.inventoryMng.BagItemNum;
             EquipmentInfo item = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
-            int need = Mathf.CeilToInt((float)buyNum / (float)item.StackMaxCount);
+            int need = Mathf.CeilToInt(buyNum / (float)item.StackMaxCount);
             if (GameCenter.inventoryMng.IsBagFull && need > padd)
             {
                 GameCenter.messageMng.AddClientMsg(18);

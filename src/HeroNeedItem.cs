@@ -47,7 +47,7 @@ public class HeroNeedItem : MonoBehaviour
                 {
                     expslider.gameObject.SetActive(true);
                     // The same float cast applies; a zero NextLvExp gives an invalid bar value.
-                    expslider.value = (float)headEn.CurExp/(float)headEn.NextLvExp;
+                    expslider.value = headEn.CurExp / (float)headEn.NextLvExp;
                 }
             }
         }

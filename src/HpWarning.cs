@@ -23,7 +23,7 @@ public class HpWarning : MonoBehaviour
 				int curHp = GameCenter.curMainPlayer.curHp;
 				// Clamp01 keeps the ratio within 0..1; e.g. 300 of 1000 HP gives 0.3, which still
 				// shows the warning.
-				float number = Mathf.Clamp01((float) curHp / (float) maxHp);			
+				float number = Mathf.Clamp01(curHp / (float) maxHp);			
 				hp.SetActive(number <= 0.3);
 			}
             else if (hp.activeSelf)

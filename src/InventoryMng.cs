@@ -1494,7 +1494,7 @@ public class InventoryMng
         }
 
         // Ids are compared as long to match the message field type.
-        TFBoxInfo tfinfo = tfBoxInfoList.Find(temp => (long)temp.serverData.id == data.royal_box_id);
+        TFBoxInfo tfinfo = tfBoxInfoList.Find(temp => temp.serverData.id == data.royal_box_id);
 
         List<EquipmentInfo> _items = new List<EquipmentInfo>();
         for (int i = 0; i < data.item_list.Count; i++)

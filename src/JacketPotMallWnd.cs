@@ -425,11 +425,11 @@ public class JacketPotMallWnd : GUIBase {
 		{
 			// Cost type 5 is paid from the combined holdings of item IDs 2 and 5, so both counts
 			// are added together.
-			resourceNum = (int)(GameCenter.inventoryMng.GetNumberByID(2) + GameCenter.inventoryMng.GetNumberByID(5));
+			resourceNum = GameCenter.inventoryMng.GetNumberByID(2) + GameCenter.inventoryMng.GetNumberByID(5);
 		}
 		else
 		{
-			resourceNum = (int)GameCenter.inventoryMng.GetNumberByID(storeRef.costType);
+			resourceNum = GameCenter.inventoryMng.GetNumberByID(storeRef.costType);
 		}
 		
 		if(storeRef.buyLimits == 0)
@@ -437,7 +437,7 @@ public class JacketPotMallWnd : GUIBase {
 			// With no purchase limit, the most the player can buy is whatever the currency covers
 			// at the unit price. For example, 250 currency at a unit price of 80 gives
 			// floor(3.125) = 3.
-			maxNum = Mathf.FloorToInt((float)resourceNum / (float)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
+			maxNum = Mathf.FloorToInt(resourceNum / (float)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
 		}
 		else
 		{
@@ -521,7 +521,7 @@ public class JacketPotMallWnd : GUIBase {
 
 				// This is the number of bag cells the purchase needs. For example, 25 items with a
 				// stack size of 10 need ceil(2.5) = 3 cells.
-				int freeCellNum = Mathf.CeilToInt((float)buyNum / (float)itemEquip.StackMaxCount);
+				int freeCellNum = Mathf.CeilToInt(buyNum / (float)itemEquip.StackMaxCount);
 
 				// The purchase is blocked only when the bag reports full and also lacks enough
 				// free cells.

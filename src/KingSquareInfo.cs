@@ -119,7 +119,7 @@ public class KingSquareInfo{
         get {
             // nextTime is in HHMM form: 2130 becomes 21 * 3600 + 30 * 60 = 77400 seconds.
             int nextTime = NextTime/100 * 3600 + NextTime%100 *60;
-            int curharTimeToStringWholeHour = (int)TimeStamp.TimeToStringWholeHour(GameCenter.mainPlayerMng.CurTime) * 3600 + (int)TimeStamp.TimeToStringMinute(GameCenter.mainPlayerMng.CurTime) * 60;
+            int curharTimeToStringWholeHour = TimeStamp.TimeToStringWholeHour(GameCenter.mainPlayerMng.CurTime) * 3600 + TimeStamp.TimeToStringMinute(GameCenter.mainPlayerMng.CurTime) * 60;
             // Seconds until nextTime tomorrow, counted in whole minutes: at 22:00 with 2130, 86400
             // - (79200 - 77400) = 84600.
             return  3600 * 24 - (curharTimeToStringWholeHour - nextTime);

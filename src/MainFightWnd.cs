@@ -292,7 +292,7 @@ public class MainFightWnd : GUIBase
                 // example, CurExp 250 and MaxExp 1000 give 0.25, which is shown as "25.00%". If
                 // MaxExp is 0 and CurExp is positive, the float division gives infinity, which
                 // clamps to 1.
-                float v = Mathf.Clamp01(((float)GameCenter.curMainPlayer.actorInfo.CurExp / (float)GameCenter.curMainPlayer.actorInfo.MaxExp));
+                float v = Mathf.Clamp01((GameCenter.curMainPlayer.actorInfo.CurExp / (float)GameCenter.curMainPlayer.actorInfo.MaxExp));
                 if (ExpProgess != null)
                 {
                     ExpProgess.value = v;

@@ -364,7 +364,7 @@ public class MainPlayer : PlayerBase
 			CurTarget = npc;
 			GameCenter.uIMng.SwitchToUI(GUIType.NPCDIALOGUE);
 			// 搬沙 NPC：对话之上再开搬沙界面
-			if (GameCenter.moveSandMng.moveSandList.Exists(m => m.NpcID == (long)npc.id)) GameCenter.uIMng.SwitchToUI(GUIType.MOVESAND);
+			if (GameCenter.moveSandMng.moveSandList.Exists(m => m.NpcID == npc.id)) GameCenter.uIMng.SwitchToUI(GUIType.MOVESAND);
 			return;
 		}
 		switch (_path.actionTypeAfterReach)

@@ -86,7 +86,7 @@ public class MainPlayerInfo : PlayerBaseInfo
             {
                 // The new value is widened to long before subtracting, so the difference is taken
                 // in 64 bits and only then cast back to int.
-                diffValue = (int)((long)_value.data - serverData.propertyValueDic[(ActorPropertyTag)_value.type]);
+                diffValue = (int)(_value.data - serverData.propertyValueDic[(ActorPropertyTag)_value.type]);
             }
             serverData.propertyValueDic[(ActorPropertyTag)_value.type] = (int)_value.data;
             if (OnPropertyDiffUpdate != null)
@@ -102,7 +102,7 @@ public class MainPlayerInfo : PlayerBaseInfo
         {
             if (serverData.baseValueDic.ContainsKey((ActorBaseTag)_value.type))
             {
-                diffValue = (int)((long)_value.data - serverData.baseValueDic[(ActorBaseTag)_value.type]);
+                diffValue = (int)(_value.data - serverData.baseValueDic[(ActorBaseTag)_value.type]);
             }
             else
             {

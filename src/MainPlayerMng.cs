@@ -390,13 +390,13 @@ public class MainPlayerMng {
             // of Time.time since then. For example, with a server time of 1000 received at
             // Time.time 30, Time.time 45 gives 1015. Before any reply, timeDate and offsetTimeDate
             // are 0, so this is just seconds since startup.
-            return TimeStamp.GetUinxTime((int)(timeDate + (int)Time.time - offsetTimeDate));
+            return TimeStamp.GetUinxTime(timeDate + (int)Time.time - offsetTimeDate);
         }
     }
 
     public int CurTime {
         get {
-            return (int)(timeDate + (int)Time.time - offsetTimeDate);
+            return timeDate + (int)Time.time - offsetTimeDate;
         }
     }
 
@@ -453,7 +453,7 @@ public class MainPlayerMng {
     /// </summary>
     public int SysProFunID {
         set {
-            sysProFunID = (int)value;
+            sysProFunID = value;
             if (UpdateProFun != null) {
                 UpdateProFun(sysProFunID);
             }
@@ -543,7 +543,7 @@ public class MainPlayerMng {
             // fresh on each update.
             SysProFunID = 0;
             for (int i = 0; i < a.Count; i++) {
-                if (!OpenDic.ContainsKey((int)a[i].id)
+                if (!OpenDic.ContainsKey(a[i].id)
                     && (
                     (a[i].openTask == TmpTaskInfo.Step && a[i].step <= (int)TmpTaskInfo.TaskState) ||
                     (a[i].openTask < TmpTaskInfo.Step || a[i].openTask == 0)
@@ -782,7 +782,7 @@ public class MainPlayerMng {
     protected void S2C_UpdateDesPoint(Pt _info) {
         pt_ret_guide_tag_point_e129 request = _info as pt_ret_guide_tag_point_e129;
         if (request != null) {
-            DesPoint = new Vector3((float)request.x, (float)request.y, (float)request.z);
+            DesPoint = new Vector3(request.x, request.y, request.z);
         }
     }
     #endregion

@@ -167,7 +167,7 @@ public class MasterySingle : MonoBehaviour
                         if (upItemNum >= curinfo.ResNum)
                         {
                             GameCenter.masteryMng.C2S_RequestUpMastery(curinfo.ID);
-                            GameObject goEffUi = GameObject.Instantiate(effect) as GameObject;
+                            GameObject goEffUi = GameObject.Instantiate(effect);
                             goEffUi.transform.position = effect.transform.position;
                             goEffUi.transform.parent = effect.transform.parent;
                             goEffUi.transform.localScale = effect.transform.localScale;
@@ -181,7 +181,7 @@ public class MasterySingle : MonoBehaviour
                             GameCenter.messageMng.OpenQuickBuyUI(new EquipmentInfo(curinfo.ResType, curinfo.ResNum - upItemNum, EquipmentBelongTo.PREVIEW), (() =>
                             {
                                 GameCenter.masteryMng.C2S_RequestUpMastery(curinfo.ID);
-                                GameObject goEffect = GameObject.Instantiate(effect) as GameObject;
+                                GameObject goEffect = GameObject.Instantiate(effect);
                                 goEffect.transform.position = effect.transform.position;
                                 goEffect.transform.parent = effect.transform.parent;
                                 goEffect.transform.localScale = effect.transform.localScale;

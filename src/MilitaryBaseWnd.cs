@@ -337,7 +337,7 @@ public class MilitaryBaseWnd : SubWnd
                 // Assumes at most three entries in militarySkillDataList, the size of skillItems.
                 skillItems[i].SetData((int)data.military_skill_id, (int)data.military_skill_lev, ChooseSkill);
 
-                if ((long)data.military_skill_id == GameCenter.campMng.curChooseId)
+                if (data.military_skill_id == GameCenter.campMng.curChooseId)
                 {
                         // The slot position i + 1 is passed with the skill id to find the next
                         // skill.
@@ -364,7 +364,7 @@ public class MilitaryBaseWnd : SubWnd
         }
 
         // If NeedMilitaryExp is 0 the float division gives infinity or NaN rather than throwing.
-        slider.value = (float)GameCenter.campMng.MyCampInfo.CurMilitaryExp / (float)GameCenter.campMng.MyCampInfo.NeedMilitaryExp;
+        slider.value = GameCenter.campMng.MyCampInfo.CurMilitaryExp / (float)GameCenter.campMng.MyCampInfo.NeedMilitaryExp;
         sliderNum.text = "[b]" + GameCenter.campMng.MyCampInfo.CurMilitaryExp + "/" + GameCenter.campMng.MyCampInfo.NeedMilitaryExp;
 
         honorLimitLab.text = "[b]" + GameCenter.campMng.MyCampInfo.CurHonorToday + "/" + GameCenter.campMng.MyCampInfo.MaxHonorToday;

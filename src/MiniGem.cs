@@ -23,7 +23,7 @@ public class MiniGem : MonoBehaviour
 
             if(des != null)
             {
-                des.text = "Lv"+ info.LV + info.Name + "\n" + ConfigMng.Instance.GetAttributeTypeRef((ActorPropertyTag)info.Property).stats + "：" + info.PropertyValue;
+                des.text = "Lv"+ info.LV + info.Name + "\n" + ConfigMng.Instance.GetAttributeTypeRef(info.Property).stats + "：" + info.PropertyValue;
             }
         }
         else

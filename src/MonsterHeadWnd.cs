@@ -403,7 +403,7 @@ public class MonsterHeadWnd : GUIBase
         if (actorInfo != null)
         {
             if (CurTargetHp != null)
-                CurTargetHp.SetValue((float)actorInfo.CurHP / (float)actorInfo.MaxHP);
+                CurTargetHp.SetValue(actorInfo.CurHP / (float)actorInfo.MaxHP);
 
             if (HpLable != null)
                 HpLable.text = actorInfo.CurHP + "/" + actorInfo.MaxHP;

@@ -158,7 +158,7 @@ public class MountChangeItem : MonoBehaviour
     public MountChangePropItem CreateMountChangePropItem(EntourageProp _list, Transform _parent)
     {
         //实例化Prefab
-        MountChangePropItem mainObj = GameObject.Instantiate(mountChangePropItem) as MountChangePropItem;
+        MountChangePropItem mainObj = GameObject.Instantiate(mountChangePropItem);
         //Transform初始化 坐标归零
 
         mainObj.transform.parent = _parent;

@@ -757,7 +757,7 @@ public partial class MountInfo : ActorInfo
         {
             // When CurLevelNeedExp is 0, float division gives infinity or NaN. Min caps infinity
             // at 1.
-            return Mathf.Min(1f, (float)serverData.baseValueDic[ActorBaseTag.Exp] / (float)CurLevelNeedExp);
+            return Mathf.Min(1f, serverData.baseValueDic[ActorBaseTag.Exp] / (float)CurLevelNeedExp);
         }
     }
     /// <summary>

@@ -385,7 +385,7 @@ public class NRelicUpWnd : GUIBase
             if (upEffect != null)
             {
 
-                GameObject ins = GameObject.Instantiate(upEffect.gameObject) as GameObject;
+                GameObject ins = GameObject.Instantiate(upEffect.gameObject);
                 UISortBehavior tIns = ins.GetComponent<UISortBehavior>();
                 // The effect copy is drawn by this window's panel in front of the thisis label.
                 tIns.panel = base.GetComponent<UIPanelEx>();

@@ -410,7 +410,7 @@ public class NewBieWnd : GUIBase
 		DisPlayAll();
 		// With no sub window, the click is passed on to the real widget (unless widgetID is 0).
 		// Otherwise the sub window is opened. Either way it happens only when tureClick is set.
-		if((int)curGuideRef.subWndType == (int)GUIType.NONE)
+		if(curGuideRef.subWndType == (int)GUIType.NONE)
 		{
 			if(curGuideRef.widgetID != 0 && curGuideRef.tureClick)
 			{

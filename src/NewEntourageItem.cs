@@ -67,7 +67,7 @@ public class NewEntourageItem : MonoBehaviour {
 		if (_info.IsActive == true) {        
             redTip.SetActive(_info.CanUpSkill|| _info.CanUpStar|| _info.FettersCanLvUp);
             // A NextLvExp of zero makes this division give infinity or NaN, not an exception.
-            expSpr.fillAmount = (float)_info.CurExp/ (float)_info.NextLvExp;
+            expSpr.fillAmount = _info.CurExp / (float)_info.NextLvExp;
            
             lvObj.SetActive(true);
             lvLab.text = "[b]" +_info.CurLevel;

@@ -436,7 +436,7 @@ public class NomalMallWnd : SubWnd
             // With no purchase limit, the cap is how many units the player can afford. A unit
             // price of 0 makes this a float division by zero, and the float-to-int result of that
             // is not a usable count.
-            maxNum = Mathf.FloorToInt((float)resourceNum / (float)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000));
+            maxNum = Mathf.FloorToInt(resourceNum / (float)((long)storeRef.discountRate * curMallRef.discountLimit * storeRef.costNum / 10000));
         }
         else
         {
@@ -509,7 +509,7 @@ public class NomalMallWnd : SubWnd
                 EquipmentInfo needItem = new EquipmentInfo(storeRef.itemId, EquipmentBelongTo.PREVIEW);
                 // Rounds up, so any partial stack still needs a slot. Example: 25 items with a
                 // stack size of 10 need 3 slots.
-                int needStackCount = (int)Mathf.Ceil((float)buyNum / (float)needItem.StackMaxCount);
+                int needStackCount = (int)Mathf.Ceil(buyNum / (float)needItem.StackMaxCount);
                 // Blocks the purchase only when the bag reports full and the needed stacks are
                 // more than the empty slots.
                 if (GameCenter.inventoryMng.IsBagFull && needStackCount > emptyCount)

@@ -363,7 +363,7 @@ public class NpcMallWnd : GUIBase
         // to 6.
         if (storeRef.buyLimits == 0)  // 不限
         {
-            maxNum = Mathf.FloorToInt((float)resourceNum / (float)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
+            maxNum = Mathf.FloorToInt(resourceNum / (float)(storeRef.costNum * storeRef.discountRate * curMallRef.discountLimit / 10000));
 
         }
         else
@@ -427,7 +427,7 @@ public class NpcMallWnd : GUIBase
                 EquipmentInfo equipInfo = new EquipmentInfo(storeRef.itemId);
                 // Slots needed are rounded up. For example, 25 items with a stack size of 20 need
                 // 2 slots.
-                int needCapacity = Mathf.CeilToInt((float)buyNum / (float)equipInfo.StackMaxCount); //需要几个空位
+                int needCapacity = Mathf.CeilToInt(buyNum / (float)equipInfo.StackMaxCount); //需要几个空位
                 // The slot check applies only while the bag reports itself full.
                 if (GameCenter.inventoryMng.IsBagFull && needCapacity > emptyCopacity)
                 {

@@ -35,7 +35,7 @@ public class ObtainTipBox : MonoBehaviour
             {
                 // The row is cloned from the template, and the template itself is never added to
                 // the pool.
-                GameObject sigleObj = Instantiate(obtainSingle.gameObject) as GameObject;
+                GameObject sigleObj = Instantiate(obtainSingle.gameObject);
                 sigleObj.SetActive(true);
                 ObtainObject obtainObj = sigleObj.GetComponent<ObtainObject>();
                 sigleObj.transform.parent = grid.transform;

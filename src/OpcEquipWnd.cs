@@ -93,7 +93,7 @@ public class OpcEquipWnd : GUIBase
         // The preview is attempted only when both the target info and the render texture exist.
         if (curTargetInfo != null && dressingRoomTexture != null)
         {
-            GameCenter.previewManager.TryPreviewSinglePlayer(curTargetInfo, dressingRoomTexture, (Dictionary<EquipSlot, EquipmentInfo>)null, ActorAnimFSM.EventType.Idle);
+            GameCenter.previewManager.TryPreviewSinglePlayer(curTargetInfo, dressingRoomTexture, null, ActorAnimFSM.EventType.Idle);
         }
     }
 

@@ -183,28 +183,28 @@ public class OpcPetSub : SubWnd
                 if (valueLab[0] != null)
                     valueLab[0].text = curProValue_1 + "/" + petPropDic[item];
                 if (progerssBar[0] != null)
-                    progerssBar[0].value = (float)curProValue_1 / (float)petPropDic[item];
+                    progerssBar[0].value = curProValue_1 / (float)petPropDic[item];
             }
             else if (tag_2 == (int)item)
             {
                 if (valueLab[1] != null)
                     valueLab[1].text = curProValue_2 + "/" + petPropDic[item];
                 if (progerssBar[1] != null)
-                    progerssBar[1].value = (float)curProValue_2 / (float)petPropDic[item];
+                    progerssBar[1].value = curProValue_2 / (float)petPropDic[item];
             }
             else if (tag_3 == (int)item)
             {
                 if (valueLab[2] != null)
                     valueLab[2].text = curProValue_3 + "/" + petPropDic[item];
                 if (progerssBar[2] != null)
-                    progerssBar[2].value = (float)curProValue_3 / (float)petPropDic[item];
+                    progerssBar[2].value = curProValue_3 / (float)petPropDic[item];
             }
             else if (tag_4 == (int)item)
             {
                 if (valueLab[3] != null)
                     valueLab[3].text = curProValue_4 + "/" + petPropDic[item];
                 if (progerssBar[3] != null)
-                    progerssBar[3].value = (float)curProValue_4 / (float)petPropDic[item];
+                    progerssBar[3].value = curProValue_4 / (float)petPropDic[item];
             }
         }
     }

@@ -119,9 +119,9 @@ public class PetInfo : ActorInfo
         {
             // Reloads when the server record's prof changes, e.g. after Updata with another pet
             // id.
-            if (petRefData == null || (int)petRefData.id != serverData.prof)
+            if (petRefData == null || petRefData.id != serverData.prof)
             {
-                petRefData = ConfigMng.Instance.GetPetRef((int)serverData.prof);
+                petRefData = ConfigMng.Instance.GetPetRef(serverData.prof);
                 return petRefData;
             }
 

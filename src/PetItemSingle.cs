@@ -44,7 +44,7 @@ public class PetItemSingle : MonoBehaviour
             // Casting pet_id to long lets it be compared with the config id.
             for (int i = 0; i < _info.OpcPetList.Count; i++)
             {
-                if ((long)_info.OpcPetList[i].pet_id == _refData.id)
+                if (_info.OpcPetList[i].pet_id == _refData.id)
                 {
                     havePet = true;
                 }

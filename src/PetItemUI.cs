@@ -79,7 +79,7 @@ public class PetItemUI : MonoBehaviour
 
         UIEventListener.Get(canGetThisPet.gameObject).onClick = (x) =>
         {
-            GameCenter.petMng.C2S_UseToGetPet((int)info.ItemID);
+            GameCenter.petMng.C2S_UseToGetPet(info.ItemID);
         };
 
         // Removing before adding keeps one delegate on a reused entry instead of firing the

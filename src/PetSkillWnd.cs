@@ -43,7 +43,7 @@ public class PetSkillWnd : SubWnd
 		{
 			if (idx == items.Count)
 			{
-				GameObject go = Instantiate(exResources.GetPrefab(typeof(PetItemUI))) as GameObject;
+				GameObject go = Instantiate(exResources.GetPrefab(typeof(PetItemUI)));
 				go.transform.parent = petGrid.transform;
 				go.SetActive(true);
 				items.Add(go.GetComponent<PetItemUI>());

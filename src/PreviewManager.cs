@@ -109,7 +109,7 @@ public class PreviewManager
 	#region 模型预览
 	public bool TryPreviewSinglePlayer(PlayerBaseInfo _info, UITexture _texture)
 	{
-		return TryPreviewSinglePlayer(_info, _texture, (Dictionary<EquipSlot, EquipmentInfo>)null, ActorAnimFSM.EventType.Idle);
+		return TryPreviewSinglePlayer(_info, _texture, null, ActorAnimFSM.EventType.Idle);
 	}
 
 	/// <summary>

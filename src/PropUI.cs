@@ -69,7 +69,7 @@ public class PropUI : MonoBehaviour
 
             if (effect != null)
             {
-                GameObject go = Instantiate(effect) as GameObject;
+                GameObject go = Instantiate(effect);
                 go.transform.parent = effect.transform.parent;
                 go.transform.position = effect.transform.position;
                 go.transform.localScale = effect.transform.localScale;

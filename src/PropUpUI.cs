@@ -28,7 +28,7 @@ public class PropUpUI : MonoBehaviour
             {
                 if (effect != null && slot == _slot)
                 {
-                    GameObject go = Instantiate(effect) as GameObject;
+                    GameObject go = Instantiate(effect);
                     if (go != null)
                     {
                         go.transform.parent = effect.transform.parent;

@@ -122,7 +122,7 @@ public class PropertyWnd : GUIBase {
                 GameCenter.previewManager.TryPreviewSinglePlayer(curTargetInfo, dressingRoomTexture, GameCenter.cosmeticMng.CurWearCosInfo.ConfigID);
             } else {
                 // With nothing worn, the call passes a null equipment map and the idle animation.
-                GameCenter.previewManager.TryPreviewSinglePlayer(curTargetInfo, dressingRoomTexture, (Dictionary<EquipSlot, EquipmentInfo>)null, ActorAnimFSM.EventType.Idle);
+                GameCenter.previewManager.TryPreviewSinglePlayer(curTargetInfo, dressingRoomTexture, null, ActorAnimFSM.EventType.Idle);
             }
         }
     }

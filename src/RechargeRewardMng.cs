@@ -900,7 +900,7 @@ public class RechargeRewardMng
                 int itemNum = (int)pt.items[i].item_num;
                 // The items are built as preview-only EquipmentInfo objects, used just to display
                 // what was received.
-                EquipmentInfo tempReward = new EquipmentInfo((int)itemID, (int)itemNum, EquipmentBelongTo.PREVIEW);
+                EquipmentInfo tempReward = new EquipmentInfo(itemID, itemNum, EquipmentBelongTo.PREVIEW);
                 if (tempReward != null)
                 {
                     receiveSingleList.Add(tempReward);
@@ -925,7 +925,7 @@ public class RechargeRewardMng
             {
                 int itemID = (int)pt.items[i].item_id;
                 int itemNum = (int)pt.items[i].item_num;
-                EquipmentInfo tempReward = new EquipmentInfo((int)itemID, (int)itemNum, EquipmentBelongTo.PREVIEW);
+                EquipmentInfo tempReward = new EquipmentInfo(itemID, itemNum, EquipmentBelongTo.PREVIEW);
                 if (tempReward != null)
                 {
                     receiveRepeatList.Add(tempReward);
@@ -950,7 +950,7 @@ public class RechargeRewardMng
             {
                 int itemID = (int)pt.items[i].item_id;
                 int itemNum = (int)pt.items[i].item_num;
-                EquipmentInfo tempReward = new EquipmentInfo((int)itemID, (int)itemNum, EquipmentBelongTo.PREVIEW);
+                EquipmentInfo tempReward = new EquipmentInfo(itemID, itemNum, EquipmentBelongTo.PREVIEW);
                 if (tempReward != null)
                 {
                     receiveGiftList.Add(tempReward);
@@ -997,7 +997,7 @@ public class RechargeRewardMng
             {
                 int itemID = (int)pt.items[i].item_id;
                 int itemNum = (int)pt.items[i].item_num;
-                EquipmentInfo tempReward = new EquipmentInfo((int)itemID, (int)itemNum, EquipmentBelongTo.PREVIEW);
+                EquipmentInfo tempReward = new EquipmentInfo(itemID, itemNum, EquipmentBelongTo.PREVIEW);
                 if (tempReward != null)
                 {
                     receiveExchangeList.Add(tempReward);
@@ -1044,7 +1044,7 @@ public class RechargeRewardMng
             {
                 int itemID = (int)pt.items[i].item_id;
                 int itemNum = (int)pt.items[i].item_num;
-                EquipmentInfo tempReward = new EquipmentInfo((int)itemID, (int)itemNum, EquipmentBelongTo.PREVIEW);
+                EquipmentInfo tempReward = new EquipmentInfo(itemID, itemNum, EquipmentBelongTo.PREVIEW);
                 if (tempReward != null)
                 {
                     receiveFestivalList.Add(tempReward);

@@ -92,7 +92,7 @@ public class RechargeWnd : SubWnd
     {
         // Resets local position and scale after parenting so the parent's transform doesn't offset
         // or scale the row; grid.Reposition places it afterwards.
-        SingleRecharge item = (SingleRecharge)GameObject.Instantiate(prefab);
+        SingleRecharge item = GameObject.Instantiate(prefab);
         item.transform.parent = _parent;
         item.transform.localPosition = Vector3.zero;
         item.transform.localScale = Vector3.one;

@@ -139,7 +139,7 @@ public class RecycleSubWnd : SubWnd
             if (returnExp != null)
             {
                 // The label shows ten times the summed value, e.g. 15 becomes 150.
-                returnExp.text = ((int)(exp *10)).ToString();
+                returnExp.text = (exp * 10).ToString();
             }
         }
         else
@@ -164,7 +164,7 @@ public class RecycleSubWnd : SubWnd
                 }
                 else
                 {
-                    GameObject tmpEff = GameObject.Instantiate(Effect) as GameObject;
+                    GameObject tmpEff = GameObject.Instantiate(Effect);
                     tmpEff.transform.parent = i.transform;
                     tmpEff.transform.localPosition = Vector3.zero;
                     tmpEff.transform.localScale = Effect.transform.localScale;

@@ -11,7 +11,7 @@ public class RelicUpPropItem : MonoBehaviour
 
 	public static RelicUpPropItem CreateRelicProp(RelicInfo _info, Transform _parent, int _index)
 	{
-		GameObject go = Instantiate(exResources.GetPrefab(typeof(RelicUpPropItem))) as GameObject;
+		GameObject go = Instantiate(exResources.GetPrefab(typeof(RelicUpPropItem)));
 		go.transform.SetParent(_parent, false);
 		go.SetActive(true);
 		RelicUpPropItem item = go.GetComponent<RelicUpPropItem>();

@@ -10,7 +10,7 @@ public class RelicWndPropItem : MonoBehaviour
 
 	public static RelicWndPropItem CreateRelicMainProp(ActorPropertyTag _tag, int _value, Transform _parent)
 	{
-		GameObject go = Instantiate(exResources.GetPrefab(typeof(RelicWndPropItem))) as GameObject;
+		GameObject go = Instantiate(exResources.GetPrefab(typeof(RelicWndPropItem)));
 		go.transform.SetParent(_parent, false);
 		go.SetActive(true);
 		RelicWndPropItem item = go.GetComponent<RelicWndPropItem>();

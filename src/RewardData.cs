@@ -534,5 +534,5 @@ public class PasswordRedBagInfo
     /// example, created at 1000 with CurTime 4600 gives 10800 - 3600 = 7200. The result is not
     /// clamped and goes negative after expiry.
     /// </summary>
-    public int RestTime { get { return (int)((86400 / 8) - (GameCenter.mainPlayerMng.CurTime - RedCreatTime)); } }
+    public int RestTime { get { return (86400 / 8) - (GameCenter.mainPlayerMng.CurTime - RedCreatTime); } }
 }

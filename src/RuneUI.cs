@@ -208,7 +208,7 @@ public class RuneUI : MonoBehaviour
             if (_bool)
             {
                 runeIcon.color = new Color(1, 1, 1);
-                GameObject effect = Instantiate(awakeEffect) as GameObject;
+                GameObject effect = Instantiate(awakeEffect);
                 effect.transform.parent = awakeEffect.transform.parent;
                 effect.transform.position = awakeEffect.transform.position;
                 effect.transform.localScale = awakeEffect.transform.localScale;
@@ -236,7 +236,7 @@ public class RuneUI : MonoBehaviour
         // destroys only that one.
         if (tog.value)
         {
-            InstantEffect = Instantiate(selectEffect) as GameObject;
+            InstantEffect = Instantiate(selectEffect);
             InstantEffect.transform.position = selectEffect.transform.position;
             InstantEffect.transform.parent = selectEffect.transform.parent;
             InstantEffect.transform.localScale = selectEffect.transform.localScale;

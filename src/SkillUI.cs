@@ -104,7 +104,7 @@ public class SkillUI : MonoBehaviour
                 GetComponent<BoxCollider>().enabled = true;
             if (oldSkillinfo != null && oldSkillinfo.SkillLv < skillinfo.SkillLv)
             {
-                GameObject _effect = Instantiate(effect) as GameObject;
+                GameObject _effect = Instantiate(effect);
                 _effect.transform.parent = effect.transform.parent;
                 _effect.transform.position = effect.transform.position;
                 _effect.transform.localScale = effect.transform.localScale;

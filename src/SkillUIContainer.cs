@@ -26,7 +26,7 @@ public class SkillUIContainer : MonoBehaviour
 		{
 			if (items.Count <= i)
 			{
-				GameObject go = Instantiate(template.gameObject) as GameObject;
+				GameObject go = Instantiate(template.gameObject);
 				go.transform.parent = parent;
 				go.transform.localPosition = Vector3.zero;
 				go.transform.localScale = Vector3.one;

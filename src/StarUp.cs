@@ -129,7 +129,7 @@ public class StarUp : SubWnd {
                     // one spawns.
                     GameObject.Destroy(effect);
                 }
-                effect = GameObject.Instantiate(StarEffect) as GameObject;
+                effect = GameObject.Instantiate(StarEffect);
                 if (effect != null)
                 {
                     effect.transform.parent = StarEffect.transform.parent;

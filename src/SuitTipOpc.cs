@@ -42,7 +42,7 @@ public class SuitTipOpc : MonoBehaviour
             // Rows are created only when needed and kept for reuse. The pool never shrinks.
             if (suitSingleList.Count <= i)
             {
-                GameObject obj = GameObject.Instantiate(suitSingle.gameObject) as GameObject;
+                GameObject obj = GameObject.Instantiate(suitSingle.gameObject);
                 SuitSingleOpc sso = obj.GetComponent<SuitSingleOpc>();
                 obj.transform.parent = table.transform;
                 obj.transform.localPosition = Vector3.zero;

@@ -148,7 +148,7 @@ public class SynthesisSubWnd : SubWnd
         {
             // Copies the template under the same parent at its local position and scale so several
             // successes can overlap; the template itself stays hidden.
-            GameObject go = Instantiate(curEffect) as GameObject;
+            GameObject go = Instantiate(curEffect);
             go.transform.parent = curEffect.transform.parent;
             go.transform.localPosition = curEffect.transform.localPosition;
             go.transform.localScale = curEffect.transform.localScale;
@@ -158,7 +158,7 @@ public class SynthesisSubWnd : SubWnd
         //目标物品
         if (consumeEffect != null)
         {
-            GameObject go = Instantiate(consumeEffect) as GameObject;
+            GameObject go = Instantiate(consumeEffect);
             go.transform.parent = consumeEffect.transform.parent;
             go.transform.localPosition = consumeEffect.transform.localPosition;
             go.transform.localScale = consumeEffect.transform.localScale;

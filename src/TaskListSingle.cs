@@ -13,7 +13,7 @@ public class TaskListSingle : MonoBehaviour
 	/// <summary>复制本条目挂到 _parent 下，名字按序号排</summary>
 	public TaskListSingle CreateNew(Transform _parent, int _index)
 	{
-		GameObject go = Instantiate(gameObject) as GameObject;
+		GameObject go = Instantiate(gameObject);
 		go.name = "TaskListSingle" + _index;
 		go.transform.parent = _parent;
 		go.transform.localPosition = Vector3.zero;

@@ -244,7 +244,7 @@ public class TaskMng
             for (int i = 0; i < _pl.tasks.Count; ++i)
             {
                 TaskInfo newInfo = new TaskInfo(_pl.tasks[i]);
-                int _state = (int)_pl.tasks[i].state;
+                int _state = _pl.tasks[i].state;
                 if (!taskInfoDic.ContainsKey(newInfo.TaskType))
                 {
                     taskInfoDic[newInfo.TaskType] = new Dictionary<int, TaskInfo>();
@@ -1006,7 +1006,7 @@ public class TaskMng
             List<EquipmentInfo> _equipList = new List<EquipmentInfo>();
             foreach (ItemValue _value in _task.RewardList)
             {
-                EquipmentInfo _info = new EquipmentInfo(_value.eid, (int)_value.count, EquipmentBelongTo.PREVIEW);
+                EquipmentInfo _info = new EquipmentInfo(_value.eid, _value.count, EquipmentBelongTo.PREVIEW);
                 _equipList.Add(_info);
             }
             GameCenter.messageMng.AddClientMsg(_equipList, 34);

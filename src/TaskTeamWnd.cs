@@ -849,7 +849,7 @@ public class TaskTeamWnd : GUIBase
         }
         if (slider != null)
         {
-            slider.value = (float)((curNum > needNum) ? needNum : curNum) / (float)needNum;
+            slider.value = ((curNum > needNum) ? needNum : curNum) / (float)needNum;
         }
         if (sysIcon != null)
         {

@@ -6,8 +6,8 @@ public class TeamMapInfo
     // 队友动态数据
     protected atlas_team_list serverData;
 
-    public float PosX { get { return (float)serverData.teammate_x; } }
-    public float PosZ { get { return (float)serverData.teammate_z; } }
+    public float PosX { get { return serverData.teammate_x; } }
+    public float PosZ { get { return serverData.teammate_z; } }
 
     // 观察者模式进行数据更新
     public Action OnPositionUpdate;

@@ -97,7 +97,7 @@ public class TimeLimitBagWnd : GUIBase
     //创建一个新物体
     public FullServiceTimeBagUI CreateNew(Transform _parent)
     {
-        FullServiceTimeBagUI item = (FullServiceTimeBagUI)GameObject.Instantiate(prefab);
+        FullServiceTimeBagUI item = GameObject.Instantiate(prefab);
         item.transform.parent = _parent;
         item.transform.localPosition = Vector3.zero;
         item.transform.localScale = Vector3.one;

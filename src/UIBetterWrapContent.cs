@@ -144,7 +144,7 @@ public class UIBetterWrapContent : MonoBehaviour
 			///
 			/// 缩放
 			///
-			mChildren[i].gameObject.transform.localScale = Vector3.Lerp(new Vector3(1,1,1), new Vector3(0.7f,0.7f,0.7f), Mathf.Abs(x/(float)itemSize/2f));
+			mChildren[i].gameObject.transform.localScale = Vector3.Lerp(new Vector3(1,1,1), new Vector3(0.7f,0.7f,0.7f), Mathf.Abs(x/ itemSize / 2f));
 			if(x < 0.5*itemSize && x > -0.5*itemSize)
 			{
 				mChildren[i].gameObject.GetComponent<UIPanel>().depth = 20;

@@ -156,7 +156,7 @@ public class UIMng
 	/// </summary>
 	static Component Spawn(Type _class, Transform _parent)
 	{
-		GameObject go = UnityEngine.Object.Instantiate(exResources.GetPrefab(_class)) as GameObject;
+		GameObject go = UnityEngine.Object.Instantiate(exResources.GetPrefab(_class));
 		go.name = _class.Name;
 		go.SetActive(false);
 		go.transform.parent = _parent;

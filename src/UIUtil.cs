@@ -11,7 +11,7 @@ public static class UIUtil
 	public static GameObject CreateGameObject(GameObject _parent, GameObject _prefab)
 	{
 		if (_prefab == null) return null;
-		GameObject go = Object.Instantiate(_prefab) as GameObject;
+		GameObject go = Object.Instantiate(_prefab);
 		if (_parent != null)
 		{
 			go.transform.parent = _parent.transform;

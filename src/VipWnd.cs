@@ -241,7 +241,7 @@ public class VipWnd : SubWnd
             EquipmentInfo itemdata = info.RewardList[i];
             if (!vipItems.ContainsKey(i))
             {
-                var item = GameObject.Instantiate(itemui) as ItemUI;
+                var item = GameObject.Instantiate(itemui);
                 item.transform.parent = itemGrid.transform;
                 item.transform.localPosition = Vector3.zero;
                 item.transform.localScale = Vector3.one;
@@ -300,7 +300,7 @@ public class VipWnd : SubWnd
     /// </summary>
     public SingleVip CreateNew(VipRechargeInfo _info, Transform _parent, UIEventListener.VoidDelegate _callback)
     {
-        var single = GameObject.Instantiate(prefab) as SingleVip;
+        var single = GameObject.Instantiate(prefab);
         single.transform.parent = _parent;
         // Position and scale are reset after reparenting so the new row takes the grid's space;
         // UIGrid.Reposition places it afterwards.
@@ -324,7 +324,7 @@ public class VipWnd : SubWnd
 
     public VipDesSingle CreateNewVipDes(string _info, Transform _parent)
     {
-        var single = GameObject.Instantiate(vipDes) as VipDesSingle;
+        var single = GameObject.Instantiate(vipDes);
         single.transform.parent = _parent;
         single.transform.localPosition = Vector3.zero;
         single.transform.localScale = Vector3.one;

@@ -211,7 +211,7 @@ public class NRelicWnd : GUIBase
         {
             for (int i = 0; i < relics.Count; i++)
             {
-                RelicInfo data = (info.RelicInfoDictionary[i + 1] as RelicInfo);
+                RelicInfo data = info.RelicInfoDictionary[i + 1];
                 relics[i].pic.spriteName = data.RelicIconName;
                 relics[i].index = data.ID;
                 if (relics[i] != null)
@@ -308,7 +308,7 @@ public class NRelicWnd : GUIBase
                 int temp = 0;
                 foreach (int item in info.RelicInfoDictionary.Keys)
                 {
-                    RelicInfo tempU = (info.RelicInfoDictionary[item] as RelicInfo);
+                    RelicInfo tempU = info.RelicInfoDictionary[item];
                     if (tempU.ServerHasGot)
                     {
                         temp++;
@@ -323,7 +323,7 @@ public class NRelicWnd : GUIBase
                 // shown.
                 if (tempLast > 0)
                 {
-                    RelicInfo t = info.RelicInfoDictionary[tempLast] as RelicInfo;
+                    RelicInfo t = info.RelicInfoDictionary[tempLast];
                     RelicLevelSkillStepRef tempStep = ConfigMng.Instance.GetRelicLevelSkillRefTable(t.ID,t.ServerLv);
                     if (tempStep != null)
                     {
@@ -357,7 +357,7 @@ public class NRelicWnd : GUIBase
 
         foreach (int t in info.RelicInfoDictionary.Keys)
         {
-            RelicInfo tempInfo = info.RelicInfoDictionary[t] as RelicInfo;
+            RelicInfo tempInfo = info.RelicInfoDictionary[t];
             if (tempInfo.ServerHasGot)
             {
                 for (int i = 0; i < tempInfo.PropList.Count; i++)
@@ -452,7 +452,7 @@ public class NRelicWnd : GUIBase
             {
                 foreach (int t in info.RelicInfoDictionary.Keys)
                 {
-                    RelicInfo tempPorp = info.RelicInfoDictionary[t] as RelicInfo;
+                    RelicInfo tempPorp = info.RelicInfoDictionary[t];
                     if (!swordPorp.ContainsKey(t))
                     {
                         NSwordPropItem tempItem = NSwordPropItem.CreateItem(relicToSwordProterty.transform);
@@ -492,7 +492,7 @@ public class NRelicWnd : GUIBase
             getNewRelic.SetActive(false);
             effect.SetActive(false);
             // Hides any open activation popup before switching to the relic upgrade window.
-            curInfo = (info.RelicInfoDictionary[p.index] as RelicInfo);
+            curInfo = info.RelicInfoDictionary[p.index];
             GameCenter.relicMng.CurRelicInfo = curInfo;
             if (curInfo != null)
             {
@@ -509,7 +509,7 @@ public class NRelicWnd : GUIBase
         NRelic p = gg.GetComponent<NRelic>();
         if (p != null)
         {
-            curInfo = (info.RelicInfoDictionary[p.index] as RelicInfo);
+            curInfo = info.RelicInfoDictionary[p.index];
             if (curInfo != null)
             {
                 Texture tex = exResources.GetResource(ResourceType.TEXTURE, curInfo.RelicPic) as Texture;

@@ -131,7 +131,7 @@ namespace XLua
                 {
                     var L = luaEnv.rawL;
                     push(L);
-                    int n = (int)LuaAPI.S(L).RawLen(-1);
+                    int n = LuaAPI.S(L).RawLen(-1);
                     LuaAPI.lua_pop(L, 1);
                     return n;
                 }

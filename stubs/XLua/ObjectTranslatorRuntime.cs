@@ -238,7 +238,7 @@ namespace XLua
             { var c = new UnityEngine.Color(); c.r = Field(s, index, "r"); c.g = Field(s, index, "g"); c.b = Field(s, index, "b"); c.a = Field(s, index, "a"); return c; }
             if (type == typeof(UnityEngine.Quaternion))
             { var q = new UnityEngine.Quaternion(); q.x = Field(s, index, "x"); q.y = Field(s, index, "y"); q.z = Field(s, index, "z"); q.w = Field(s, index, "w"); return q; }
-            int len = (int)s.RawLen(index);
+            int len = s.RawLen(index);
             if (type.IsArray)
             {
                 var arr = Array.CreateInstance(type.GetElementType(), len);
