@@ -23,6 +23,8 @@ public class Issue12Tests
 		pt_action_int_d003 fly = GameHarness.Sent<pt_action_int_d003>();
 		Assert.Equal(8024u, fly.action);
 		Assert.Equal(120002ul, fly.data);
+		GameHarness.Deliver(new pt_usr_info_b102 { id = 1001, name = "测试者", prof = 3, level = 30, camp = 1, cur_hp = 500, limit_hp = 500 });
+		Assert.Equal(2, wnd.parentUI.GetComponentsInChildren<AbyssEvery>(true).Length);
 		GameHarness.Deliver(new pt_abyss_box_d198 { abyss_box_scene_item_id = 4, time = 90 });
 		GameCenter.uIMng.SwitchToUI(GUIType.ABYSSBOX);
 		AbyssBoxWnd box = GameCenter.uIMng.GetGui<AbyssBoxWnd>();
@@ -159,6 +161,7 @@ public class Issue12Tests
 		Assert.Equal("9000", wnd.expLabelOne.text);
 		Assert.Equal("3", wnd.timeLabelOne.text);
 		Assert.Equal("20", wnd.timeLabelTwo.text);
+		Assert.True(wnd.timeLabelTwo.gameObject.activeSelf && wnd.timeLabelThree.gameObject.activeSelf);
 		Assert.Equal("300", wnd.needDions.text);
 		Assert.Equal("18000", wnd.extraExpByDiamond.text);
 		GameHarness.Click(wnd.getByCoinBtn);

@@ -169,8 +169,10 @@ public class Issue13Tests
 		GameHarness.Deliver(new pt_ret_charge_active_e11c { rewards = { new charge_active { sort = 1, schedule = 5, reward = 0 } } });
 		GameHarness.Deliver(new pt_single_recharge_info_d302());
 		GameHarness.Deliver(new pt_repeat_recharge_info_d303());
+		GameCenter.uIMng.SwitchToUI(GUIType.CHARGEGIFTWND);
 		GameHarness.Deliver(new pt_gift_recharge_info_d304 { startTime = now - 60, endTime = now + 86400, dayRecharge = 100, gifts = {
 			new gift_des { type = 0, starNum = 60, products = { new gift_des__products { item_id = 70003, item_num = 2 } } }, new gift_des { type = 0, starNum = 300 } } });
+		Assert.Equal("100/diam", GameCenter.uIMng.GetGui<ChargeGiftWnd>().dayCharge.text);
 		GameCenter.uIMng.SwitchToUI(GUIType.RECHARGEREWARD);
 		RechargeRewardMainWnd main = GameCenter.uIMng.GetGui<RechargeRewardMainWnd>();
 		GameHarness.Click(main.weekToggle.gameObject);
@@ -242,10 +244,10 @@ public class Issue13Tests
 	public void SingleChargeListsTiersAndClaimsTheReachedOne()
 	{
 		GameHarness.EnterCity();
+		GameCenter.uIMng.SwitchToUI(GUIType.SINGLERECHARGE);
 		GameHarness.Deliver(new pt_single_recharge_info_d302 { startTime = 1700000000, endTime = 1700600000, singles = {
 			new single_des { type = 60, max_times = 2, get_times = 1, pick_times = 0, products = { new single_des__products { item_id = 70003, item_num = 2 } } },
 			new single_des { type = 300, max_times = 1, get_times = 0, products = { new single_des__products { item_id = 70004, item_num = 1 } } } } });
-		GameCenter.uIMng.SwitchToUI(GUIType.SINGLERECHARGE);
 		ChargeSingleItemUI[] rows = GameCenter.uIMng.GetGui<ChargeSingleWnd>().grid.GetComponentsInChildren<ChargeSingleItemUI>();
 		Assert.Equal(2, rows.Length);
 		Assert.Equal("[b]单笔充值60钻石可领取", rows[0].diamondNum.text);
@@ -255,6 +257,9 @@ public class Issue13Tests
 		GameHarness.AllSent();
 		GameHarness.Click(rows[0].receiveBtn);
 		Assert.Equal(60UL, GameHarness.Sent<pt_action_int_d003>().data);
+		GameHarness.Deliver(new pt_single_recharge_info_d302 { startTime = 1700000000, endTime = 1700600000, singles = { new single_des { type = 100, max_times = 1, products = { new single_des__products { item_id = 70005, item_num = 1 } } } } });
+		Assert.Equal(new[] { true, false }, System.Array.ConvertAll(rows, r => r.gameObject.activeSelf));
+		Assert.Equal(new[] { 70005 }, System.Array.ConvertAll(rows[0].itemGrid.GetComponentsInChildren<ItemUI>(), i => i.EQInfo.EID));
 	}
 
 	[Fact]
