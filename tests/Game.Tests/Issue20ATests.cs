@@ -146,6 +146,9 @@ public class Issue20ATests
 		Assert.True(wnd.IsOpen);
 		GameHarness.Click(GameCenter.uIMng.GetGui<StarUpUI>().closeBtn);
 		Assert.True(wnd.IsOpen);
+		GameHarness.Deliver(new pt_entourage_info_d011 { eType = 2, eLev = 5, eStar = 1, eState = 1, property_list = { Prop(13, 500) } });
+		Assert.Equal(1, GameCenter.entourageMng.GetEntourageInfoById(2).CurStarNum);
+		Assert.StartsWith("生命上限 0 → 500", GameCenter.uIMng.GetGui<StarUpUI>().propLab.text);
 	}
 
 	[Fact]

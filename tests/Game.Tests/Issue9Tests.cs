@@ -6,9 +6,9 @@ using Xunit;
 /// <summary>Entourages, pets, mounts, relics and the view of another player.</summary>
 public class Issue9Tests
 {
-	static void GiveMount(uint _level)
+	static void GiveMount(uint _level, uint _skin = 0)
 	{
-		GameHarness.Deliver(new pt_ret_ride_info_e111 { ride_id = 7, ride_type = _level, exp = 5, currskin = 0, skin = new List<r_skin> { new r_skin { type = 1 } } });
+		GameHarness.Deliver(new pt_ret_ride_info_e111 { ride_id = 7, ride_type = _level, exp = 5, currskin = _skin, skin = new List<r_skin> { new r_skin { type = 1 } } });
 	}
 
 	[Fact]
@@ -40,7 +40,7 @@ public class Issue9Tests
 	{
 		GameHarness.EnterCity();
 		GameHarness.Deliver(new pt_lost_list_d610 { losts = new List<lost_list> {
-			new lost_list { lost_id = 1, can_get = 1, lev = 2, debris_num = 30 }, new lost_list { lost_id = 2, can_get = 1, lev = 1, debris_num = 2 },
+			new lost_list { lost_id = 1, can_get = 1, lev = 2, debris_num = 30, recover_lev = 5 }, new lost_list { lost_id = 2, can_get = 1, lev = 1, debris_num = 2 },
 			new lost_list { lost_id = 3, debris_num = 4 }, new lost_list { lost_id = 4 } } });
 		GameCenter.uIMng.SwitchToUI(GUIType.ANCIENTRELIC);
 		return GameCenter.uIMng.GetGui<NRelicWnd>();
@@ -55,6 +55,7 @@ public class Issue9Tests
 		GameHarness.Click(wnd.relics[0].gameObject);
 		NRelicUpWnd up = GameCenter.uIMng.GetGui<NRelicUpWnd>();
 		Assert.True(up.IsOpen);
+		Assert.Equal(("[b]轩辕剑:完整复原", false), (up.fixedRelicName.text, up.swtichBtnRedPoint.activeSelf));
 		GameHarness.Click(up.relicUpBtn);
 		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
 		Assert.Equal(1482, (int)pt.action);
@@ -185,6 +186,10 @@ public class Issue9Tests
 		pt_action_int_d003 pt = GameHarness.Sent<pt_action_int_d003>();
 		Assert.Equal((int)MountAction.CHANGEMOUNT, (int)pt.action);
 		Assert.Equal(1UL, pt.data);
+		GiveMount(2, 1);
+		Assert.Equal("赤焰", GameCenter.mountMng.CurMountInfo.Name);
+		GiveMount(2);
+		Assert.Equal("追风", GameCenter.mountMng.CurMountInfo.Name);
 	}
 
 	[Fact]
@@ -245,6 +250,8 @@ public class Issue9Tests
 	{
 		GameHarness.EnterCity();
 		GameCenter.uIMng.SwitchToUI(GUIType.ENTOURAGE, SubGUIType.ENTOURAGE_BRIEF);
+		GameHarness.Deliver(new pt_entourage_list_d010());
+		Assert.False(GameCenter.uIMng.GetGui<NewEntourageWnd>().fightBtn.gameObject.activeSelf);
 		GameHarness.Deliver(new pt_entourage_list_d010 { entourage_list = new List<pt_entourage_info_d011> {
 			new pt_entourage_info_d011 { eType = 1, eLev = 10, eGs = 600, eState = 1 }, new pt_entourage_info_d011 { eType = 2, eLev = 5, eGs = 900, eState = 1 } } });
 		NewEntourageItem[] items = GameCenter.uIMng.GetGui<NewEntourageWnd>().uiFather.GetComponentsInChildren<NewEntourageItem>(true);
@@ -255,14 +262,17 @@ public class Issue9Tests
 	public void PetSkillPageListsPetsAndShowsChosenPetsBooks()
 	{
 		GameHarness.EnterCity();
-		GameHarness.Deliver(new pt_item_info_d007 { item_list = new List<item_des> { new item_des { id = 503, type = 70312, num = 1, pos = 3 } } });
 		GameCenter.uIMng.SwitchToUI(GUIType.PET, SubGUIType.PETSKill);
 		Assert.Equal(11u, GameHarness.Sent<pt_action_d002>().action);
-		GameHarness.Deliver(new pt_pet_d201 { pets = {
+		pt_pet_d201 list = new pt_pet_d201 { pets = {
 			new pet_info { config_id = 70301, state = 2, books = { new pet_skill_books { id = 1, book = 92001 }, new pet_skill_books { id = 2, book = 92002 }, new pet_skill_books { id = 3 } } },
-			new pet_info { config_id = 70302, state = 0 } } });
+			new pet_info { config_id = 70302, state = 0 } } };
+		GameHarness.Deliver(list);
 		PetSkillWnd wnd = GameCenter.uIMng.GetGui<NPetWnd>().GetComponentInChildren<PetSkillWnd>();
 		PetItemUI[] pets = wnd.petGrid.GetComponentsInChildren<PetItemUI>();
+		Assert.False(pets[1].canGetThisPet.activeSelf);
+		GameHarness.Deliver(new pt_item_info_d007 { item_list = new List<item_des> { new item_des { id = 503, type = 70312, num = 1, pos = 3 } } });
+		GameHarness.Deliver(list);
 		Assert.True(pets[0].isUsing.activeSelf && pets[1].canGetThisPet.activeSelf);
 		Assert.Equal(new[] { "[b]护主兽魂书", "[b]嗜血兽魂书" }, new[] { wnd.skills[0].skillName.text, wnd.skills[1].skillName.text });
 		Assert.Equal(1f, wnd.skills[1].petSkillRim.color.r, 0.2f);
