@@ -280,14 +280,22 @@ public class Issue10Tests
 	{
 		GameHarness.EnterCity();
 		GameCenter.uIMng.SwitchToUI(GUIType.MYFRIENDS);
-		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, friends_info = { new friends_info { uid = 7, name = "甲", lev = 20, state = 1, scene_id = 1001 }, new friends_info { uid = 8, name = "乙", lev = 25, scene_id = 1001 } },
-			enemy_info = { new enemy_info { uid = 9, name = "仇", lev = 40, scene_id = 1001 } } });
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, friends_info = { new friends_info { uid = 7, name = "甲", lev = 20, state = 1, scene_id = 1001 }, new friends_info { uid = 8, name = "乙", lev = 25, scene_id = 1001 } } });
 		MyFriendsWnd wnd = GameCenter.uIMng.GetGui<MyFriendsWnd>();
 		Assert.Contains("[b]甲", Labels(wnd.friendgrid));
 		Assert.Contains("[b]乙", Labels(wnd.friendgrid));
+		GameHarness.Click(wnd.friendgrid.GetComponentInChildren<MyFriendItem>().friendsObj);
 		GameHarness.Click(wnd.enemyToggle.gameObject);
-		Assert.Contains("仇", Labels(wnd.enemygrid));
 		GameHarness.AllSent();
+		GameHarness.Click(wnd.delBtn.gameObject);
+		Exception error = null;
+		Engine.ExceptionHandler = e => error = e;
+		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
+		Engine.ExceptionHandler = null;
+		Assert.Null(error);
+		Assert.Empty(GameHarness.AllSent());
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, enemy_info = { new enemy_info { uid = 9, name = "仇", lev = 40, scene_id = 1001 } } });
+		Assert.Contains("仇", Labels(wnd.enemygrid));
 		GameHarness.Click(wnd.delBtn.gameObject);
 		GameHarness.Click(GameCenter.uIMng.GetGui<MessageWnd>().okBtn);
 		pt_action_int_d003 del = GameHarness.Sent<pt_action_int_d003>();

@@ -54,6 +54,11 @@ public class Issue7Tests
 		Assert.Equal("消耗30钻石扩充背包5格，确定吗？", Message().dialogLab.text);
 		GameHarness.Click(Message().okBtn);
 		Assert.Contains(GameHarness.AllSent(), p => p is pt_action_d002 a && a.action == 1008);
+		GameHarness.Deliver(new pt_item_chg_d008 { item_list = new List<item_des> { Item(8, 1831, 3, 8) } });
+		GameHarness.Click(BagSlot(1831).gameObject);
+		GameHarness.Click(GameCenter.uIMng.GetGui<EquipmentTooltipWnd>().actionLabs[0].gameObject);
+		pt_action_two_int_d012 use = GameHarness.Sent<pt_action_two_int_d012>();
+		Assert.Equal((1015L, 8UL, 3UL), (use.action, use.data_One, use.data_Two));
 	}
 
 	[Fact]
@@ -161,6 +166,7 @@ public class Issue7Tests
 		SuitWnd suit = GameCenter.uIMng.GetGui<FittingRoomWnd>().GetComponentInChildren<SuitWnd>();
 		string[] names = suit.GetComponentsInChildren<SuitItem>().Select(x => x.suitName.text).ToArray();
 		Assert.Equal(new[] { "[b]烈焰战装", "[b]寒霜战装" }, names);
+		Assert.Equal(("[b]火灵", "Item_70311", true), (suit.petName.text, suit.petSprite.spriteName, suit.noPet.activeSelf));
 	}
 
 	[Fact]

@@ -85,6 +85,8 @@ public class Issue8Tests
 		GameHarness.Deliver(new pt_use_someone_title_e10c { title = 80001 });
 		Assert.Equal(80001, GameCenter.titleMng.CurUseTitle.ID);
 		Assert.True(wnd.disableTitle.gameObject.activeSelf);
+		GameHarness.Deliver(new pt_acquire_new_title_e10a { title = 80002 });
+		Assert.Equal(new[] { "初出茅庐", "百战勇士" }, Array.ConvertAll(wnd.grid.GetComponentsInChildren<TitleSingle>(), r => r.titleName.text));
 	}
 
 	static pt_usr_skill_list_d01d Skills(uint _lv1, uint _lv2)
@@ -134,6 +136,8 @@ public class Issue8Tests
 		Assert.Equal(80001UL, up.data);
 		GameHarness.Deliver(new pt_mastery_update_d021 { mastery_id = 80001, mastery_lev = 2 });
 		Assert.Equal("[b]LV2", rows[0].masteryLv.text);
+		GameHarness.Deliver(new pt_mastery_update_d021 { mastery_id = 80001, mastery_lev = 5 });
+		Assert.False(rows[0].upBtn.gameObject.activeSelf);
 	}
 
 	/// <summary>The server drops the main player's HP to 0.</summary>
