@@ -27,6 +27,9 @@ static class GameHarness
 	public static void Start(Action _beforeStart = null)
 	{
 		Engine.Reset();
+		// The walk queue is static: a run starts with none (an earlier test may leave a walk unfinished)
+		PathFindUtility.taskSinglePath.Clear();
+		PathFindUtility.lastTaskSinglePath = null;
 		if (dataCopy == null)
 		{
 			dataCopy = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
