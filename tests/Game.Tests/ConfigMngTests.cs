@@ -3,7 +3,7 @@ using System.Reflection;
 using Xunit;
 
 /// <summary>
-/// Issue 3: at start every config table loads from data/Config and the getters answer from it.
+/// At start every config table loads from data/Config and the getters answer from it.
 /// </summary>
 public class ConfigMngTests
 {

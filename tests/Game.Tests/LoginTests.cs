@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 6: the login screen, login, character creation, queue and arrival in the city, through the
+/// The login screen, login, character creation, queue and arrival in the city, through the
 /// stand-in servers on 127.0.0.1.
 /// </summary>
 public class LoginTests

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 5: the user-info packet creates the main player and every in-game manager; their handlers
+/// The user-info packet creates the main player and every in-game manager; their handlers
 /// turn server packets into state.
 /// </summary>
 public class ManagerTests

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 4: the start opens the login screen; the network round trip through NetMsgMng and MsgHander.
+/// The start opens the login screen; the network round trip through NetMsgMng and MsgHander.
 /// </summary>
 public class StartTests
 {

@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 25: the expedition's offered tasks, the player's own information tab, the country tasks tab.
+/// The expedition's offered tasks, the player's own information tab, the country tasks tab.
 /// </summary>
-public class Issue25Tests
+public class ExtraPageTests
 {
 	[Fact]
 	public void ExpeditionOfferedTasksSendOneWithThePickedHero()

@@ -4,11 +4,11 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 19, items 5–12: joins and slips seen when playing (revive windows by scene, taking off
+/// Joins and slips seen when playing (revive windows by scene, taking off
 /// worn equipment, mail attachments, recent contacts, little map name, default camp, war top bar
 /// buffs, message dialog).
 /// </summary>
-public class Issue19Tests
+public class GameplayJoinTests
 {
 	static void EnterScene(int _scene)
 	{

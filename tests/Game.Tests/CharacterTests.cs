@@ -5,10 +5,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 8: the character area — character window, view and fashion, skills, titles, mastery,
+/// The character area — character window, view and fashion, skills, titles, mastery,
 /// reborn, peak level, star reputation.
 /// </summary>
-public class Issue8Tests
+public class CharacterTests
 {
 	/// <summary>Enters the city as EnterCity does, with a peak level on the character.</summary>
 	static void EnterCityWithPeak(uint _peak)

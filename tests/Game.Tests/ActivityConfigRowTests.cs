@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 20 (dungeons, activities and ranks): the config rows these jobs read.
+/// Dungeons, activities and ranks: the config rows these jobs read.
 /// </summary>
-public class Issue20BTests
+public class ActivityConfigRowTests
 {
 	[Fact]
 	public void ChapterWindowListsTheClearCountRewards()

@@ -5,8 +5,8 @@ using st.net.NetBase;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 10: friends, chat, mail, rankings and the guild.</summary>
-public class Issue10Tests
+/// <summary>Friends, chat, mail, rankings and the guild.</summary>
+public class SocialAndGuildTests
 {
 	static string Labels(Component _c)
 	{

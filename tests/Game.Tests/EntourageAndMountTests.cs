@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Entourages, pets, mounts, relics and the view of another player.</summary>
-public class Issue9Tests
+public class EntourageAndMountTests
 {
 	static void GiveMount(uint _level, uint _skin = 0)
 	{

@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 20 (guild, character and items, entourages): jobs that read config rows the data lacked.
+/// Guild, character and items, entourages: jobs that read config rows the data lacked.
 /// </summary>
-public class Issue20ATests
+public class CharacterConfigRowTests
 {
 	/// <summary>In the city (the main task's list opens the functions of the level), in a guild, holding the given post.</summary>
 	static void JoinGuildAs(int _post)

@@ -4,10 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 18: the views the builder makes: buttons inside nested parts, one tab at a time, parts nested
+/// The views the builder makes: buttons inside nested parts, one tab at a time, parts nested
 /// where the code hides them, the labels and buttons the code uses, the country war's first page.
 /// </summary>
-public class Issue18Tests
+public class ViewBuilderTests
 {
 	static int webPort;
 

@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 17: a click presses, releases, then clicks; the stand-in server's task list and name check.
+/// A click presses, releases, then clicks; the stand-in server's task list and name check.
 /// </summary>
-public class Issue17Tests
+public class ClickAndStandInServerTests
 {
 	static int webPort;
 
@@ -50,7 +50,7 @@ public class Issue17Tests
 	[Fact]
 	public void NewRoleHoldsTheFirstMainTaskAndALevelChangeApplies()
 	{
-		CreateCharacter("issue17-tasks", "任务新手");
+		CreateCharacter("first-task", "任务新手");
 		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<MainFightWnd>() != null && GameCenter.taskMng.GetMailTaskInfo() != null));
 		Assert.Equal("初入王城", GameCenter.taskMng.GetMailTaskInfo().TaskName);
 		StandInServer.Broadcast(new pt_scene_obj_property_c00b { oid = GameCenter.mainPlayerMng.MainPlayerInfo.ServerInstanceID, property_list = {
@@ -63,9 +63,9 @@ public class Issue17Tests
 	[Fact]
 	public void TakenNameIsRefusedAsInUse()
 	{
-		CreateCharacter("issue17-first", "同名者");
+		CreateCharacter("same-name-first", "同名者");
 		Assert.True(GameHarness.RunUntil(() => GameCenter.uIMng.GetGui<MainFightWnd>() != null));
-		CreateCharacter("issue17-second", "同名者");
+		CreateCharacter("same-name-second", "同名者");
 		Assert.True(GameHarness.RunUntil(() => GameCenter.messageMng.history.Contains("该名字已被使用")));
 		Assert.Null(GameCenter.uIMng.GetGui<MainFightWnd>());
 	}

@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 12: dungeons, chapters, abyss, bosses, expeditions, boxing club, battlefield, arena, Eio.
+/// Dungeons, chapters, abyss, bosses, expeditions, boxing club, battlefield, arena, Eio.
 /// </summary>
-public class Issue12Tests
+public class DungeonAndBattleTests
 {
 	[Fact]
 	public void AbyssListsLevelsFliesToOneAndShowsItsChest()

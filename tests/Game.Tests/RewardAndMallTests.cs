@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 13: recharge, VIP, activities, achievements, gifts and malls.
+/// Recharge, VIP, activities, achievements, gifts and malls.
 /// </summary>
-public class Issue13Tests
+public class RewardAndMallTests
 {
 	[Fact]
 	public void RechargeWindowListsPacksAndBuyingSendsRequest()

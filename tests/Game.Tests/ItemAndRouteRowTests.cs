@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 23 (items 4-11): the item, rune, rank, entourage, pet, mount, abyss route and VIP rows these jobs read.
+/// The item, rune, rank, entourage, pet, mount, abyss route and VIP rows these jobs read.
 /// </summary>
-public class Issue23BTests
+public class ItemAndRouteRowTests
 {
 	[Fact]
 	public void MallHeaderShowsTheHonourIcon()

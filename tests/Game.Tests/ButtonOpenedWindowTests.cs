@@ -4,10 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 19, items 1–4: the power-save screen, password red bags, guild invitations and the grow book,
+/// The power-save screen, password red bags, guild invitations and the grow book,
 /// each opened from the button that opens it in the game.
 /// </summary>
-public class Issue19WindowTests
+public class ButtonOpenedWindowTests
 {
 	[Fact]
 	public void PowerSaveButtonShowsTheSavingScreenAndAClickLeavesIt()

@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 28: the task bar's team tab, and the soul stone of entourage 93001.
+/// The task bar's team tab, and the soul stone of entourage 93001.
 /// </summary>
-public class Issue28Tests
+public class TeamTabAndSoulStoneTests
 {
 	[Fact]
 	public void TeamTabShowsTheTeamAndOnlyASecondTaskTabClickOpensTheTaskWindow()

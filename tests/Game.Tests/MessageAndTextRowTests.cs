@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 23 (items 1-3): message, parameter and text rows the jobs read.
+/// Message, parameter and text rows the jobs read.
 /// </summary>
-public class Issue23ATests
+public class MessageAndTextRowTests
 {
 	[Fact]
 	public void GuildPageShowsTheTopLevelAndTheDonationRecord()

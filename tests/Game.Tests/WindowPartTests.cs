@@ -4,10 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 24, items 2–6 and 9: the skills window's tabs, the military main window, the abyss fly
+/// The skills window's tabs, the military main window, the abyss fly
 /// button, the boxing club's first-clear rewards, the title buttons, the achievement rows' guide.
 /// </summary>
-public class Issue24BTests
+public class WindowPartTests
 {
 	[Fact]
 	public void InscriptionTabShowsTheInscriptionPanel()

@@ -4,7 +4,7 @@ using st.net.NetBase;
 using UnityEngine;
 using Xunit;
 
-public class Issue7Tests
+public class ItemAndEquipmentTests
 {
 	static item_des Item(uint _inst, uint _id, uint _num, uint _pos, uint _lev = 0)
 	{

@@ -4,10 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 24 item 8: the dig-list row walks to the dig spot. Items 1 and 7 are held by Issue20ATests'
-/// suit tip, star tip and star-up tests, item 10 by LoginTests' arrival in the city.
+/// The dig-list row walks to the dig spot.
 /// </summary>
-public class Issue24ATests
+public class DigSpotWalkTests
 {
 	[Fact]
 	public void DigRowWalksToTheSpotAndOpensTheDigWindowThere()

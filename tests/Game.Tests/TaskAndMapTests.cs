@@ -4,9 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 11: tasks, the newbie guide, maps and lines, camp, country war and the king square.
+/// Tasks, the newbie guide, maps and lines, camp, country war and the king square.
 /// </summary>
-public class Issue11Tests
+public class TaskAndMapTests
 {
 	static task_list_info Task(uint _id, int _state) { return new task_list_info { taskid = _id, taskstep = 1, state = _state }; }
 
