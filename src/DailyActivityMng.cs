@@ -400,9 +400,9 @@ public class DailyActivityMng
 				if(checkInfoDic.ContainsKey(successData))
 				{
 					int day = CurDay;
-					// After a successful claim the day is updated with flag 1, the same value
-					// SetSignCanGetNum counts as claimable; the counts are then rebuilt from these
-					// flags.
+					// After a successful claim the day is updated with the server's state 1
+					// (signed), which UpdateSeverData turns into checkFlag 0; the counts are then
+					// rebuilt from these flags.
 					int _checkdFlag = 1;//0 签过、1 可签、2表示不要再签、3补签
 					checkInfoDic[successData].UpdateSeverData(day,_checkdFlag);
 					GetCheckRewardEventFun(checkInfoDic[successData]);
