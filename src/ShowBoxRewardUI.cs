@@ -106,8 +106,8 @@ public class ShowBoxRewardUI : GUIBase
     }
 
     /// <summary>
-    /// Label text 20 is used when the hunt has ended or none is left and text 21 while it goes on; the label is
-    /// left unchanged if either text is missing.
+    /// Label text 20 is used when the hunt has ended or none is left and text 21 while it goes
+    /// on; the label is left unchanged if either text is missing.
     /// </summary>
     protected void RefreshAlongServer()
     {

@@ -128,18 +128,11 @@ public class TitleWnd : SubWnd
         // temp is rebuilt from the dictionary on every refresh, so added or replaced titles are
         // listed with their current state.
         temp.Clear();
-        if (temp.Count == 0)
+        foreach (int key in dic.Keys)
         {
-            foreach (int key in dic.Keys)
-            {
-                temp.Add(dic[key]);
-            }
-            SortForTitle();
+            temp.Add(dic[key]);
         }
-        else
-        {
-            SortForTitle();
-        }
+        SortForTitle();
 
 
         // Only as many rows as the scroll position allows exist, capped at the list size. For
