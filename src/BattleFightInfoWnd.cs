@@ -379,8 +379,7 @@ public class BattleFightInfoWnd : GUIBase {
             if (resourceObj != null) {
                 resourceObj.SetActive(true);
             }
-            // In resource mode, sunLab shows CampThree and dawnLab shows CampTwo. The flag panel
-            // below reads the two camps the other way round.
+            // In every mode the sun label shows CampThree and the dawn label CampTwo.
             if (sunLab != null) {
                 // The "[b]" prefix is NGUI bold markup. It is put in front of every score text.
                 sunLab.text = "[b]" + GameCenter.battleFieldMng.CampThree.ToString();
@@ -393,12 +392,11 @@ public class BattleFightInfoWnd : GUIBase {
             if (flagObj != null) {
                 flagObj.SetActive(true);
             }
-            // In flag mode, sunObj shows CampTwo and dawnObj shows CampThree.
             if (sunObj != null) {
-                sunObj.text = "[b]" + GameCenter.battleFieldMng.CampTwo.ToString();
+                sunObj.text = "[b]" + GameCenter.battleFieldMng.CampThree.ToString();
             }
             if (dawnObj != null) {
-                dawnObj.text = "[b]" + GameCenter.battleFieldMng.CampThree.ToString();
+                dawnObj.text = "[b]" + GameCenter.battleFieldMng.CampTwo.ToString();
             }
         } else if (curBattleReport == BattleReport.Melee) {
             HideBattleReport();

@@ -395,6 +395,9 @@ public class DungeonAndBattleTests
 		Assert.True(wnd.resourceObj.activeSelf);
 		Assert.Equal("[b]450", wnd.sunLab.text);
 		Assert.Equal("[b]300", wnd.dawnLab.text);
+		GameHarness.Deliver(new pt_ret_war_report_e120 { id = 2, camp2score = 300, camp3score = 450 });
+		Assert.True(wnd.flagObj.activeSelf);
+		Assert.Equal(("[b]450", "[b]300"), (wnd.sunObj.text, wnd.dawnObj.text));
 		GameHarness.Deliver(new pt_flag_count_d305 { flag_count1 = (int)AlxResource.Two });
 		Assert.True(wnd.redResourceOne.activeSelf && !wnd.redResourceTwo.activeSelf);
 		GameHarness.AllSent();
