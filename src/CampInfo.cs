@@ -197,7 +197,8 @@ public class CampInfo : ActorInfo
     {
         // Adds the seconds since startup to the remaining time the server sent, giving an end
         // point on the same clock as Time.time; it is only valid if compared against Time.time.
-        get { return serverData.endTime + (int)UnityEngine.Time.time; }
+        // No time left gives 0.
+        get { return serverData.endTime == 0 ? 0 : serverData.endTime + (int)UnityEngine.Time.time; }
     }
     /// <summary>
     /// 胜利方
