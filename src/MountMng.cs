@@ -163,12 +163,12 @@ public class MountMng
         pt_broadcast_ride_info_e114 pt = _pt as pt_broadcast_ride_info_e114;
         if (pt != null)
         {
-            curUse = (int)pt.currskin;
             ulong _id = pt.uid;
             // The local player's broadcast goes to the main player's info. Others are looked up in
             // the scene, and players not found there are ignored.
             if (_id == GameCenter.curMainPlayer.id)
             {
+                curUse = (int)pt.currskin;
                 MainPlayerInfo _little = GameCenter.mainPlayerMng.MainPlayerInfo;
                 if (_little != null)
                 {

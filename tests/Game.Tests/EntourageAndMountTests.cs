@@ -190,6 +190,8 @@ public class EntourageAndMountTests
 		Assert.Equal("赤焰", GameCenter.mountMng.CurMountInfo.Name);
 		GiveMount(2);
 		Assert.Equal("追风", GameCenter.mountMng.CurMountInfo.Name);
+		GameHarness.Deliver(new pt_broadcast_ride_info_e114 { uid = 99, currskin = 1 });
+		Assert.Equal(0, GameCenter.mountMng.CurUse);
 	}
 
 	[Fact]
