@@ -287,11 +287,11 @@ public class MyFriendMng
                     if (!myFriendsDictionary.ContainsKey((int)temp.uid))
                     {
 
-                        // A new uid always enters the dictionary, but it enters the list only in
-                        // mode 1. In modes 2 and 3 it is kept in the dictionary alone.
-                        myFriendsDictionary[(int)temp.uid] = new MyFriendsInfo(temp);
+                        // A new uid enters the dictionary and the list only in mode 1. In modes 2
+                        // and 3 it is ignored.
                         if (FriendOperationState == 1)
                         {
+                            myFriendsDictionary[(int)temp.uid] = new MyFriendsInfo(temp);
                             myFriendsList.Add(myFriendsDictionary[(int)temp.uid] as MyFriendsInfo);//名单列表刷新
                             // A player who became a friend is dropped from both recommend
                             // collections, keeping them mirrored.

@@ -284,6 +284,9 @@ public class SocialAndGuildTests
 		MyFriendsWnd wnd = GameCenter.uIMng.GetGui<MyFriendsWnd>();
 		Assert.Contains("[b]甲", Labels(wnd.friendgrid));
 		Assert.Contains("[b]乙", Labels(wnd.friendgrid));
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 2, friends_info = { new friends_info { uid = 10, name = "丙", lev = 30, scene_id = 1001 } } });
+		GameHarness.Deliver(new pt_friends_info_d107 { add_or_remove = 1, friends_info = { new friends_info { uid = 10, name = "丙", lev = 30, scene_id = 1001 } } });
+		Assert.Contains("[b]丙", Labels(wnd.friendgrid));
 		GameHarness.Click(wnd.friendgrid.GetComponentInChildren<MyFriendItem>().friendsObj);
 		GameHarness.Click(wnd.enemyToggle.gameObject);
 		GameHarness.AllSent();
