@@ -43,8 +43,8 @@ public class MonsterHeadWnd : GUIBase
     protected override void OnOpen()
     {
         Refresh();
-        // Order matters. HideBtns runs after HideGuildeButton and also sets the guild button, so
-        // it has the final say over its visibility.
+        // Order matters. HideBtns runs after HideGuildeButton and keeps the guild button only where
+        // HideGuildeButton showed it.
         HideGuildeButton();
 
         bool isBattleField = GameCenter.curGameStage.SceneType == SceneType.BATTLEFIELD;
@@ -441,7 +441,7 @@ public class MonsterHeadWnd : GUIBase
             checkBtn.gameObject.SetActive(_state);
 
         if (guildeInvite != null)
-            guildeInvite.gameObject.SetActive(_state);
+            guildeInvite.gameObject.SetActive(_state && guildeInvite.gameObject.activeSelf);
     }
 
     /// <summary>
