@@ -257,6 +257,7 @@ public class TaskAndMapTests
 		GameHarness.EnterCity();
 		GameCenter.curMainPlayer.CurTarget = GameStageUtility.GetNPC(GameCenter.curGameStage, 110001);
 		MonsterHeadWnd head = GameCenter.uIMng.GetGui<MonsterHeadWnd>();
+		Assert.False(head.guildeInvite.gameObject.activeSelf);
 		Assert.Equal("[b]老村长", head.CurTargetName.text);
 		Assert.Equal("100/100", head.HpLable.text);
 		GameHarness.Deliver(new pt_scene_add_monster_c006 { monster_list = { new scene_monster { mid = 7001, type = 110001, hp = 30, max_hp = 100, x = 40, z = 60 } } });
@@ -289,6 +290,8 @@ public class TaskAndMapTests
 		GameHarness.Deliver(new pt_camp_activity_d221 { win_camp = 0, time_len = 600 });
 		Assert.True(honour.activityObj.activeSelf);
 		Assert.False(honour.waitingObj.activeSelf);
+		GameHarness.Deliver(new pt_camp_activity_d221 { win_camp = 0, time_len = 0 });
+		Assert.False(honour.activityObj.activeSelf);
 	}
 
 	[Fact]
@@ -302,6 +305,7 @@ public class TaskAndMapTests
 		CountryTopWnd top = GameCenter.uIMng.GetGui<CountryTopWnd>();
 		GameHarness.Deliver(new pt_national_war_show_info_d23d { def_buff_num = 1, hp_rate = 45, time = 300 });
 		Assert.Equal("[b]45%", top.sliderNum.text);
+		Assert.Equal(("[b]3", "[b]1"), (top.tripeBuffNum.text, top.unionBuffNum.text));
 		Assert.Equal(0.45f, top.slider.value, 3);
 		GameHarness.Deliver(new pt_national_war_tips_d23e { bosslist = { new boss_info { boss_id = 110002, stat = 0 } } });
 		Assert.True(top.guideObj.activeSelf);
